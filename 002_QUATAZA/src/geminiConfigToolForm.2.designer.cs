@@ -1,0 +1,718 @@
+namespace QUATAZA
+{
+    using System.Media;
+    using System.Windows.Forms;
+
+    public partial class geminiConfigToolForm : Form
+    {
+        private void readConfigurationFromDeviceToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            byte[] array = new byte[]
+            {
+                170,
+                5,
+                67,
+                70,
+                180
+            };
+            byte[] array2 = new byte[]
+            {
+                170,
+                5,
+                70,
+                235,
+                227
+            };
+            byte[] array3 = new byte[]
+            {
+                170,
+                5,
+                72,
+                149,
+                10
+            };
+            base.Refresh();
+            System.Threading.Thread.Sleep(100);
+            string text = string.Empty;
+            ListViewItem listViewItem = new ListViewItem();
+            byte b = 0;
+            int packetLength = 0;
+            bool flag = false;
+            bool loadOrReset = this.loadOrReset;
+            this.loadOrReset = true;
+            if (this.firmwareESNListView.Items.Count == 0)
+            {
+                using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
+                {
+                    myMessageBox.ShowDialog();
+                }
+                this.loadOrReset = loadOrReset;
+                return;
+            }
+            if (this.firmwareESNListView.Items.Count == 1)
+            {
+                listViewItem = this.firmwareESNListView.Items[0];
+            }
+            else
+            {
+                if (this.firmwareESNListView.SelectedItems.Count == 0)
+                {
+                    using (myMessageBox myMessageBox2 = new myMessageBox("Please Select an ESN\nbefore continuing!!!", "Info", true))
+                    {
+                        myMessageBox2.ShowDialog();
+                    }
+                    this.loadOrReset = loadOrReset;
+                    return;
+                }
+                foreach (object obj in this.firmwareESNListView.Items)
+                {
+                    ListViewItem listViewItem2 = (ListViewItem)obj;
+                    if (listViewItem2.Selected)
+                    {
+                        listViewItem = listViewItem2;
+                        break;
+                    }
+                }
+            }
+            text = listViewItem.SubItems[2].Text;
+            listViewItem.Selected = false;
+            this.newMessageMessBox.Location = new System.Drawing.Point(this.Location.X + (base.Width - this.newMessageMessBox.Width) / 2, this.Location.Y + (base.Height - this.newMessageMessBox.Height) / 2);
+            this.newMessageMessBox.myMessageBoxLabel.Text = "Unit attempting to retrieve SMARTONE Configuration.\nPlease wait until communication is completed.";
+            this.newMessageMessBox.Show();
+            this.newMessageMessBox.Activate();
+            this.newMessageMessBox.Refresh();
+            System.Threading.Thread.Sleep(100);
+            this.resetFormParameters();
+            this.trackingModeRadioButton.Checked = true;
+            this.trackingModeRadioButton_Click(this, System.EventArgs.Empty);
+            this.MineControl1.SelectedIndex = 0;
+            byte[] array4 = new byte[36];
+            using (System.IO.Ports.SerialPort serialPort = new System.IO.Ports.SerialPort(text, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
+            {
+                try
+                {
+                    serialPort.DtrEnable = false;
+                    serialPort.DtrEnable = true;
+                    serialPort.Open();
+                    System.Threading.Thread.Sleep(1500);
+                    b = 0;
+                    serialPort.Write(array, 0, (int)array[1]);
+                    serialPort.ReadTimeout = 3000;
+                    while (!flag)
+                    {
+                        serialPort.Read(this.RXBuffer, (int)b++, 1);
+                        if (this.RXBuffer[0] == 170)
+                        {
+                            if (b >= 2)
+                            {
+                                if (b == 2)
+                                {
+                                    packetLength = (int)(this.RXBuffer[1] - 5);
+                                }
+                                if (packetLength > 45)
+                                {
+                                    b = 0;
+                                    flag = true;
+                                }
+                                else if (this.RXBuffer[1] > 0 && (int)b >= (int)this.RXBuffer[1])
+                                {
+                                    b = 0;
+                                    flag = true;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            b = 0;
+                        }
+                    }
+                    if (CRCFunctions.Check16CRC(this.RXBuffer))
+                    {
+                        if (this.RXBuffer[2] != array[2])
+                        {
+                            MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
+                        else
+                        {
+                            this.geminiOperationalConfigParameters.Channel_Interval = this.RXBuffer[3];
+                            System.Array.Clear(array4, 0, array4.Length);
+                            System.Array.ConstrainedCopy(this.RXBuffer, 3, array4, 0, array4.Length);
+                            if (!this.parameterChecking(array4, "OpConfig"))
+                            {
+                                MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                this.newMessageMessBox.Hide();
+                                base.Refresh();
+                                this.loadOrReset = loadOrReset;
+                                return;
+                            }
+                            else
+                            {
+                                this.geminiOperationalConfigParameters.NumTries = this.RXBuffer[4];
+                                this.geminiOperationalConfigParameters.MinInterval = this.RXBuffer[5];
+                                this.geminiOperationalConfigParameters.MaxInterval = this.RXBuffer[6];
+                                this.geminiOperationalConfigParameters.Dither = this.RXBuffer[7];
+                                this.geminiOperationalConfigParameters.Hysteresis = this.RXBuffer[8];
+                                this.geminiOperationalConfigParameters.Input1Setup = this.RXBuffer[9];
+                                this.geminiOperationalConfigParameters.Input2Setup = this.RXBuffer[10];
+                                this.geminiOperationalConfigParameters.ContactNotNormalInterval = System.Convert.ToUInt16((int)this.RXBuffer[11] << 8 | (int)this.RXBuffer[12]);
+                                this.geminiOperationalConfigParameters.DelayToStart = System.Convert.ToUInt16((int)this.RXBuffer[13] << 8 | (int)this.RXBuffer[14]);
+                                this.geminiOperationalConfigParameters.Interval1 = System.Convert.ToUInt16((int)this.RXBuffer[15] << 8 | (int)this.RXBuffer[16]);
+                                this.geminiOperationalConfigParameters.Interval2 = System.Convert.ToUInt16((int)this.RXBuffer[17] << 8 | (int)this.RXBuffer[18]);
+                                this.geminiOperationalConfigParameters.Interval3 = System.Convert.ToUInt16((int)this.RXBuffer[19] << 8 | (int)this.RXBuffer[20]);
+                                this.geminiOperationalConfigParameters.Interval4 = System.Convert.ToUInt16((int)this.RXBuffer[21] << 8 | (int)this.RXBuffer[22]);
+                                this.geminiOperationalConfigParameters.Interval5 = System.Convert.ToUInt16((int)this.RXBuffer[23] << 8 | (int)this.RXBuffer[24]);
+                                this.geminiOperationalConfigParameters.Interval6 = System.Convert.ToUInt16((int)this.RXBuffer[25] << 8 | (int)this.RXBuffer[26]);
+                                this.geminiOperationalConfigParameters.Interval7 = System.Convert.ToUInt16((int)this.RXBuffer[27] << 8 | (int)this.RXBuffer[28]);
+                                this.geminiOperationalConfigParameters.Interval8 = System.Convert.ToUInt16((int)this.RXBuffer[29] << 8 | (int)this.RXBuffer[30]);
+                                this.geminiOperationalConfigParameters.Interval9 = System.Convert.ToUInt16((int)this.RXBuffer[31] << 8 | (int)this.RXBuffer[32]);
+                                this.geminiOperationalConfigParameters.Interval10 = System.Convert.ToUInt16((int)this.RXBuffer[33] << 8 | (int)this.RXBuffer[34]);
+                                this.geminiOperationalConfigParameters.Interval11 = System.Convert.ToUInt16((int)this.RXBuffer[35] << 8 | (int)this.RXBuffer[36]);
+                                this.geminiOperationalConfigParameters.Interval12 = System.Convert.ToUInt16((int)this.RXBuffer[37] << 8 | (int)this.RXBuffer[38]);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        myMessageBox myMessageBox3 = new myMessageBox("CRC Error -> 0x" + array[2].ToString("X"), "Error", true);
+                        try
+                        {
+                            myMessageBox3.ShowDialog();
+                        }
+                        finally
+                        {
+                            if (myMessageBox3 != null)
+                            {
+                                ((System.IDisposable)myMessageBox3).Dispose();
+                            }
+                        }
+                    }
+                    System.Array.Clear(this.RXBuffer, 0, this.RXBuffer.Length);
+                    flag = false;
+                    b = 0;
+                    System.Threading.Thread.Sleep(300);
+                    serialPort.Write(array2, 0, (int)array2[1]);
+                    serialPort.ReadTimeout = 3000;
+                    while (!flag)
+                    {
+                        serialPort.Read(this.RXBuffer, (int)b++, 1);
+                        if (this.RXBuffer[0] == 170)
+                        {
+                            if (b >= 2)
+                            {
+                                if (b == 2)
+                                {
+                                    packetLength = (int)(this.RXBuffer[1] - 5);
+                                }
+                                if (packetLength > 45)
+                                {
+                                    b = 0;
+                                    flag = true;
+                                }
+                                else if (this.RXBuffer[1] > 0 && (int)b >= (int)this.RXBuffer[1])
+                                {
+                                    b = 0;
+                                    flag = true;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            b = 0;
+                        }
+                    }
+                    if (CRCFunctions.Check16CRC(this.RXBuffer))
+                    {
+                        if (this.RXBuffer[2] != array2[2])
+                        {
+                            MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
+                        else
+                        {
+                            System.Array.Resize<byte>(ref array4, 27);
+                            System.Array.Clear(array4, 0, array4.Length);
+                            System.Array.ConstrainedCopy(this.RXBuffer, 3, array4, 0, array4.Length);
+                            if (!this.parameterChecking(array4, "Motion"))
+                            {
+                                MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                this.newMessageMessBox.Hide();
+                                base.Refresh();
+                                this.loadOrReset = loadOrReset;
+                                return;
+                            }
+                            else
+                            {
+                                this.geminiMotionCOLParameters.InMotionInterval = System.Convert.ToUInt16((int)this.RXBuffer[3] << 8 | (int)this.RXBuffer[4]);
+                                this.geminiMotionCOLParameters.StatisticsInterval = System.Convert.ToUInt16((int)this.RXBuffer[5] << 8 | (int)this.RXBuffer[6]);
+                                this.geminiMotionCOLParameters.ReplaceBatteryInterval = System.Convert.ToUInt16((int)this.RXBuffer[7] << 8 | (int)this.RXBuffer[8]);
+                                this.geminiMotionCOLParameters.InCOLSOLVInterval = System.Convert.ToUInt16((int)this.RXBuffer[9] << 8 | (int)this.RXBuffer[10]);
+                                this.geminiMotionCOLParameters.InCOLSOVInterval = System.Convert.ToUInt16((int)this.RXBuffer[11] << 8 | (int)this.RXBuffer[12]);
+                                this.geminiMotionCOLParameters.MotionBitFlags = this.RXBuffer[13];
+                                this.geminiMotionCOLParameters.Attack = this.RXBuffer[14];
+                                this.geminiMotionCOLParameters.Decay = this.RXBuffer[15];
+                                this.geminiMotionCOLParameters.MotionSquareSize = this.RXBuffer[16];
+                                ushort num = System.Convert.ToUInt16((int)this.RXBuffer[17] << 8 | (int)this.RXBuffer[18]);
+                                if (num < 200)
+                                {
+                                    num = 200;
+                                    MessageBox.Show("New Minimum COL square size is 200 meters\nCOL size has been reset to 200 meters", "Notice", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                    this.newMessageMessBox.Hide();
+                                    base.Refresh();
+                                }
+                                this.geminiMotionCOLParameters.COLSquareSize = num;
+                                this.geminiMotionCOLParameters.TXTimesHighPriority = this.RXBuffer[19];
+                            }
+                        }
+                    }
+                    else
+                    {
+                        myMessageBox myMessageBox4 = new myMessageBox("CRC Error -> 0x" + array2[2].ToString("X"), "Error", true);
+                        try
+                        {
+                            myMessageBox4.ShowDialog();
+                        }
+                        finally
+                        {
+                            if (myMessageBox4 != null)
+                            {
+                                ((System.IDisposable)myMessageBox4).Dispose();
+                            }
+                        }
+                    }
+                    System.Array.Clear(this.RXBuffer, 0, this.RXBuffer.Length);
+                    flag = false;
+                    b = 0;
+                    System.Threading.Thread.Sleep(300);
+                    serialPort.Write(array3, 0, (int)array3[1]);
+                    serialPort.ReadTimeout = 3000;
+                    while (!flag)
+                    {
+                        serialPort.Read(this.RXBuffer, (int)b++, 1);
+                        if (this.RXBuffer[0] == 170)
+                        {
+                            if (b >= 2)
+                            {
+                                if (b == 2)
+                                {
+                                    packetLength = (int)(this.RXBuffer[1] - 5);
+                                }
+                                if (packetLength > 45)
+                                {
+                                    b = 0;
+                                    flag = true;
+                                }
+                                else if (this.RXBuffer[1] > 0 && (int)b >= (int)this.RXBuffer[1])
+                                {
+                                    b = 0;
+                                    flag = true;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            b = 0;
+                        }
+                    }
+                    if (CRCFunctions.Check16CRC(this.RXBuffer))
+                    {
+                        if (this.RXBuffer[2] != array3[2])
+                        {
+                            MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
+                        else
+                        {
+                            System.Array.Resize<byte>(ref array4, 17);
+                            System.Array.Clear(array4, 0, array4.Length);
+                            System.Array.ConstrainedCopy(this.RXBuffer, 3, array4, 0, array4.Length);
+                            if (!this.parameterChecking(array4, "Accum/Count"))
+                            {
+                                MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                this.newMessageMessBox.Hide();
+                                base.Refresh();
+                                this.loadOrReset = loadOrReset;
+                                return;
+                            }
+                            else
+                            {
+                                this.geminiAccumCountParameters.Contact1AccumModulo = System.Convert.ToUInt16((int)this.RXBuffer[3] << 8 | (int)this.RXBuffer[4]);
+                                this.geminiAccumCountParameters.Contact2AccumModulo = System.Convert.ToUInt16((int)this.RXBuffer[5] << 8 | (int)this.RXBuffer[6]);
+                                this.geminiAccumCountParameters.VibrationAccumModulo = System.Convert.ToUInt16((int)this.RXBuffer[7] << 8 | (int)this.RXBuffer[8]);
+                                this.geminiAccumCountParameters.Contact1CountModulo = this.RXBuffer[9];
+                                this.geminiAccumCountParameters.Contact2CountModulo = this.RXBuffer[10];
+                                this.geminiAccumCountParameters.AccumTXRate = System.Convert.ToUInt16((int)this.RXBuffer[11] << 8 | (int)this.RXBuffer[12]);
+                                this.geminiAccumCountParameters.MessageTypeToD01 = this.RXBuffer[13];
+                                this.geminiAccumCountParameters.MessageTypeToD23 = this.RXBuffer[14];
+                                this.geminiAccumCountParameters.MessageTypeToD45 = this.RXBuffer[15];
+                                this.geminiAccumCountParameters.MessageTypeToD67 = this.RXBuffer[16];
+                                this.geminiAccumCountParameters.MessageTypeToD89 = this.RXBuffer[17];
+                                this.geminiAccumCountParameters.MessageTypeToD1011 = this.RXBuffer[18];
+                                this.geminiAccumCountParameters.VibInputSetup = this.RXBuffer[19];
+                            }
+                        }
+                        this.resetFormParameters();
+                        this.trackingModeRadioButton.Checked = true;
+                        this.trackingModeRadioButton_Click(this, System.EventArgs.Empty);
+                        this.MineControl1.SelectedIndex = 0;
+                        this.updateFormParametersFromDevice();
+                    }
+                    else
+                    {
+                        MessageBox.Show("CRC Error -> 0x" + array3[2].ToString("X"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
+                    System.Array.Clear(this.RXBuffer, 0, this.RXBuffer.Length);
+                    flag = false;
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    ex = null;
+                }
+                finally
+                {
+                    if (serialPort.IsOpen)
+                    {
+                        serialPort.Close();
+                    }
+                }
+            }
+            this.newMessageMessBox.Hide();
+            base.Refresh();
+            this.loadOrReset = loadOrReset;
+        }
+
+        private void redXButton_Click(object sender, System.EventArgs e)
+        {
+            this._shouldStop = true;
+            this.Dispose();
+        }
+
+        private void refreshESNButton_Click(object sender, System.EventArgs e)
+        {
+            this.TalteviaTimer.Stop();
+            this.ProgOnceAlready = false;
+            int portCount = System.IO.Ports.SerialPort.GetPortNames().Length;
+            if (portCount == 0)
+            {
+                using (myMessageBox myMessageBox = new myMessageBox("Please connect SMARTONEs to PC\n", "Info", true))
+                {
+                    myMessageBox.ShowDialog();
+                }
+            }
+            else
+            {
+                sCOMSError.setArraySize(portCount);
+                this.talkToDeviceEnable(false);
+                this.firmwareESNListView.Items.Clear();
+                this.ESNColumnHeader.Text = "ESN - (" + 0.ToString() + ")";
+                this.firmwareESNListView.Refresh();
+                this._shouldStop = false;
+                new System.Threading.Thread(new System.Threading.ThreadStart(this.queryESN)).Start();
+                return;
+            }
+        }
+
+        private void refreshESNsDone()
+        {
+            this.ESNColumnHeader.Text = "ESN - (" + this.firmwareESNListView.Items.Count.ToString() + ")";
+            this.firmwareESNListView.Refresh();
+            this.progressBar1.Value = 0;
+            this.talkToDeviceEnable(true);
+            this._shouldStop = false;
+        }
+
+        private void relocationModeRadioButton_Click(object sender, System.EventArgs e)
+        {
+            bool loadOrReset = this.loadOrReset;
+            this.loadOrReset = true;
+            this.modeOfOperationGroupBox.Enabled = false;
+            if (this.relocationModeRadioButton.Checked && this.modeOfOperation != Mode_Of_Operation.Reduced)
+            {
+                if (this.modeOfOperation == Mode_Of_Operation.Standard || this.modeOfOperation == Mode_Of_Operation.StandardWO)
+                {
+                    if (this.MineControl1.TabPages.Contains(this.motionSettingsTabPage))
+                    {
+                        this.MineControl1.TabPages.Remove(this.motionSettingsTabPage);
+                    }
+                    if (this.MineControl1.TabPages.Contains(this.locationMessagesTabPage))
+                    {
+                        this.MineControl1.TabPages.Remove(this.locationMessagesTabPage);
+                    }
+                    if (this.MineControl1.TabPages.Contains(this.optionsTabPage))
+                    {
+                        this.MineControl1.TabPages.Remove(this.optionsTabPage);
+                    }
+                    if (this.MineControl1.TabPages.Contains(this.insideSquareTabPage))
+                    {
+                        this.MineControl1.TabPages.Remove(this.insideSquareTabPage);
+                    }
+                    if (this.MineControl1.TabPages.Contains(this.inputSettingsTabPage))
+                    {
+                        this.MineControl1.TabPages.Remove(this.inputSettingsTabPage);
+                    }
+                    this.MineControl1.TabPages.Insert(1, this.insideSquareTabPage);
+                    this.MineControl1.TabPages.Insert(2, this.inputSettingsTabPage);
+                    this.MineControl1.TabPages.Insert(3, this.optionsTabPage);
+                    this.motionModePanel.Visible = false;
+                    if (!this.relocationModeRadioButton.Checked)
+                    {
+                        this.relocationModeRadioButton.Checked = true;
+                    }
+                }
+                this.modeOfOperation = Mode_Of_Operation.Reduced;
+                this.resetFormParameters();
+                this.TimeOfDay_CB.Checked = false;
+                this.TimeOfDay_CB.Visible = false;
+                this.changeOfLocationMessagePanel.Visible = false;
+                this.relocationRecenteringMessagePanel.Visible = true;
+                if (this.accumulateCountMessageTabControl.TabPages.Count == 2)
+                {
+                    this.inputStateMessageTabControl.TabPages.Insert(2, this.inputStateMessageVibTabPage);
+                    this.inputMessageIntervalTabControl.TabPages.Insert(2, this.inputMessageIntervalVibTabPage);
+                    this.accumulateCountMessageTabControl.TabPages.Insert(2, this.accumulateCountMessageVibTabPage);
+                }
+                this.BackgroundImage = Properties.Resources.quataZaG_RM;
+                this.accumIntervalLabel.Text = "Message Interval for Inputs and Vibration:";
+                this.insideCOLIntervalEnabledCheckBox.Checked = false;
+            }
+            this.modeOfOperationGroupBox.Enabled = true;
+            this.gps_error_shown_once = false;
+            this.loadOrReset = loadOrReset;
+        }
+
+        private void removeButton_Click(object sender, System.EventArgs e)
+        {
+            if (this.timeIntervalListBox.Items.Count == 1 || this.timeIntervalListBox.SelectedIndices.Count != 0)
+            {
+                if (this.timeIntervalListBox.Items.Count == 1)
+                {
+                    this.GMT_TimesArray[0] = "65535";
+                    this.timeIntervalArray[0] = 65535;
+                    this.timeIntervalListBox.Items.RemoveAt(0);
+                }
+                else
+                {
+                    this.GMT_TimesArray[this.timeIntervalListBox.SelectedIndex] = "65535";
+                    this.timeIntervalArray[this.timeIntervalListBox.SelectedIndex] = 65535;
+                    this.timeIntervalListBox.Items.Remove(this.timeIntervalListBox.SelectedItem);
+                }
+                System.Array.Sort<ushort>(this.timeIntervalArray);
+                System.Array.Sort<string>(this.GMT_TimesArray);
+                this.timeIntervalListBox.Refresh();
+            }
+            else if (this.timeIntervalListBox.SelectedIndices.Count == 0)
+            {
+                if (this.timesOfDayMessageRadioButton.Checked)
+                {
+                    MessageBox.Show("Please select a Time of Day to remove!", "Select a Time of Day", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+                else
+                {
+                    MessageBox.Show("No times are added to the list!", "Add an Interval", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+            this.timeIntervalArrayIndex = this.timeIntervalListBox.Items.Count;
+            this.timeIntervalListBox.ClearSelected();
+            if ((this.timesOfDayMessageRadioButton.Checked && this.timeIntervalArrayIndex <= 11) || (!this.timesOfDayMessageRadioButton.Checked && this.timeIntervalArrayIndex < 1))
+            {
+                this.addButton.Enabled = true;
+                this.daysNUD.Enabled = true;
+                this.daysLabel.Enabled = true;
+                this.hoursNUD.Enabled = true;
+                this.hoursLabel.Enabled = true;
+                this.minsNUD.Enabled = true;
+                this.minsLabel.Enabled = true;
+            }
+            if (this.timeIntervalArrayIndex == 0)
+            {
+                this.removeButton.Enabled = false;
+                this.clearButton.Enabled = false;
+                this.messageListBox.Visible = true;
+            }
+            this.daysNUD.Select();
+        }
+
+        private void replaceBatteryInterval_NUD(object sender, System.EventArgs e)
+        {
+            this.replaceBatteryIntervalMinsNUD.ValueChanged -= this.replaceBatteryInterval_NUD;
+            if (sender.Equals(this.replaceBatteryIntervalDaysNUD))
+            {
+                if (this.replaceBatteryIntervalDaysNUD.Value >= 45m)
+                {
+                    this.replaceBatteryIntervalHoursNUD.Maximum = 0m;
+                    this.replaceBatteryIntervalMinsNUD.Maximum = 0m;
+                }
+                else
+                {
+                    this.replaceBatteryIntervalHoursNUD.Maximum = 23m;
+                    this.replaceBatteryIntervalMinsNUD.Maximum = 59m;
+                }
+            }
+            if (this.replaceBatteryIntervalDaysNUD.Value == 0m && this.replaceBatteryIntervalHoursNUD.Value == 0m && this.replaceBatteryIntervalMinsNUD.Value < 35m)
+            {
+                this.replaceBatteryIntervalMinsNUD.Value = 35m;
+            }
+            this.replaceBatteryIntervalMinsNUD.ValueChanged += this.replaceBatteryInterval_NUD;
+        }
+
+        private void replaceBatteryMessageIntervalCheckBox_CheckedChanged(object sender, System.EventArgs e)
+        {
+            this.replaceBatteryIntervalPanel.Enabled = this.replaceBatteryIntervalCheckBox.Checked;
+            this.replaceBatteryIntervalDaysNUD.Value = 1m;
+            this.replaceBatteryIntervalHoursNUD.Value = 0m;
+            this.replaceBatteryIntervalMinsNUD.Value = 0m;
+        }
+
+        private void saveConfigurationToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            if (this.timesOfDayMessageRadioButton.Checked && this.timeIntervalListBox.Items.Count == 0)
+            {
+                using (myMessageBox myMessageBox = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", true))
+                {
+                    myMessageBox.ShowDialog();
+                }
+            }
+            else if (this.geminiSaveFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                if (System.IO.File.Exists(this.geminiSaveFileDialog.FileName))
+                {
+                    System.IO.File.Delete(this.geminiSaveFileDialog.FileName);
+                }
+                this.retrieveOperationalConfigParameters();
+                this.retrieveMotionCOLConfigParameters();
+                this.retrieveAccumCountConfigParameters();
+                this.myOpConfig.updateOperationalConfigParameters(this.geminiOperationalConfigParameters);
+                this.myMotionConfig.updateMotionCOLConfigParameters(this.geminiMotionCOLParameters);
+                this.myAccumConfig.updateAccumCountConfigParameters(this.geminiAccumCountParameters);
+                this.updateFileWriteBuffer();
+                using (System.IO.FileStream fileStream = new System.IO.FileStream(this.geminiSaveFileDialog.FileName, System.IO.FileMode.CreateNew))
+                {
+                    using (System.IO.BinaryWriter binaryWriter = new System.IO.BinaryWriter(fileStream))
+                    {
+                        binaryWriter.Write(this.fileWriteBuffer);
+                        binaryWriter.Close();
+                    }
+                    fileStream.Close();
+                }
+            }
+        }
+
+        private void sMARTONEWebsiteToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            System.Diagnostics.Process.Start("http://vendor.example/shop/index.php?main_page=product_info&products_id=79");
+        }
+
+        private void statisticsIntervalCheckBox_CheckedChanged(object sender, System.EventArgs e)
+        {
+            this.statisticsIntervalPanel.Enabled = this.statisticsIntervalCheckBox.Checked;
+            this.statisticsIntervalDaysNUD.Value = 30m;
+            this.statisticsIntervalHoursNUD.Value = 0m;
+            this.statisticsIntervalMinsNUD.Value = 0m;
+        }
+
+        private void statisticsInterval_NUD(object sender, System.EventArgs e)
+        {
+            this.statisticsIntervalMinsNUD.ValueChanged -= this.statisticsInterval_NUD;
+            if (sender.Equals(this.statisticsIntervalDaysNUD))
+            {
+                if (this.statisticsIntervalDaysNUD.Value >= 45m)
+                {
+                    this.statisticsIntervalHoursNUD.Maximum = 0m;
+                    this.statisticsIntervalMinsNUD.Maximum = 0m;
+                }
+                else
+                {
+                    this.statisticsIntervalHoursNUD.Maximum = 23m;
+                    this.statisticsIntervalMinsNUD.Maximum = 59m;
+                }
+            }
+            if (this.statisticsIntervalDaysNUD.Value == 0m && this.statisticsIntervalHoursNUD.Value == 0m && this.statisticsIntervalMinsNUD.Value < 35m)
+            {
+                this.statisticsIntervalMinsNUD.Value = 35m;
+            }
+            this.statisticsIntervalMinsNUD.ValueChanged += this.statisticsInterval_NUD;
+        }
+
+        private void testVibrationSensorSensitivityToolStripMenuItem_Click(object sender, System.EventArgs e)
+        {
+            int count = this.firmwareESNListView.Items.Count;
+            if (count == 0)
+            {
+                using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
+                {
+                    myMessageBox.ShowDialog();
+                    return;
+                }
+            }
+            base.Hide();
+            ListViewItem[] array = new ListViewItem[count];
+            this.firmwareESNListView.Items.CopyTo(array, 0);
+            using (vibSensorTestingForm vibSensorTestingForm = new vibSensorTestingForm(array))
+            {
+                vibSensorTestingForm.ShowDialog();
+            }
+            base.Show();
+        }
+
+        private void TimeOfDay_CB_CheckedChanged(object sender, System.EventArgs e)
+        {
+            CheckBox checkBox = sender as CheckBox;
+            if (this.input1ChangeState_EnabledCheckBox.Checked || this.input2ChangeState_EnabledCheckBox.Checked || this.input1Interval_EnabledCheckBox.Checked || this.input2Interval_EnabledCheckBox.Checked || this.vibChangeState_EnabledCheckBox.Checked || this.vibInterval_EnabledCheckBox.Checked)
+            {
+                if (!this.loadOrReset)
+                {
+                    MessageBox.Show("Accumulate Time of Day Messages cannot be combined with\nUndesired State Message or State Change Message!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+                this.TimeOfDay_CB.CheckedChanged -= this.TimeOfDay_CB_CheckedChanged;
+                this.TimeOfDay_CB.Checked = false;
+                this.TimeOfDay_CB.CheckedChanged += this.TimeOfDay_CB_CheckedChanged;
+                return;
+            }
+            if (this.TimeOfDay_CB.Checked)
+            {
+                if (this.timesOfDayMessageRadioButton.Checked)
+                {
+                    this.accumCountMessageIntervalPanel.Visible = false;
+                    this.AccumulateTimesOfDay_Label.Visible = true;
+                    this.TimesOfDay_Panel.Visible = true;
+                    this.accumulationRB.Checked = true;
+                    return;
+                }
+                this.TimeOfDay_CB.Checked = false;
+                if (!this.UpdateFromDevice && MessageBox.Show("This will erase Location Interval Messaging.\n\nPress OK To continue", "Info", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.OK)
+                {
+                    this.timesOfDayMessageRadioButton.Checked = true;
+                    checkBox.Checked = true;
+                    this.accumCountMessageIntervalPanel.Visible = false;
+                    this.AccumulateTimesOfDay_Label.Visible = true;
+                    this.TimesOfDay_Panel.Visible = true;
+                    this.accumulationRB.Checked = true;
+                    return;
+                }
+            }
+            else
+            {
+                if (this.timesOfDayMessageRadioButton.Checked)
+                {
+                    this.AccumulateTimesOfDay_Label.Visible = false;
+                    this.accumCountMessageIntervalPanel.Visible = true;
+                    this.TimesOfDay_Panel.Visible = false;
+                    this.locationRadioButton.Checked = true;
+                    for (int i = 0; i < this.timeIntervalListBox.Items.Count; i++)
+                    {
+                        if (this.timeIntervalListBox.Items[i].ToString().Contains("Accumulate"))
+                        {
+                            this.timeIntervalListBox.SelectedIndex = i;
+                            this.removeButton_Click(this, System.EventArgs.Empty);
+                            i--;
+                        }
+                    }
+                    this.timeIntervalListBox.Refresh();
+                    return;
+                }
+                this.AccumulateTimesOfDay_Label.Visible = false;
+                this.accumCountMessageIntervalPanel.Visible = true;
+                this.TimesOfDay_Panel.Visible = false;
+                this.locationRadioButton.Checked = true;
+            }
+        }
+    }
+}

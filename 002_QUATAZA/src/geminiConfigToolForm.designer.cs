@@ -1,0 +1,438 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Management;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace QUATAZA
+{
+	public partial class geminiConfigToolForm : Form
+	{
+		private void loadStatisticalInformationToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			Refresh();
+			Thread.Sleep(100);
+			byte[] array = new byte[5] { 170, 5, 68, 249, 192 };
+			string text = string.Empty;
+			string text2 = string.Empty;
+			ListViewItem listViewItem = new ListViewItem();
+			byte b = 0;
+			int num = 0;
+			bool flag = false;
+			int count = firmwareESNListView.Items.Count;
+			if (count == 0)
+			{
+				using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", yesNoCancel: true))
+				{
+					myMessageBox.ShowDialog();
+				}
+				return;
+			}
+			if (count == 1)
+			{
+				listViewItem = firmwareESNListView.Items[0];
+			}
+			else
+			{
+				if (firmwareESNListView.SelectedItems.Count == 0)
+				{
+					using (myMessageBox myMessageBox2 = new myMessageBox("Please Select an ESN\n", "Info", yesNoCancel: true))
+					{
+						myMessageBox2.ShowDialog();
+					}
+					return;
+				}
+				foreach (ListViewItem item in firmwareESNListView.Items)
+				{
+					if (item.Selected)
+					{
+						listViewItem = item;
+						break;
+					}
+				}
+			}
+			text2 = listViewItem.Text;
+			text = listViewItem.SubItems[2].Text;
+			listViewItem.Selected = false;
+			newMessageMessBox.Location = new Point(Location.X + (Width - newMessageMessBox.Width) / 2, Location.Y + (Height - newMessageMessBox.Height) / 2);
+			newMessageMessBox.myMessageBoxLabel.Text = "Unit attempting to retrieve SMARTONE Diagnostic Information.\nPlease wait until communication is completed.";
+			newMessageMessBox.Show();
+			newMessageMessBox.Activate();
+			newMessageMessBox.Refresh();
+			Thread.Sleep(100);
+			using (SerialPort serialPort = new SerialPort("COM1", 9600, Parity.None, 8, StopBits.One))
+			{
+				byte[] array2;
+				serialPort.DtrEnable = false;
+				if (!serialPort.IsOpen)
+				{
+					try
+					{
+						serialPort.PortName = text;
+						b = 0;
+						serialPort.DtrEnable = true;
+						serialPort.Open();
+						Thread.Sleep(1500);
+						serialPort.Write(array, 0, array[1]);
+						serialPort.ReadTimeout = 3000;
+						while (!flag)
+						{
+							serialPort.Read(RXBuffer, b++, 1);
+							if (RXBuffer[0] == 170)
+							{
+								if (b < 2)
+								{
+									continue;
+								}
+								if (b == 2)
+								{
+									num = RXBuffer[1] - 5;
+								}
+								if (num > 45)
+								{
+									b = 0;
+									flag = true;
+								}
+								else
+								{
+									if (RXBuffer[1] <= 0 || b < RXBuffer[1])
+									{
+										continue;
+									}
+									b = 0;
+									flag = true;
+								}
+								continue;
+							}
+							b = 0;
+						}
+						if (CRCFunctions.Check16CRC(RXBuffer))
+						{
+							if (RXBuffer[2] != array[2])
+							{
+								MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+							}
+							else
+							{
+								array2 = new byte[21];
+								Array.ConstrainedCopy(RXBuffer, 3, array2, 0, array2.Length);
+								geminiQueryStateResponse.UpdateVariables(array2);
+							}
+						}
+						else
+						{
+							using (myMessageBox myMessageBox3 = new myMessageBox("CRC Error -> 0x" + array[2].ToString("X"), "Error", yesNoCancel: true))
+							{
+								myMessageBox3.ShowDialog();
+							}
+							return;
+						}
+						Array.Clear(RXBuffer, 0, RXBuffer.Length);
+						flag = false;
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
+					finally
+					{
+						if (serialPort.IsOpen)
+						{
+							serialPort.Close();
+						}
+					}
+				}
+			}
+			newMessageMessBox.Hide();
+			Refresh();
+			using (statsForm statsForm = new statsForm(geminiQueryStateResponse.Clone() as cQueryStateResponse, text2))
+			{
+				statsForm.ShowDialog();
+			}
+		}
+
+		private void mineControl1_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			mineControlIndexProcessing();
+		}
+
+		private void minimizeButton_Click(object sender, EventArgs e)
+		{
+			base.WindowState = FormWindowState.Minimized;
+		}
+
+		private void nextButton_Click(object sender, EventArgs e)
+		{
+			int num = MineControl1.SelectedIndex;
+			if (num >= MineControl1.TabCount || num < 0)
+			{
+				num = 0;
+			}
+			MineControl1.SelectedIndex = num + 1;
+		}
+
+		private void newDefaultConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			bool flag = loadOrReset;
+			loadOrReset = true;
+			using (newDefaultConfigForm newDefaultConfigForm = new newDefaultConfigForm())
+			{
+				if (newDefaultConfigForm.ShowDialog() == DialogResult.Yes)
+				{
+					resetFormParameters();
+					trackingModeRadioButton.Checked = true;
+					trackingModeRadioButton_Click(this, EventArgs.Empty);
+					MineControl1.SelectedIndex = 0;
+				}
+			}
+			loadOrReset = flag;
+			gps_error_shown_once = false;
+		}
+
+		private void normalInterval_NUD(object sender, EventArgs e)
+		{
+			daysNUD.ValueChanged -= normalInterval_NUD;
+			hoursNUD.ValueChanged -= normalInterval_NUD;
+			minsNUD.ValueChanged -= normalInterval_NUD;
+			if (sender.Equals(daysNUD))
+			{
+				if (daysNUD.Value >= 45m)
+				{
+					hoursNUD.Maximum = 0m;
+					minsNUD.Maximum = 0m;
+				}
+				else
+				{
+					hoursNUD.Maximum = 23m;
+					minsNUD.Maximum = 59m;
+				}
+			}
+			if (!timesOfDayMessageRadioButton.Checked && daysNUD.Value == 0m && hoursNUD.Value == 0m && minsNUD.Value < 35m)
+			{
+				minsNUD.Value = 35m;
+			}
+			daysNUD.ValueChanged += normalInterval_NUD;
+			hoursNUD.ValueChanged += normalInterval_NUD;
+			minsNUD.ValueChanged += normalInterval_NUD;
+		}
+
+		private void openProgrammingHistoryToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			int num = 0;
+			int num2 = 0;
+			bool flag = false;
+			if (!File.Exists("C:/Taltevia/Files/History.bhist2"))
+			{
+				File.Create("C:/Taltevia/Files/History.bhist2").Dispose();
+			}
+			if (!File.Exists("C:/Taltevia/Files/History.thist2"))
+			{
+				File.Create("C:/Taltevia/Files/History.thist2").Dispose();
+			}
+			bool flag2 = loadOrReset;
+			loadOrReset = true;
+			using (FileStream fileStream = File.OpenRead("C:/Taltevia/Files/History.bhist2"))
+			{
+				using (FileStream stream = File.OpenRead("C:/Taltevia/Files/History.thist2"))
+				{
+					using (StreamReader streamReader = new StreamReader(stream, detectEncodingFromByteOrderMarks: true))
+					{
+						while (streamReader.ReadLine() != null)
+						{
+							num++;
+						}
+					}
+					using (BinaryReader binaryReader = new BinaryReader(fileStream))
+					{
+						while (binaryReader.Read(fileReadBuffer, 0, fileReadBuffer.Length) != 0)
+						{
+							Array.Clear(fileReadBuffer, 0, fileReadBuffer.Length);
+							num2++;
+						}
+					}
+					if (num == num2)
+					{
+						flag = true;
+					}
+				}
+			}
+			if (!flag)
+			{
+				if (File.Exists("C:/Taltevia/Files/History.bhist2.bak"))
+				{
+					File.Delete("C:/Taltevia/Files/History.bhist2.bak");
+				}
+				if (File.Exists("C:/Taltevia/Files/History.thist2.bak"))
+				{
+					File.Delete("C:/Taltevia/Files/History.thist2.bak");
+				}
+				File.Move("C:/Taltevia/Files/History.bhist2", "C:/Taltevia/Files/History.bhist2.bak");
+				File.Move("C:/Taltevia/Files/History.thist2", "C:/Taltevia/Files/History.thist2.bak");
+				File.Create("C:/Taltevia/Files/History.bhist2").Dispose();
+				File.Create("C:/Taltevia/Files/History.thist2").Dispose();
+				MessageBox.Show("History Files have been damaged or\nincorrectly modified.\n\nHistory files will be renamed *.bak", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+			using (programmingHistoryForm programmingHistoryForm = new programmingHistoryForm())
+			{
+				if (programmingHistoryForm.ShowDialog() == DialogResult.OK)
+				{
+					using (FileStream fileStream2 = File.OpenRead("C:/Taltevia/Files/History.bhist2"))
+					{
+						fileStream2.Seek(programmingHistoryForm.count * 74, SeekOrigin.Begin);
+						using (new BinaryReader(fileStream2))
+						{
+							fileStream2.Read(fileReadBuffer, 0, 74);
+						}
+						fileStream2.Close();
+					}
+					if (fileReadBuffer[0] != 171 || !CRCFunctions.Check24CRC(fileReadBuffer, fileReadBuffer.Length))
+					{
+						MessageBox.Show("Configuration file\nhas been incorrectly modified\nand/or damaged or the profile was built for the ESN Range other ESN Range", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						newMessageMessBox.Hide();
+						Refresh();
+						return;
+					}
+					byte[] buffer = new byte[36];
+					Array.Clear(buffer, 0, buffer.Length);
+					Array.ConstrainedCopy(fileReadBuffer, 1, buffer, 0, buffer.Length);
+					if (!parameterChecking(buffer, "OpConfig"))
+					{
+						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						newMessageMessBox.Hide();
+						Refresh();
+						return;
+					}
+					Array.Resize(ref buffer, 27);
+					Array.Clear(buffer, 0, buffer.Length);
+					Array.ConstrainedCopy(fileReadBuffer, 37, buffer, 0, buffer.Length);
+					if (!parameterChecking(buffer, "Motion"))
+					{
+						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						newMessageMessBox.Hide();
+						Refresh();
+						return;
+					}
+					Array.Resize(ref buffer, 17);
+					Array.Clear(buffer, 0, buffer.Length);
+					Array.ConstrainedCopy(fileReadBuffer, 54, buffer, 0, buffer.Length);
+					if (!parameterChecking(buffer, "Accum/Count"))
+					{
+						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						newMessageMessBox.Hide();
+						Refresh();
+						return;
+					}
+					updateParams(fileReadBuffer.Clone() as byte[]);
+					resetFormParameters();
+					trackingModeRadioButton.Checked = true;
+					trackingModeRadioButton_Click(this, EventArgs.Empty);
+					MineControl1.SelectedIndex = 0;
+					updateFormParametersFromDevice();
+					if (IsOldParameter && (modeOfOperation == Mode_Of_Operation.Reduced || modeOfOperation == Mode_Of_Operation.Theft))
+					{
+						MessageBox.Show("Change of Location Range of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
+					if (IsOldParameter1)
+					{
+						MessageBox.Show("Motion Distance of < 100 meters is no longer valid.\nMinimum of 100 meters has been loaded into Program only and not saved to Configuration Profile.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
+					IsOldParameter = false;
+					IsOldParameter1 = false;
+				}
+			}
+			loadOrReset = flag2;
+		}
+
+		private void outsideCOLAtRestIntervalCheckBox_CheckedChanged(object sender, EventArgs e)
+		{
+			outsideCOLAtRestIntervalPanel.Enabled = outsideCOLAtRestIntervalCheckBox.Checked;
+			if (!outsideCOLAtRestIntervalPanel.Enabled)
+			{
+				intervalOutsideCOLAtRestDaysNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
+				intervalOutsideCOLAtRestHoursNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
+				intervalOutsideCOLAtRestMinsNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
+				if (outsideCOLAtRestIntervalCheckBox.Checked)
+				{
+					intervalOutsideCOLAtRestDaysNUD.Value = 0m;
+					intervalOutsideCOLAtRestHoursNUD.Value = 1m;
+					intervalOutsideCOLAtRestMinsNUD.Value = 0m;
+				}
+				else
+				{
+					intervalOutsideCOLAtRestDaysNUD.Value = 1m;
+					intervalOutsideCOLAtRestHoursNUD.Value = 0m;
+					intervalOutsideCOLAtRestMinsNUD.Value = 0m;
+				}
+				intervalOutsideCOLAtRestDaysNUD.ValueChanged += intervalOutsideCOLAtRest_NUD;
+				intervalOutsideCOLAtRestHoursNUD.ValueChanged += intervalOutsideCOLAtRest_NUD;
+				intervalOutsideCOLAtRestMinsNUD.ValueChanged += intervalOutsideCOLAtRest_NUD;
+			}
+		}
+
+		private void productSpecificationToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			Process.Start("http://www.tracker-vendor.example/docs/product-sheet.pdf");
+		}
+
+		private void programButton_Click(object sender, EventArgs e)
+		{
+			if (timesOfDayMessageRadioButton.Checked && timeIntervalListBox.Items.Count == 0)
+			{
+				using (myMessageBox myMessageBox = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", yesNoCancel: true))
+				{
+					myMessageBox.ShowDialog();
+				}
+				return;
+			}
+			modeOfOperationGroupBox.Enabled = false;
+			Thread.Sleep(100);
+			if (ProgOnceAlready)
+			{
+				if (firmwareESNListView.Items.Count == 1)
+				{
+					firmwareESNListView.Items.Clear();
+					ESNColumnHeader.Text = "ESN - (" + 0.ToString() + ")";
+					firmwareESNListView.Refresh();
+					queryESN();
+					ProgOnceAlready = false;
+				}
+				else
+				{
+					using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", yesNoCancel: true))
+					{
+						myMessageBox.ShowDialog();
+					}
+					return;
+				}
+			}
+			counter = 0;
+			talkToDeviceEnable(state: false);
+			openProgrammingHistoryToolStripMenuItem.Enabled = false;
+			abortSearchButton.Visible = false;
+			refreshESNButton.Visible = true;
+			refreshESNButton.Enabled = false;
+			TalteviaTimer.Stop();
+			sendConfigurationParameters();
+			TalteviaTimer.Interval = 500;
+			TalteviaTimer.Start();
+			modeOfOperationGroupBox.Enabled = true;
+			ProgOnceAlready = true;
+		}
+
+		private void questionMarkButton_Click(object sender, EventArgs e)
+		{
+			if (IsToolTipActive.Get())
+			{
+				IsToolTipActive.Set(state: false);
+			}
+			else
+			{
+				IsToolTipActive.Set(state: true);
+			}
+		}
+	}
+}
