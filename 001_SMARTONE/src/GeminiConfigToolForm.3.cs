@@ -11,7 +11,7 @@ namespace SMARTONE
 	{
         #region Private Functions ----------------------------------------------------------- 
 		//Update form from parameters loaded from unit
-		private void updateFormParametersFromDevice()
+		private void updateFormParametersFromDevice_old()
 		{
 			// Fills the form from the three parameter sets read from the unit. Standard mode fills
 			// the message schedule, the COL modes fill the COL fields, and every mode then fills

@@ -18,7 +18,7 @@ namespace SMARTONE
         /// The main entry point for the application.
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
             // If the uninstall key or any of its three values is missing, the lookup throws and
             // control lands in the catch below.
@@ -38,7 +38,7 @@ namespace SMARTONE
             AppData = Environment.GetEnvironmentVariable(envVars[0]);
             try
             {
-                Application.Run(new geminiConfigToolForm());
+                Application.Run(new geminiConfigToolForm { fileName = args.Length > 0 ? args[0] : null });
             }
             catch
             {

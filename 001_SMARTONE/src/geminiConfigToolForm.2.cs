@@ -12,7 +12,7 @@ namespace SMARTONE
         /// are all valid it returns true.
         /// </summary>
         
-        private bool parameterChecking(byte[] myArray1, string passedString)
+        private bool parameterChecking_old(byte[] myArray1, string passedString)
         {
             // Input bytes are shifted up by three so index n here matches offset n in a block that
             // carries a three-byte header; every check below therefore reads file byte n at
@@ -160,7 +160,7 @@ namespace SMARTONE
         /// This function is used to reset the form back to the default value. After new parameters are read from
         /// a file or back from the Gemini.
         /// </summary>
-        private void resetFormParameters()
+        private void resetFormParameters_old()
         {
             #region "ESN/Page Tracking"
             // Resetting goes back to the first tab before the pages are restored.
@@ -200,7 +200,7 @@ namespace SMARTONE
 
             #endregion
         }
-        private void resetCOLPage()
+        private void resetCOLPage_old()
         {
             relocationAtRestMessageCheckBox.Checked = false;
             relocationAtRestMessageCheckBox.Checked = true;
@@ -230,7 +230,7 @@ namespace SMARTONE
             this.COLDeterminationIntervalMinsNUD.Value = 0;
         }
 
-        private void resetOptionsPage()
+        private void resetOptionsPage_old()
         {
             this.delayToStartDaysNUD.Value = 0;
             this.delayToStartHoursNUD.Value = 0;
@@ -243,7 +243,7 @@ namespace SMARTONE
             this.statisticsIntervalCheckBox.Checked = true;
         }
 
-        private void resetInputPage()
+        private void resetInputPage_old()
         {
             #region "Contact 1"
             this.input1BothRadioButton.Checked = true;
@@ -301,7 +301,7 @@ namespace SMARTONE
 
         #region "retrieveConfigurationParameters"
 
-        private void retrieveAccumCountConfigParameters()
+        private void retrieveAccumCountConfigParameters_old()
         {
             #region "Accum/Count"
             // Accumulation hours are stored in units of ten minutes. For example, 24 hours times 6
@@ -319,7 +319,7 @@ namespace SMARTONE
             #endregion
 
         }
-        private void retrieveMotionCOLConfigParameters()
+        private void retrieveMotionCOLConfigParameters_old()
         {
             // Tracking mode only sends an in-motion interval when motion reporting and the
             // in-motion message are both enabled. The other modes always use the out-of-COL
@@ -433,7 +433,7 @@ namespace SMARTONE
             geminiMotionCOLParameters.MotionSquareSize = 100;
         }
 
-        private void retrieveOperationalConfigParameters()
+        private void retrieveOperationalConfigParameters_old()
         {
             #region "Operational"
             // Bit 7 of Channel_Interval selects time-of-day messages and is only set in tracking
@@ -761,7 +761,7 @@ namespace SMARTONE
         #endregion
 
         #region "Download"
-        private void sendConfigurationParameters()
+        private void sendConfigurationParameters_old()
         {
             #region "Setup Programming Data parameters"
             myProgrammingInfo myPI = new myProgrammingInfo();
@@ -798,7 +798,7 @@ namespace SMARTONE
             programmingThread.Start();
         }
 
-        private void programmingThreadStart()
+        private void programmingThreadStart_old()
         {
             using (programmingGeminisForm programmingForm = new programmingGeminisForm())
             {
@@ -812,7 +812,7 @@ namespace SMARTONE
         /// Inserting newTab at oldTab's index before removing oldTab keeps the tab order unchanged.
         /// If oldTab is not on the control, IndexOf gives -1 and Insert throws.
         /// </summary>
-        private void switchTab(TabPage newTab, TabPage oldTab)
+        private void switchTab_old(TabPage newTab, TabPage oldTab)
         {
             int oldIndex = this.MineControl1.TabPages.IndexOf(oldTab);
             this.MineControl1.TabPages.Insert(oldIndex, newTab);
@@ -821,7 +821,7 @@ namespace SMARTONE
         #endregion
 
         #region "updateFileWriteBuffer"
-        private void updateFileWriteBuffer()
+        private void updateFileWriteBuffer_old()
         {
             // The file image is 67 bytes: a 0xAA marker at offset 0, then 36 operational, 17
             // motion and 10 accum bytes at offsets 1, 37 and 54, and a 24-bit CRC at 64..66. Each

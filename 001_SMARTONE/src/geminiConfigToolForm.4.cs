@@ -21,7 +21,7 @@ namespace SMARTONE
         /// turnONButtonInterrupts; attaching twice without a detach in between makes each handler
         /// run twice per change.
         /// </summary>
-        private void turnOFFButtonInterrupts()
+        private void turnOFFButtonInterrupts_old()
         {
             intervalOutsideCOLInMotionDaysNUD.ValueChanged -= new System.EventHandler(this.intervalOutsideCOLInMotion_NUD);
             intervalOutsideCOLInMotionHoursNUD.ValueChanged -= new System.EventHandler(this.intervalOutsideCOLInMotion_NUD);
@@ -39,7 +39,7 @@ namespace SMARTONE
             COLDeterminationIntervalHoursNUD.ValueChanged -= new System.EventHandler(this.COLDeterminationInterval_NUD);
             COLDeterminationIntervalMinsNUD.ValueChanged -= new System.EventHandler(this.COLDeterminationInterval_NUD);
         }
-        private void turnONButtonInterrupts()
+        private void turnONButtonInterrupts_old()
         {
             intervalOutsideCOLInMotionDaysNUD.ValueChanged += new EventHandler(intervalOutsideCOLInMotion_NUD);
             intervalOutsideCOLInMotionHoursNUD.ValueChanged += new EventHandler(intervalOutsideCOLInMotion_NUD);
@@ -61,13 +61,13 @@ namespace SMARTONE
         /// Sets the shared stop flag. The one-second sleep blocks the UI thread, so the form does
         /// not repaint or respond during it.
         /// </summary>
-        private void abortSearchButton_Click(object sender, EventArgs e)
+        private void abortSearchButton_Click_old(object sender, EventArgs e)
         {
             _shouldStop = true;
             this.Cursor = Cursors.WaitCursor;
             System.Threading.Thread.Sleep(1000);
         }
-        private void aboutTalteviaToolStripMenuItem_Click(object sender, EventArgs e)
+        private void aboutTalteviaToolStripMenuItem_Click_old(object sender, EventArgs e)
         {
             //About version and copyright info
             using (AboutBox1 ab = new AboutBox1())
@@ -78,7 +78,7 @@ namespace SMARTONE
         /// <summary>
         /// Toggling the box either way resets the interval to 7 days 0 hours 0 minutes.
         /// </summary>
-        private void accumCountMessageIntervalCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void accumCountMessageIntervalCheckBox_CheckedChanged_old(object sender, EventArgs e)
         {
             accumCountMessageIntervalPanel.Enabled = accumCountMessageIntervalCheckBox.Checked;
             accumulateCountDaysNUD.Value = 7;
@@ -89,7 +89,7 @@ namespace SMARTONE
         /// Keeps the accumulate/count interval between 35 minutes and 45 days. Handlers are
         /// detached while it runs so the Maximum and Value changes it makes do not call it again.
         /// </summary>
-        private void accumulateCount_NUD(object sender, EventArgs e)
+        private void accumulateCount_NUD_old(object sender, EventArgs e)
         {
             // Detach Events
             accumulateCountDaysNUD.ValueChanged -= new System.EventHandler(this.accumulateCount_NUD);
@@ -130,7 +130,7 @@ namespace SMARTONE
         /// value. The shared message interval stays on while any of input 1, input 2 or vibration
         /// still uses it.
         /// </summary>
-        private void accumulateCountMessageInput1CheckBox_CheckedChanged(object sender, EventArgs e)
+        private void accumulateCountMessageInput1CheckBox_CheckedChanged_old(object sender, EventArgs e)
         {
             if (!accumulateInput1CheckBox.Checked)
             {
@@ -175,7 +175,7 @@ namespace SMARTONE
         /// <summary>
         /// Mirror of the input 1 handler for input 2; keep the two in step.
         /// </summary>
-        private void accumulateCountMessageInput2CheckBox_CheckedChanged(object sender, EventArgs e)
+        private void accumulateCountMessageInput2CheckBox_CheckedChanged_old(object sender, EventArgs e)
         {
             if (!accumulateInput2CheckBox.Checked)
             {
@@ -217,7 +217,7 @@ namespace SMARTONE
         /// controls. The vibration page, inserted at index 2, has no counterpart there, so those
         /// controls keep their selection.
         /// </summary>
-        private void accumulateCountMessageInputTabControl_SelectedIndexChanged(object sender, EventArgs e)
+        private void accumulateCountMessageInputTabControl_SelectedIndexChanged_old(object sender, EventArgs e)
         {
             int count = accumulateCountMessageTabControl.SelectedIndex;
             int tabCount = accumulateCountMessageTabControl.TabCount;
@@ -238,7 +238,7 @@ namespace SMARTONE
         /// Turning vibration off zeroes its hours and clears the shared interval only if neither
         /// input still uses it. Turning it on re-enables the interval, which resets it to 7 days.
         /// </summary>
-        private void accumulateCountMessageVibrationCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void accumulateCountMessageVibrationCheckBox_CheckedChanged_old(object sender, EventArgs e)
         {
             accumulateCountVibrationSendPanel.Enabled = accumulateCountVibrationCheckBox.Checked;
 
@@ -265,7 +265,7 @@ namespace SMARTONE
         /// allowed. In times-of-day mode up to 12 are allowed, each stored as GMT minutes after
         /// midnight. Empty slots hold 65535.
         /// </summary>
-        private void addButton_Click(object sender, EventArgs e)
+        private void addButton_Click_old(object sender, EventArgs e)
         {
             decimal totalTime = 0;
             decimal offset = 0;
@@ -483,7 +483,7 @@ namespace SMARTONE
         /// Steps one tab back. From the first tab, or from an out-of-range index, it lands on tab
         /// 0.
         /// </summary>
-        private void backButton_Click(object sender, EventArgs e)
+        private void backButton_Click_old(object sender, EventArgs e)
         {
             int index = MineControl1.SelectedIndex;
             if (index >= MineControl1.TabCount || index <= 0)
@@ -496,7 +496,7 @@ namespace SMARTONE
         /// Swaps in the highlighted image; Button_MouseLeave restores the normal one for the same
         /// buttons.
         /// </summary>
-        private void Button_MouseEnter(object sender, EventArgs e)
+        private void Button_MouseEnter_old(object sender, EventArgs e)
         {
             Button button = sender as Button;
 
@@ -525,7 +525,7 @@ namespace SMARTONE
         /// Shown only while tooltips are on. Button_MouseLeave hides the box for these same three
         /// buttons, stops toolTipTimer and resets toolTimerCounter.
         /// </summary>
-        private void Button_MouseHover(object sender, EventArgs e)
+        private void Button_MouseHover_old(object sender, EventArgs e)
         {
             if (IsToolTipActive.Get())
             {
@@ -567,7 +567,7 @@ namespace SMARTONE
                 }
             }
         }
-        private void Button_MouseLeave(object sender, EventArgs e)
+        private void Button_MouseLeave_old(object sender, EventArgs e)
         {
             Button button = sender as Button;
 
@@ -621,7 +621,7 @@ namespace SMARTONE
         /// location message pages are dropped, and inside-square, input settings and options go to
         /// positions 1 to 3. From other modes only the settings below change.
         /// </summary>
-        private void changeOfLocationModeRadioButton_Click(object sender, EventArgs e)
+        private void changeOfLocationModeRadioButton_Click_old(object sender, EventArgs e)
         {
             modeOfOperationGroupBox.Enabled = false;
             if (changeOfLocationModeRadioButton.Checked && modeOfOperation != Mode_Of_Operation.Theft)
@@ -675,7 +675,7 @@ namespace SMARTONE
         /// 65535 marks an empty slot in both arrays, and the sort in addButton_Click relies on it
         /// sorting last. Both arrays must hold at least 12 entries.
         /// </summary>
-        private void clearButton_Click(object sender, EventArgs e)
+        private void clearButton_Click_old(object sender, EventArgs e)
         {
             for (int count = 11; count >= 0; count--)
             {
@@ -702,7 +702,7 @@ namespace SMARTONE
         /// message interval, with 0 (interval off) counted as 24 hours. At one day or more, hours
         /// and minutes are capped at 0.
         /// </summary>
-        private void COLDeterminationInterval_NUD(object sender, EventArgs e)
+        private void COLDeterminationInterval_NUD_old(object sender, EventArgs e)
         {
             intervalInsideCOLDaysNUD.ValueChanged -= new System.EventHandler(this.intervalInsideCOL_NUD);
             intervalInsideCOLHoursNUD.ValueChanged -= new System.EventHandler(this.intervalInsideCOL_NUD);
@@ -803,7 +803,7 @@ namespace SMARTONE
         /// opens. TalteviaTimer is stopped and the form hidden while the modal test dialog runs,
         /// then both come back.
         /// </summary>
-        private void deviceTestingToolStripMenuItem_Click(object sender, EventArgs e)
+        private void deviceTestingToolStripMenuItem_Click_old(object sender, EventArgs e)
         {
             int numESNs = firmwareESNListView.Items.Count;
             if (numESNs== 0)
@@ -832,7 +832,7 @@ namespace SMARTONE
         /// <summary>
         /// The stop flag is set before Dispose so running loops and threads can see it and exit.
         /// </summary>
-        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        private void exitToolStripMenuItem_Click_old(object sender, EventArgs e)
         {
             // Tell Other threads and loops to stop
             _shouldStop = true;

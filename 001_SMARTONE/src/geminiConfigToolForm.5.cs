@@ -8,41 +8,6 @@ namespace SMARTONE
 {
     public partial class geminiConfigToolForm : Form
     {
-        int timeIntervalArrayIndex;
-        Mode_Of_Operation modeOfOperation;
-        bool loadOrReset;
-        private Button clearButton;
-        private Button removeButton;
-        private Label minsLabel;
-        private Label hoursLabel;
-        private Label daysLabel;
-        private RadioButton intervalMessageRadioButton;
-        private GroupBox messageIntervalGroupBox;
-        private ListBox messageListBox;
-
-        private myNUD daysNUD;
-        private myNUD minsNUD;
-        private myNUD hoursNUD;
-
-        private myNUD intervalInsideCOLDaysNUD;
-        private myNUD intervalInsideCOLMinsNUD;
-        private myNUD intervalInsideCOLHoursNUD;
-
-        private myNUD COLDeterminationIntervalDaysNUD;
-        private myNUD COLDeterminationIntervalMinsNUD;
-        private myNUD COLDeterminationIntervalHoursNUD;
-
-        private myNUD intervalOutsideCOLInMotionMinsNUD;
-        private myNUD intervalOutsideCOLInMotionDaysNUD;
-        private myNUD intervalOutsideCOLInMotionHoursNUD;
-
-        private myNUD intervalOutsideCOLAtRestMinsNUD;
-        private myNUD intervalOutsideCOLAtRestDaysNUD;
-        private myNUD intervalOutsideCOLAtRestHoursNUD;
-
-        private ListBox timeIntervalListBox;
-        private myMessageBox newMessageMessBox;
-
         /// <summary>
         /// event handler for intervalInsideCOL NUDs: 
         ///     Rules: 
@@ -52,7 +17,7 @@ namespace SMARTONE
         ///             the max-values of all other interval parameters.
         ///             Any NUD value above the max is invalid and should get changed to the max value.
         /// </summary>
-        private void intervalInsideCOL_NUD(object sender, EventArgs e)
+        private void intervalInsideCOL_NUD_old(object sender, EventArgs e)
         {
             // Every correction below assigns a Value, which raises ValueChanged. All twelve
             // interval handlers are detached first so a correction cannot re-enter this handler or
@@ -222,7 +187,7 @@ namespace SMARTONE
         /// event handler for intervalMessageRadioButton: 
         ///     Loads a new Message Interval
         /// </summary>
-        private void intervalMessageRadioButton_CheckedChanged(object sender, EventArgs e)
+        private void intervalMessageRadioButton_CheckedChanged_old(object sender, EventArgs e)
         {
             // CheckedChanged also fires when the button is unchecked, so the setup below runs only
             // for the newly checked state.
@@ -265,7 +230,7 @@ namespace SMARTONE
         ///         2.  The In Motion and Position Check intervals may not be larger than their parent intervals;
         ///             any value above the max is invalid and gets changed to the max value.
         /// </summary>
-        private void intervalOutsideCOLAtRest_NUD(object sender, EventArgs e)
+        private void intervalOutsideCOLAtRest_NUD_old(object sender, EventArgs e)
         {
             // As in intervalInsideCOL_NUD, all interval handlers are detached so the corrections
             // below do not cascade.
@@ -406,7 +371,7 @@ namespace SMARTONE
         ///         Each NUD value can be no larger than the value in the corresponding intervalInsideCOL NUD.
         ///         Any NUD value above the max is invalid and should get changed to the max value.
         /// </summary>
-        private void intervalOutsideCOLInMotion_NUD(object sender, EventArgs e)
+        private void intervalOutsideCOLInMotion_NUD_old(object sender, EventArgs e)
         {
             // All interval handlers are detached so the corrections below do not cascade.
             StringBuilder theErrMsgs = new StringBuilder("");

@@ -19,7 +19,7 @@ namespace SMARTONE
         /// reply framed by 0xAA and must pass the CRC and command-byte checks. Any exception,
         /// including a read timeout, skips the remaining exchanges and is shown as a message box.
         /// </summary>
-        private void readConfigurationFromDeviceToolStripMenuItem_Click(object sender, EventArgs e)
+        private void readConfigurationFromDeviceToolStripMenuItem_Click_old(object sender, EventArgs e)
         {
             byte[] retrieveOperationalExtToolCommand = { 0xAA, 0x05, 0x43, 0x46, 0xb4 };
             byte[] retrieveMotionExtToolCommand = { 0xAA, 0x05, 0x46, 0xeb, 0xe3 };
@@ -561,7 +561,7 @@ namespace SMARTONE
 
         #region redXButton_Click
 
-        private void redXButton_Click(object sender, EventArgs e)
+        private void redXButton_Click_old(object sender, EventArgs e)
         {
             // The stop flag is raised before the form is disposed.
             _shouldStop = true;
@@ -572,7 +572,7 @@ namespace SMARTONE
 
         #region refreshESNButton_Click
 
-        private void refreshESNButton_Click(object sender, EventArgs e)
+        private void refreshESNButton_Click_old(object sender, EventArgs e)
         {
             // The timer is stopped while the ESN list is rebuilt.
             TalteviaTimer.Stop();
@@ -613,7 +613,7 @@ namespace SMARTONE
         /// Restores the controls that refreshESNButton_Click disabled, and shows the final unit
         /// count in the column header.
         /// </summary>
-        private void refreshESNsDone()
+        private void refreshESNsDone_old()
         {
             ESNColumnHeader.Text = "ESN - (" + firmwareESNListView.Items.Count + ")";
             firmwareESNListView.Refresh();
@@ -629,7 +629,7 @@ namespace SMARTONE
 
         #region relocationModeRadioButton_Click
 
-        private void relocationModeRadioButton_Click(object sender, EventArgs e)
+        private void relocationModeRadioButton_Click_old(object sender, EventArgs e)
         {
             // The mode group is disabled during the switch so further clicks are not taken
             // mid-change.
@@ -716,7 +716,7 @@ namespace SMARTONE
         /// Removes one time from the list. The removed slot in both backing arrays is set to 65535,
         /// and the arrays are re-sorted so the numeric array keeps its free slots at the end.
         /// </summary>
-        private void removeButton_Click(object sender, EventArgs e)
+        private void removeButton_Click_old(object sender, EventArgs e)
         {
             // bring up the list again
             if (timeIntervalListBox.Items.Count == 1 || timeIntervalListBox.SelectedIndices.Count != 0)
@@ -801,7 +801,7 @@ namespace SMARTONE
         /// Keeps the replace-battery interval between 35 minutes and 45 days. Detaching from the
         /// minutes control stops the forced value below from re-entering this handler.
         /// </summary>
-        private void replaceBatteryInterval_NUD(object sender, EventArgs e)
+        private void replaceBatteryInterval_NUD_old(object sender, EventArgs e)
         {
             replaceBatteryIntervalMinsNUD.ValueChanged -= replaceBatteryInterval_NUD;
             if (sender.Equals(replaceBatteryIntervalDaysNUD))
@@ -835,7 +835,7 @@ namespace SMARTONE
 
         #region replaceBatteryMessageIntervalCheckBox_CheckedChanged
 
-        private void replaceBatteryMessageIntervalCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void replaceBatteryMessageIntervalCheckBox_CheckedChanged_old(object sender, EventArgs e)
         {
             replaceBatteryIntervalPanel.Enabled = replaceBatteryIntervalCheckBox.Checked;
 
@@ -849,7 +849,7 @@ namespace SMARTONE
 
         #region saveConfigurationToolStripMenuItem_Click
 
-        private void saveConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        private void saveConfigurationToolStripMenuItem_Click_old(object sender, EventArgs e)
         {
             if (timesOfDayMessageRadioButton.Checked && timeIntervalListBox.Items.Count == 0)
             {
@@ -896,7 +896,7 @@ namespace SMARTONE
 
         #region statisticsIntervalCheckBox_CheckedChanged
 
-        private void statisticsIntervalCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void statisticsIntervalCheckBox_CheckedChanged_old(object sender, EventArgs e)
         {
             statisticsIntervalPanel.Enabled = statisticsIntervalCheckBox.Checked;
 
@@ -914,7 +914,7 @@ namespace SMARTONE
         /// <summary>
         /// Same limits as the replace-battery interval: at most 45 days and at least 35 minutes.
         /// </summary>
-        private void statisticsInterval_NUD(object sender, EventArgs e)
+        private void statisticsInterval_NUD_old(object sender, EventArgs e)
         {
             statisticsIntervalMinsNUD.ValueChanged -= statisticsInterval_NUD;
 
@@ -946,7 +946,7 @@ namespace SMARTONE
 
         #region testVibrationSensorSensitivityToolStripMenuItem_Click
 
-        private void testVibrationSensorSensitivityToolStripMenuItem_Click(object sender, EventArgs e)
+        private void testVibrationSensorSensitivityToolStripMenuItem_Click_old(object sender, EventArgs e)
         {
             int numListViewItems = firmwareESNListView.Items.Count;
 
@@ -974,7 +974,7 @@ namespace SMARTONE
 
         #region timesOfDayMessageRadioButton_CheckedChanged
 
-        private void timesOfDayMessageRadioButton_CheckedChanged(object sender, EventArgs e)
+        private void timesOfDayMessageRadioButton_CheckedChanged_old(object sender, EventArgs e)
         {
             // Only the checked transition does any work, so unchecking this button leaves the list
             // and layout as they are.
@@ -1037,7 +1037,7 @@ namespace SMARTONE
 
         #region timer1_Tick_1 (Local Time and GMT times listbox updates)
 
-        private void timer1_Tick_1(object sender, EventArgs e)
+        private void timer1_Tick_1_old(object sender, EventArgs e)
         {
             // Once programming reports finished, the controls are re-enabled, both status flags
             // are cleared and the timer interval is set to 10 s.
@@ -1081,7 +1081,7 @@ namespace SMARTONE
 
         #region toolTipTimer_Tick
 
-        private void toolTipTimer_Tick(object sender, EventArgs e)
+        private void toolTipTimer_Tick_old(object sender, EventArgs e)
         {
             toolTimerCounter++;
             // The tool message is hidden after toolTimerDelaySecs ticks, and the counter is reset
@@ -1100,7 +1100,7 @@ namespace SMARTONE
 
         #region trackingModeRadioButton_Click
 
-        private void trackingModeRadioButton_Click(object sender, EventArgs e)
+        private void trackingModeRadioButton_Click_old(object sender, EventArgs e)
         {
             modeOfOperationGroupBox.Enabled = false;
 
@@ -1136,7 +1136,7 @@ namespace SMARTONE
 
         #region vibrationFormButton_Click
 
-        private void vibrationFormButton_Click(object sender, EventArgs e)
+        private void vibrationFormButton_Click_old(object sender, EventArgs e)
         {
             using (vibrationSettingsForm vibSetForm = new vibrationSettingsForm(myGemFormVibSensorMotion, myGemFormLackingVibMotion, myGemFormVibMotion))
             {
@@ -1154,7 +1154,7 @@ namespace SMARTONE
 
         #region viewConfigSummaryButton_Click
 
-        private void viewConfigSummaryButton_Click(object sender, EventArgs e)
+        private void viewConfigSummaryButton_Click_old(object sender, EventArgs e)
         {
             // Get the most recent configuration file		
             retrieveOperationalConfigParameters();

@@ -8,7 +8,7 @@ namespace SMARTONE
 {
 	public partial class geminiConfigToolForm : System.Windows.Forms.Form
 	{
-		private void wMotionReportingRadioButton_Click(object sender, System.EventArgs e)
+		private void wMotionReportingRadioButton_Click_old(object sender, System.EventArgs e)
 		{
 			// The mode group stays disabled while tabs and defaults are rebuilt, so a second click
 			// cannot start before this one ends.
@@ -56,7 +56,7 @@ namespace SMARTONE
 			return;
 		}
 		
-		private void woMotionReportingRadioButton_Click(object sender, System.EventArgs e)
+		private void woMotionReportingRadioButton_Click_old(object sender, System.EventArgs e)
 		{
 			this.modeOfOperationGroupBox.Enabled = false;
 			if ((this.woMotionReportingRadioButton.Checked == true) && (this.modeOfOperation != Mode_Of_Operation.StandardWO))

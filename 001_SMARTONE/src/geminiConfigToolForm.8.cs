@@ -16,7 +16,7 @@ namespace SMARTONE
 		/// each _shouldStop return, re-enables the talk-to-device control and resets the progress
 		/// bar, so any new exit path must do the same.
 		/// </summary>
-		private void queryESN()
+		private void queryESN_old()
 		{
 
 			// Request frames are laid out as 0xAA, total length, command, then two trailing bytes
@@ -853,7 +853,7 @@ namespace SMARTONE
 		/// Appends one line, "date,HH:mm,message,port", to a fixed log path, creating the file
 		/// first if it is missing. The folder must already exist, or the open throws to the caller.
 		/// </summary>
-		private static void errorLogWrite(String Message, String COMS)
+		private static void errorLogWrite_old(String Message, String COMS)
 		{
 			if (File.Exists("C:/Taltevia/Files/Error.Log") == false)
 			{
@@ -877,7 +877,7 @@ namespace SMARTONE
         /// the row, puts the running count into the ESN header and sets widths to -2, which in
         /// WinForms sizes a column to fit its header.
         /// </summary>
-        private void listViewAdd(ListViewItem lvi)
+        private void listViewAdd_old(ListViewItem lvi)
         {
             if (this.firmwareESNListView.InvokeRequired == true)
             {

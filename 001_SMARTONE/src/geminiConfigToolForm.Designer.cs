@@ -5,7 +5,7 @@ namespace SMARTONE
 	public partial class geminiConfigToolForm : System.Windows.Forms.Form
 	{
 		#region File Load Configuration
-		void loadConfigurationToolStripMenuItem_Click(object sender, EventArgs e) {
+		void loadConfigurationToolStripMenuItem_Click_old(object sender, EventArgs e) {
 			loadOrReset = true;
 			this.Refresh();
 			System.Threading.Thread.Sleep(100);
@@ -82,7 +82,7 @@ namespace SMARTONE
 		#endregion
 		
 		#region File Load Statistical Information
-		void loadStatisticalInformationToolStripMenuItem_Click(object sender, EventArgs e) {
+		void loadStatisticalInformationToolStripMenuItem_Click_old(object sender, EventArgs e) {
 			this.Refresh();
 			System.Threading.Thread.Sleep(100);
 			byte[] HwPacket = new byte[5] {0xAA, 0x05, 0x44, 0xF9, 0xC0};
@@ -199,19 +199,19 @@ namespace SMARTONE
 		#endregion
 		
 		#region Miscellaneous Function Calls
-		void mineControl1_SelectedIndexChanged(object sender, EventArgs e) {
+		void mineControl1_SelectedIndexChanged_old(object sender, EventArgs e) {
 			mineControlIndexProcessing();
 		}
-		void minimizeButton_Click(object sender, EventArgs e) {
+		void minimizeButton_Click_old(object sender, EventArgs e) {
 			this.WindowState = FormWindowState.Minimized;			
 		}
-		void nextButton_Click(object sender, EventArgs e) {
+		void nextButton_Click_old(object sender, EventArgs e) {
 			int i = MineControl1.SelectedIndex;
 			if (i >= MineControl1.TabCount || i < 0)
 				i = 0;
 			MineControl1.SelectedIndex = i + 1;
 		}
-		void newDefaultConfigurationToolStripMenuItem_Click(object sender, EventArgs e) {
+		void newDefaultConfigurationToolStripMenuItem_Click_old(object sender, EventArgs e) {
 			using (SMARTONE.newDefaultConfigForm geminiNewDefaultConfigForm = new SMARTONE.newDefaultConfigForm()) {
 				if (geminiNewDefaultConfigForm.ShowDialog() == DialogResult.Yes) {
 					resetFormParameters();
@@ -221,7 +221,7 @@ namespace SMARTONE
 				}
 			}
 		}
-		void normalInterval_NUD(object sender, EventArgs e) {
+		void normalInterval_NUD_old(object sender, EventArgs e) {
 			daysNUD.ValueChanged -= normalInterval_NUD;
 			hoursNUD.ValueChanged -= normalInterval_NUD;
 			minsNUD.ValueChanged -= normalInterval_NUD;
@@ -258,7 +258,7 @@ namespace SMARTONE
 			hoursNUD.ValueChanged += normalInterval_NUD;
 			minsNUD.ValueChanged += normalInterval_NUD;
 		}
-		void openProgrammingHistoryToolStripMenuItem_Click(object sender, EventArgs e) {
+		void openProgrammingHistoryToolStripMenuItem_Click_old(object sender, EventArgs e) {
 			int txtCounter = 0;
 			int binCounter = 0;
 			bool found = false;
@@ -365,7 +365,7 @@ namespace SMARTONE
 				}
 			}
 		}
-		void outsideCOLAtRestIntervalCheckBox_CheckedChanged(object sender, EventArgs e) {
+		void outsideCOLAtRestIntervalCheckBox_CheckedChanged_old(object sender, EventArgs e) {
 			this.outsideCOLAtRestIntervalPanel.Enabled = this.outsideCOLAtRestIntervalCheckBox.Checked;
 			if (!outsideCOLAtRestIntervalPanel.Enabled) {
 				this.intervalOutsideCOLAtRestDaysNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
@@ -390,7 +390,7 @@ namespace SMARTONE
 		#endregion
 		
 		#region Program Button
-		void programButton_Click(object sender, EventArgs e) {
+		void programButton_Click_old(object sender, EventArgs e) {
 			if (timesOfDayMessageRadioButton.Checked && timeIntervalListBox.Items.Count == 0) {
 				using (myMessageBox newMyMessageBox = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", true))
 						newMyMessageBox.ShowDialog();
@@ -419,7 +419,7 @@ namespace SMARTONE
 		#endregion
 		
 		#region Mode of Tooltip Usage
-		void questionMarkButton_Click(object sender, EventArgs e) {
+		void questionMarkButton_Click_old(object sender, EventArgs e) {
 			if (IsToolTipActive.Get()) {
 				IsToolTipActive.Set(false);
 			} else {

@@ -17,405 +17,18 @@ namespace SMARTONE
     public partial class geminiConfigToolForm : Form
     {
         #region Variables
-        /// <summary>
-        /// This flag is volatile because it is read from a worker thread. Without that, a cached
-        /// value could keep the loop running after a stop request.
-        /// </summary>
-        private volatile bool _shouldStop;
-        
-        // this variable is set whenever NewDefault or Load are used to let UpdateParams know
-        // that the NUDs are being updated manually and not from the Device.
-        private bool UpdateFromDevice;
-
-        // ARM FW Major
-        private byte ARM_FW_Ver_Major = 0;
-
-        // ARM FW Minor
-        private byte ARM_FW_Ver_Minor = 0;
-
-        // TI FW Major
-        private byte TI_FW_Ver_Major = 0;
-
-        // TI FW Minor
-        private byte TI_FW_Ver_Minor = 0;
-
-        // the amount of tries to get the esn before stopping
-        private byte esnRetry = 2;
-
-        // the amount of secs for a tooltip window to be displayed
-        private byte toolTimerCounter;
-
-        // used by the tool tip windoe when performing a search on device history
-        private int counter;
-
-        // the delay between esn tries
-        private byte toolTimerDelaySecs = 4;
-
-        // the index counter for addition to the time interval array box
-        private int timeIntervalArrayIndex;
-        
-        // this is the entered esn
-        private uint myESNVariable;
-
-        /// <summary>
-        /// These flags drive the under-100-meter warnings shown after a file load. They are reset
-        /// once the warnings have been shown.
-        /// </summary>
-        private bool IsOldParameter;
-        private bool IsOldParameter1;
-
-        private Mode_Of_Operation modeOfOperation;
-
-        // conversion factors for the InCOLSquare areas
-        private double insideCOLSquareMeters = 100;
-        /// <summary>
-        /// These factors express the same base square size in each unit: 100 meters, 0.1 km, 110
-        /// yards or 0.063 miles. The previously selected unit is kept in previousUnits.
-        /// </summary>
-        private double insideCOLSquareKilometers = 0.1;
-        private double insideCOLSquareYards = 110;
-        private double insideCOLSquareMiles = 0.063;
-        
-        // the converted strings for NUDs
-        private string days = "00";
-        /// <summary>
-        /// These fields hold two-digit text, so zero is stored as "00", not "0".
-        /// </summary>
-        private string hours = "00";
-        private string minutes = "00";
-        private string GMThours = "00";
-        private string GMTmins = "00";
-        // the previous units that was selected
-        private string previousUnits = "meters";
-
-        public string fileName;
-
-        private myMessageBox toolMessageBox = 
-                new myMessageBox("This is the Toop Tip Window", "", false);
-
-        private myMessageBox newMessageMessBox = new myMessageBox("Unit attempting to retrieve SMARTONE configuration. " + 
-                                            "Please wait until communication is completed.", "Connecting...", false);
-
-        public string myGemFormVibSensorMotion = "12";
-        // The amount of time unit is motionless before switching to Connected at Rest Mode upon reconnecting to configuration tool.
-        public decimal myGemFormLackingVibMotion = 5;
-        public decimal myGemFormVibMotion = 5;
-        
-        // array holding the passed parameters from the configuration bytes returned
-        // in the query response
-        private cAccumCountParameters geminiAccumCountParameters = new cAccumCountParameters();
-        private cGeminiConfigParameters geminiOperationalConfigParameters = new cGeminiConfigParameters();
-        private cMotionCOLParameters geminiMotionCOLParameters = new cMotionCOLParameters();
-
-        private cAccumulateCountConfiguration myAccumConfig = new cAccumulateCountConfiguration();
-        private cOperationalConfiguration myOpConfig = new cOperationalConfiguration();
-        private cMotionCOLConfiguration myMotionConfig = new cMotionCOLConfiguration();
-
-        /// <summary>
-        /// There are twelve slots, one for each Interval1-Interval12 field in the operational
-        /// block.
-        /// </summary>
-        private ushort[] timeIntervalArray = new ushort[12];
-        private cQueryStateResponse geminiQueryStateResponse = new cQueryStateResponse();
-        
-        private bool drag = new bool();
-        private byte[] setESNMessage = new byte[9];
-        /// <summary>
-        /// The file buffers match the 67-byte saved record. Reading into a smaller buffer would cut
-        /// off the checksum.
-        /// </summary>
-        private byte[] RXBuffer = new byte[50];
-        private byte[] fileReadBuffer = new byte[67];
-        private byte[] fileWriteBuffer = new byte[67];
-
-        private string[] GMT_TimesArray = new string[12];
-
-        private bool loadOrReset = false;
-
-        // holds the temporary results from search
-        private RichTextBox logErrorsRichTextBox = new RichTextBox();
-
-        // the drag point when form is moved
-        Point start_point = new Point(0, 0);
-
-        //this component is for the Designer to maintain the objects
-        //in the GUI
-        private System.ComponentModel.IContainer components;
-
-
-        // adds permission to have read/write entry on specified file - "C:/Taltevia"
-        private System.Security.Permissions.FileIOPermission filePermission =
-            new System.Security.Permissions.FileIOPermission(System.Security.Permissions.FileIOPermissionAccess.AllAccess, "C:/Taltevia");
         #endregion
         #region Controls
-        private TabControl MineControl1;
-        private TabPage locationMessagesTabPage;
-        private TabPage motionSettingsTabPage;
-        private TabPage inputSettingsTabPage;
-        private TabPage optionsTabPage;
-        private Button addButton;
-        private Button clearButton;
-        private Button removeButton;
-        private Button viewConfigSummaryButton;
-        private Button programButton;
-        private Label minsLabel;
-        private Label hoursLabel;
-        private Label daysLabel;
-        private System.Windows.Forms.Timer TalteviaTimer;
-        private Label motionTrackerInMotionLabel;
-        private TabPage insideSquareTabPage;
-        private RadioButton timesOfDayMessageRadioButton;
-        private RadioButton intervalMessageRadioButton;
-        private ListBox localTimeListBox;
-        private ListBox GMTTimeListBox2;
-        private Panel CPU_TimePanel;
-        private GroupBox COL_RelAreaGroupBox;
-        private Label distanceOutsideCOLSquareLabel;
-        private Label insideCOLMinsLabel;
-        private Label insideCOLHoursLabel;
-        private Label insideCOLDaysLabel;
-        private Label messageIntervalInsideCOLLabel;
-        private ComboBox insideSquareDistanceComboBox;
-        private Label statisticsIntervalLabel;
-        private Label replaceBatteryIntervalLabel;
-        private Label unitTurnedOnMessageLabel;
         private Label delayToStartLabel;
-        private Label statisticsIntervalMinsLAbel;
-        private Label replaceBattIntervalMinsLAbel;
         private Label DTSIntervalMinsLAbel;
-        private Label statisticsIntervalHoursLAbel;
-        private Label replaceBattIntervalHoursLAbel;
         private Label DTSIntervalHoursLAbel;
-        private Label statisticsIntervalDaysLAbel;
-        private Label replaceBattIntervalDaysLAbel;
         private Label DTSIntervalDaysLAbel;
-        private GroupBox accumulateCountMessageGroupBox;
-        private GroupBox inputMessageIntervalGroupBox;
-        private GroupBox inputStateMessageGroupBox;
-        private TabControl inputStateMessageTabControl;
-        private TabPage inputStateMessageInput1TabPage;
-        private TabPage inputStateMessageInput2TabPage;
-        private TabControl accumulateCountMessageTabControl;
-        private TabPage accumulateCountMessageInput1TabPage;
-        private TabPage accumulateCountMessageInput2TabPage;
-        private TabControl inputMessageIntervalTabControl;
-        private TabPage inputMessageIntervalInput1TabPage;
-        private Label accumCountIntervalMinsLabel;
-        private Label accumCountIntervalHoursLabel;
-        private Label accumCountIntervalDaysLabel;
-        private Label input1StateLabel;
-        private TabPage accumulateCountMessageVibTabPage;
-        private Button backButton;
-        private Button nextButton;
-        private Button refreshESNButton;
-        private ListView firmwareESNListView;
-        private ColumnHeader ESNColumnHeader;
-        private ColumnHeader TIFWVersionColumnHeader;
-        private GroupBox messageIntervalGroupBox;
-        private CheckBox input1ChangeState_EnabledCheckBox;
-        private Label input2StateLabel;
-        private Label input1IntervalLabel;
-        private Label input2IntervalLabel;
-        private Label accumIntervalLabel;
-        private Label input1AccumulateHoursLabel;
-        private Label countEventsInput1Label;
-        private Label accumHoursInput1Label;
-        private Label sendAccumCountInput1Label;
-        private Label accumCountVibrationLabel;
-        private GroupBox motionSettingsGroupBox;
-        private Label SOVHoursLabel;
-        private Label SOVDaysLabel;
-        private Label insideCOLCheckRateLabel;
-        private Label InMotionMinsLabel;
-        private Label InMotionHoursLabel;
-        private Label InMotionDaysLabel;
-        private Label currentGMTTimeLabel;
-        private Label currentLocalTimeLabel;
-        private RadioButton input1OpensRadioButton;
-        private RadioButton input1ClosesRadioButton;
-        private CheckBox input1Interval_EnabledCheckBox;
-        private RadioButton input1BothRadioButton;
-        private CheckBox accumulateInput1CheckBox;
-        private ComboBox input1SendMessage_ComboBox;
-        private Panel input1Panel;
-        private Panel input1SendMessagePanel;
-        private RadioButton input1IntervalOpenedRadioButton;
-        private RadioButton input1IntervalClosedRadioButton;
-        private Panel input2Panel;
-        private RadioButton input2OpensRadioButton;
-        private ComboBox input2SendMessage_ComboBox;
-        private RadioButton input2ClosesRadioButton;
-        private RadioButton input2BothRadioButton;
-        private CheckBox input2ChangeState_EnabledCheckBox;
-        private Panel input2SendMessagePanel;
-        private RadioButton input2IntervalOpenedRadioButton;
-        private RadioButton input2IntervalClosedRadioButton;
-        private CheckBox input2Interval_EnabledCheckBox;
-        private CheckBox accumulateInput2CheckBox;
-        private Panel accumulateCountMessageInput1Panel;
-        private RadioButton accumulateCountInput1OpenedRadioButton;
-        private RadioButton accumulateCountInput1ClosedRadioButton;
-        private Panel accumulateCountMessageInput2Panel;
-        private RadioButton accumulateCountInput2OpenedRadioButton;
-        private RadioButton accumulateCountInput2ClosedRadioButton;
-        private CheckBox accumulateCountVibrationCheckBox;
-        private Panel accumulateCountInput1SendPanel;
-        private Panel accumulateCountInput2SendPanel;
-        private Label sendAccumCountInput2Label;
-        private Label countEventsInput2Label;
-        private Label accumHoursInput2Label;
-        private Panel accumulateCountVibrationSendPanel;
-        private Label sendAccumCountVibrationLabel;
-        private Label accumHoursVibrationLabel;
-        private CheckBox statisticsIntervalCheckBox;
-        private CheckBox replaceBatteryIntervalCheckBox;
-        private Panel replaceBatteryIntervalPanel;
-        private Panel statisticsIntervalPanel;
-        private Label inputIntervalWhileMinsLabel;
-        private Label InputIntervalLabel;
-        private Label inputIntervalWhileHoursLabel;
-        private Label inputIntervalWhileDaysLabel;
-        private CheckBox insideCOLIntervalEnabledCheckBox;
-        private Panel insideCOLIntervalNumericPanel;
         private CheckBox unitTurnedOnEnabledCheckBox;
-        private ColumnHeader COMSColumnHeader;
-        private Panel accumCountMessageIntervalPanel;
-        private CheckBox accumCountMessageIntervalCheckBox;
-        private Panel accumulateCountMessageIntervalPanel;
-        private Panel InputIntervalWhilePanel;
-        private OpenFileDialog geminiLoadFileDialog;
-        private SaveFileDialog geminiSaveFileDialog;
-        private GroupBox OptionsGroupBox;
-        private Panel inMotionMessagePanel;
-        private CheckBox inMotionMessageCheckBox;
-        private TabPage modeOfOperationTabPage;
-        private GroupBox modeOfOperationGroupBox;
-        private Panel motionModePanel;
-        private RadioButton wMotionReportingRadioButton;
-        private RadioButton woMotionReportingRadioButton;
-        private RadioButton trackingModeRadioButton;
-        private RadioButton relocationModeRadioButton;
-        private RadioButton changeOfLocationModeRadioButton;
-        private PictureBox pictureBox1;
-        private Label dividerLabel;
-        private Panel geminiPanel;
-        private Button redXButton;
-        private Button questionMarkButton;
-        private Button vibrationSettingsButton;
-        private PictureBox pictureBox2;
-        private Button vibeSensorSettingsButton2;
-        private GroupBox leavingGeoRangeGroupBox;
-        private Label inMotionOutsideHoursLAbel;
-        private Label inMotionOutsideMinsLAbel;
-        private Label inMotionOutsideDaysLAbel;
         private Label COL_AlertMessageLabel;
-        private Panel relocationRecenteringMessagePanel;
-        private CheckBox relocationAtRestMessageCheckBox;
-        private Label COL_ReCenterMessageLabel;
-        private Label messageIntervalOutsideCOLLabel;
-        private Label SOVMinsLabel;
-        private Panel changeOfLocationMessagePanel;
-        private CheckBox outsideCOLAtRestIntervalCheckBox;
-        private Label intervalOutsideCOLAtRestDaysLabel;
-        private ListBox messageListBox;
-        private Label input1CountEventsLabel;
-        private CheckBox countInput1CheckBox;
-        private Label input2CountEventsLabel;
-        private Label input2AccumulateHoursLabel;
-        private CheckBox countInput2CheckBox;
-        private Button minimizeButton;
-        private MenuStrip TalteviaMenuStrip;
-        private ToolStripMenuItem fileToolStripMenuItem;
-        private ToolStripMenuItem newDefaultConfigurationToolStripMenuItem;
-        private ToolStripMenuItem loadConfigurationToolStripMenuItem;
-        private ToolStripMenuItem readConfigurationFromDeviceToolStripMenuItem;
-        private ToolStripMenuItem saveConfigurationToolStripMenuItem;
-        private ToolStripMenuItem openProgrammingHistoryToolStripMenuItem;
-        private ToolStripMenuItem exitToolStripMenuItem;
-        private ToolStripMenuItem toolsToolStripMenuItem;
-        private ToolStripMenuItem deviceTestingToolStripMenuItem;
-        private ToolStripMenuItem loadStatisticalInformationToolStripMenuItem;
-        private ToolStripMenuItem helpToolStripMenuItem;
-        private ToolStripMenuItem aboutTalteviaToolStripMenuItem;
-        private ToolStripMenuItem fAQToolStripMenuItem;
-        private ToolStripMenuItem testVibrationSensorSensitivityToolStripMenuItem;
-        private Panel messagePanel;
-        private myNUD daysNUD;
-        private myNUD minsNUD;
-        private myNUD hoursNUD;
-        private myNUD insideSquareDistanceNUD;
-        private myNUD intervalInsideCOLDaysNUD;
-        private myNUD intervalInsideCOLMinsNUD;
-        private myNUD intervalInsideCOLHoursNUD;
-        private myNUD statisticsIntervalMinsNUD;
-        private myNUD replaceBatteryIntervalMinsNUD;
         private myNUD delayToStartMinsNUD;
-        private myNUD statisticsIntervalHoursNUD;
-        private myNUD replaceBatteryIntervalHoursNUD;
         private myNUD delayToStartHoursNUD;
-        private myNUD statisticsIntervalDaysNUD;
-        private myNUD replaceBatteryIntervalDaysNUD;
         private myNUD delayToStartDaysNUD;
-        private myNUD accumulateCountMinsNUD;
-        private myNUD accumulateCountHoursNUD;
-        private myNUD accumulateCountDaysNUD;
-        private myNUD input1AccumHoursNUD;
-        private myNUD input1CountEventsNUD;
-        private myNUD COLDeterminationIntervalDaysNUD;
-        private myNUD COLDeterminationIntervalMinsNUD;
-        private myNUD COLDeterminationIntervalHoursNUD;
-        private myNUD inMotionIntervalMinsNUD;
-        private myNUD inMotionIntervalHoursNUD;
-        private myNUD inMotionIntervalDaysNUD;
-        private myNUD input2CountEventsNUD;
-        private myNUD input2AccumHoursNUD;
-        private myNUD vibrationAccumHoursNUD;
-        private myNUD inputIntervalMinsNUD;
-        private myNUD inputIntervalHoursNUD;
-        private myNUD inputIntervalDaysNUD;
-        private myNUD intervalOutsideCOLInMotionMinsNUD;
-        private myNUD intervalOutsideCOLInMotionDaysNUD;
-        private myNUD intervalOutsideCOLInMotionHoursNUD;
         private myNUD numberOfHighPriorityMessagesNUD;
-        private Panel outsideCOLAtRestIntervalPanel;
-        private myNUD intervalOutsideCOLAtRestMinsNUD;
-        private Label atRestOutsideHoursLabel;
-        private myNUD intervalOutsideCOLAtRestDaysNUD;
-        private Label atRestOutsideMinsLabel;
-        private myNUD intervalOutsideCOLAtRestHoursNUD;
-        private Label atRestOutsideDaysLabel;
-        private ProgressBar progressBar1;
-        private Button abortSearchButton;
-        private System.Windows.Forms.Timer toolTipTimer;
-        private ListBox timeIntervalListBox;
-        #endregion
-        #region constructor
-        //----------------------------------------------------------------------
-        /// <summary>
-        /// geminiConfigToolForm Constructor
-        /// </summary>
-        //----------------------------------------------------------------------
-        public geminiConfigToolForm()
-        {
-            // Controls are created here, so anything that touches the form must come after this
-            // call.
-            InitializeComponent();
-
-            // create sCOMSError object for later use
-            sCOMSError.InstantiateArrays();
-
-            // if the directory doesn't exist, create it
-            if (!Directory.Exists("C:/Taltevia/Files")) Directory.CreateDirectory("C:/Taltevia/Files");
-            if (!Directory.Exists("C:/Taltevia/Files")) Directory.CreateDirectory("C:/Taltevia/Files");
-            // File.Create returns an open stream. Closing it at once releases the handle so later
-            // reads and writes of the same file do not fail with a sharing error.
-            if (!File.Exists("C:/Taltevia/Files/History.bhist")) File.Create("C:/Taltevia/Files/History.bhist").Close();
-            if (!File.Exists("C:/Taltevia/Files/History.thist")) File.Create("C:/Taltevia/Files/History.thist").Close();
-            if (!File.Exists("C:/Taltevia/Files/Error.log")) File.Create("C:/Taltevia/Files/Error.log").Close();
-
-            // send demand for file's permission
-            filePermission.Demand();
-        }
         #endregion
         #region GUI Methods
         //----------------------------------------------------------------------
@@ -428,7 +41,7 @@ namespace SMARTONE
         /// <param name="lat2"></param>
         /// <param name="lon2"></param>
         //----------------------------------------------------------------------
-        private void distVincenty(double lat1, double lon1, double lat2, double lon2, out double distance)
+        private void distVincenty_old(double lat1, double lon1, double lat2, double lon2, out double distance)
         {
             // An out parameter must be assigned on every path, so callers always receive 0.0.
             distance = 0.0;
@@ -440,7 +53,7 @@ namespace SMARTONE
         /// </summary>
         /// <param name="OldTime"></param>
         //---------------------------------------------------------------------
-        private void GMT_Calc2(ref ushort OldTime)
+        private void GMT_Calc2_old(ref ushort OldTime)
         {
             // The UTC offset is taken for the current moment, so the shift follows today's
             // daylight-saving state, not the state on the day the stored time applies. For
@@ -472,7 +85,7 @@ namespace SMARTONE
         /// This clears the time interval list and re-enables the add button.
         /// </summary>
         //---------------------------------------------------------------------
-        private void GMT_ModeChanged()
+        private void GMT_ModeChanged_old()
         {
             timeIntervalListBox.Items.Clear();
             timeIntervalListBox.Refresh();
@@ -491,7 +104,7 @@ namespace SMARTONE
         /// </summary>
         /// <param name="fileName"></param>
         //------------------------------------------------------------------------
-        private void handleDragedFile(string fileName)
+        private void handleDragedFile_old(string fileName)
         {
             // This flag stays true for the whole load. It is set back to false only at the end of
             // the successful path.
@@ -625,7 +238,7 @@ namespace SMARTONE
         /// </summary>
         /// <param name="passedArray"></param>
         //----------------------------------------------------------
-        private void updateParams(byte[] passedArray)
+        private void updateParams_old(byte[] passedArray)
         {
             // op configuration
             geminiOperationalConfigParameters.Channel_Interval = passedArray[1];
@@ -713,7 +326,7 @@ namespace SMARTONE
         /// for the three buttons on the tab control.
         /// </summary>
         //-----------------------------------------------------------------------
-        private void mineControlIndexProcessing()
+        private void mineControlIndexProcessing_old()
         {
             // this will hold the tabPageIndex number
             int tabPageIndex;

@@ -9,7 +9,7 @@ using Microsoft.Win32;
 using ns;
 using System.Management;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : System.Windows.Forms.Form
     {

@@ -11,7 +11,7 @@ using System.IO;
 using System.Configuration;
 
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : Form
     {
@@ -65,7 +65,7 @@ namespace QUATAZA
         
         private RichTextBox logErrorsRichTextBox = new RichTextBox();
         private Point start_point = new Point(0, 0);
-        private FileIOPermission filePermission = new FileIOPermission(FileIOPermissionAccess.AllAccess, @"C:/Taltevia");
+        private FileIOPermission filePermission = new FileIOPermission(FileIOPermissionAccess.AllAccess, Path.GetFullPath(@"C:/Taltevia"));
   
         // *******************************************
         // Public Functions

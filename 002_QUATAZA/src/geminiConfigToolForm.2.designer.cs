@@ -1,4 +1,4 @@
-namespace QUATAZA
+namespace SMARTONE
 {
     using System.Media;
     using System.Windows.Forms;

@@ -5,7 +5,7 @@ using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Threading;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : Form
     {

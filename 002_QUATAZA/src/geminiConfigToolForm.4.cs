@@ -3,7 +3,7 @@ using System.Management;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace QUATAZA
+namespace SMARTONE
 {
 	public partial class geminiConfigToolForm : Form
 	{
@@ -92,7 +92,7 @@ namespace QUATAZA
 						// skipped. Interval1 is loaded even when it is 0.
 						if (this.geminiOperationalConfigParameters.Interval1 == 1440U)
 						{
-							this.geminiOperationalConfigParameters.Interval1 = 0U;
+							this.geminiOperationalConfigParameters.Interval1 = 0;
 						}
 						// GMT_Calc2 receives the field by ref, so whatever it does to the value
 						// stays in geminiOperationalConfigParameters after this method. The
@@ -124,7 +124,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval2 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval2 = 0U;
+								this.geminiOperationalConfigParameters.Interval2 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval2);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval2 / 24U / 60U));
@@ -144,7 +144,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval3 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval3 = 0U;
+								this.geminiOperationalConfigParameters.Interval3 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval3);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval3 / 24U / 60U));
@@ -164,7 +164,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval4 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval4 = 0U;
+								this.geminiOperationalConfigParameters.Interval4 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval4);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval4 / 24U / 60U));
@@ -184,7 +184,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval5 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval5 = 0U;
+								this.geminiOperationalConfigParameters.Interval5 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval5);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval5 / 24U / 60U));
@@ -204,7 +204,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval6 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval6 = 0U;
+								this.geminiOperationalConfigParameters.Interval6 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval6);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval6 / 24U / 60U));
@@ -224,7 +224,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval7 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval7 = 0U;
+								this.geminiOperationalConfigParameters.Interval7 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval7);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval7 / 24U / 60U));
@@ -244,7 +244,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval8 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval8 = 0U;
+								this.geminiOperationalConfigParameters.Interval8 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval8);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval8 / 24U / 60U));
@@ -264,7 +264,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval9 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval9 = 0U;
+								this.geminiOperationalConfigParameters.Interval9 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval9);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval9 / 24U / 60U));
@@ -284,7 +284,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval10 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval10 = 0U;
+								this.geminiOperationalConfigParameters.Interval10 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval10);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval10 / 24U / 60U));
@@ -304,7 +304,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval11 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval11 = 0U;
+								this.geminiOperationalConfigParameters.Interval11 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval11);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval11 / 24U / 60U));
@@ -324,7 +324,7 @@ namespace QUATAZA
 						{
 							if (this.geminiOperationalConfigParameters.Interval12 == 1440U)
 							{
-								this.geminiOperationalConfigParameters.Interval12 = 0U;
+								this.geminiOperationalConfigParameters.Interval12 = 0;
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval12);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval12 / 24U / 60U));

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Security.Cryptography;
 using System.Management;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : System.Windows.Forms.Form
     {
@@ -506,19 +506,19 @@ namespace QUATAZA
 
             if (bSender == minimizeButton)
             {
-                minimizeButton.BackgroundImage = QUATAZA.Properties.Resources.minimizeRev;
+                minimizeButton.BackgroundImage = SMARTONE.Properties.Resources.minimizeRev;
             }
             else if (bSender == programButton)
             {
-                programButton.BackgroundImage = QUATAZA.Properties.Resources.button_image_d_28;
+                programButton.BackgroundImage = SMARTONE.Properties.Resources.button_image_d_28;
             }
             else if (bSender == questionMarkButton)
             {
-                questionMarkButton.BackgroundImage = QUATAZA.Properties.Resources.questionRev;
+                questionMarkButton.BackgroundImage = SMARTONE.Properties.Resources.questionRev;
             }
             else if (bSender == redXButton)
             {
-                redXButton.BackgroundImage = QUATAZA.Properties.Resources.RedXRev;
+                redXButton.BackgroundImage = SMARTONE.Properties.Resources.RedXRev;
             }
         }
 
@@ -573,11 +573,11 @@ namespace QUATAZA
 
             if (bSender == minimizeButton)
             {
-                minimizeButton.BackgroundImage = QUATAZA.Properties.Resources.minimize;
+                minimizeButton.BackgroundImage = SMARTONE.Properties.Resources.minimize;
             }
             else if (bSender == programButton)
             {
-                programButton.BackgroundImage = QUATAZA.Properties.Resources.button_image_n_22;
+                programButton.BackgroundImage = SMARTONE.Properties.Resources.button_image_n_22;
 
                 if (IsToolTipActive.Get())
                 {
@@ -588,11 +588,11 @@ namespace QUATAZA
             }
             else if (bSender == questionMarkButton)
             {
-                questionMarkButton.BackgroundImage = QUATAZA.Properties.Resources.question;
+                questionMarkButton.BackgroundImage = SMARTONE.Properties.Resources.question;
             }
             else if (bSender == redXButton)
             {
-                redXButton.BackgroundImage = QUATAZA.Properties.Resources.RedX;
+                redXButton.BackgroundImage = SMARTONE.Properties.Resources.RedX;
             }
             else if (bSender == refreshESNButton)
             {
@@ -683,7 +683,7 @@ namespace QUATAZA
                     accumulateCountMessageTabControl.TabPages.Insert(2, accumulateCountMessageVibTabPage);
                 }
 
-                BackgroundImage = QUATAZA.Properties.Resources.quataZaG_TR;
+                BackgroundImage = SMARTONE.Properties.Resources.quataZaG_TR;
 
                 accumIntervalLabel.Text = "Message Interval for Inputs and Vibration:";
 

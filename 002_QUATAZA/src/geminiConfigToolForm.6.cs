@@ -6,7 +6,7 @@ using System.IO;
 using System.Management;
 using System.Drawing;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : Form
     {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : Form
     {

@@ -7,7 +7,7 @@ using System.IO;
 using System.Management;
 using System.Text;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : Form
     {

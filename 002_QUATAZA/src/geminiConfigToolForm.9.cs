@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Management;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : Form
     {
@@ -393,7 +393,7 @@ namespace QUATAZA
                 inMotionIntervalHoursNUD.Value = 0;
                 inMotionIntervalMinsNUD.Value = 10;
                 accumIntervalLabel.Text = "Message Interval for Inputs and Vibration:";
-                this.BackgroundImage = QUATAZA.Properties.Resources.quataZaG_AMWM;
+                this.BackgroundImage = SMARTONE.Properties.Resources.quataZaG_AMWM;
                 intervalMessageRadioButton.Checked = true;
                 // Applies the interval message layout right after checking the radio button so the
                 // GUI matches the interval mode.
@@ -441,7 +441,7 @@ namespace QUATAZA
                 inMotionIntervalHoursNUD.Value = 0;
                 inMotionIntervalMinsNUD.Value = 10;
                 accumIntervalLabel.Text = "Message Interval for both Inputs:";
-                this.BackgroundImage = QUATAZA.Properties.Resources.quataZaG_AMWOM;
+                this.BackgroundImage = SMARTONE.Properties.Resources.quataZaG_AMWOM;
                 intervalMessageRadioButton_CheckedChanged(woMotionReportingRadioButton, EventArgs.Empty);
                 if (MineControl1.TabPages.Contains(insideSquareTabPage))
                 {

@@ -3,7 +3,7 @@ using System.Management;
 using System.IO.Ports;
 using System.Threading;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public partial class geminiConfigToolForm : System.Windows.Forms.Form
     {

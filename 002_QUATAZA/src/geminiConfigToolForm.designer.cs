@@ -7,7 +7,7 @@ using System.Management;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace QUATAZA
+namespace SMARTONE
 {
 	public partial class geminiConfigToolForm : Form
 	{
