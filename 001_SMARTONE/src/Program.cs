@@ -30,7 +30,7 @@ namespace SMARTONE
             }
             catch
             {
-                Application.Exit();
+                // Not installed: the three values stay null.
             }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

@@ -2,7 +2,15 @@ namespace SMARTONE
 {
     public partial class geminiConfigToolForm : System.Windows.Forms.Form
     {
+        /// <summary>
+        /// The input 2 page of the interval message tabs. The vibration page is inserted after it
+        /// at index 2, so the page has to exist for those inserts to work.
+        /// </summary>
         private System.Windows.Forms.TabPage inputMessageIntervalInput2TabPage;
+        /// <summary>
+        /// Help menu items for the help contents and website handlers, which no other declared
+        /// menu item runs.
+        /// </summary>
         private System.Windows.Forms.ToolStripMenuItem helpContentsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sMARTONEWebsiteToolStripMenuItem;
 
@@ -365,9 +373,9 @@ namespace SMARTONE
             // minimizeButton
             // 
             this.minimizeButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.minimizeButton.Location = new System.Drawing.Point(836, 1);
+            this.minimizeButton.Location = new System.Drawing.Point(836, 0);
             this.minimizeButton.Name = "minimizeButton";
-            this.minimizeButton.Size = new System.Drawing.Size(26, 22);
+            this.minimizeButton.Size = new System.Drawing.Size(26, 24);
             this.minimizeButton.TabIndex = 0;
             this.minimizeButton.Text = "_";
             this.minimizeButton.Click += new System.EventHandler(this.minimizeButton_Click);
@@ -377,9 +385,9 @@ namespace SMARTONE
             // questionMarkButton
             // 
             this.questionMarkButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.questionMarkButton.Location = new System.Drawing.Point(864, 1);
+            this.questionMarkButton.Location = new System.Drawing.Point(864, 0);
             this.questionMarkButton.Name = "questionMarkButton";
-            this.questionMarkButton.Size = new System.Drawing.Size(26, 22);
+            this.questionMarkButton.Size = new System.Drawing.Size(26, 24);
             this.questionMarkButton.TabIndex = 1;
             this.questionMarkButton.Text = "?";
             this.questionMarkButton.Click += new System.EventHandler(this.questionMarkButton_Click);
@@ -389,9 +397,9 @@ namespace SMARTONE
             // redXButton
             // 
             this.redXButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.redXButton.Location = new System.Drawing.Point(892, 1);
+            this.redXButton.Location = new System.Drawing.Point(892, 0);
             this.redXButton.Name = "redXButton";
-            this.redXButton.Size = new System.Drawing.Size(26, 22);
+            this.redXButton.Size = new System.Drawing.Size(26, 24);
             this.redXButton.TabIndex = 2;
             this.redXButton.Text = "X";
             this.redXButton.Click += new System.EventHandler(this.redXButton_Click);
@@ -907,7 +915,7 @@ namespace SMARTONE
             this.messageIntervalGroupBox.Controls.Add(this.clearButton);
             this.messageIntervalGroupBox.Location = new System.Drawing.Point(10, 40);
             this.messageIntervalGroupBox.Name = "messageIntervalGroupBox";
-            this.messageIntervalGroupBox.Size = new System.Drawing.Size(347, 124);
+            this.messageIntervalGroupBox.Size = new System.Drawing.Size(347, 125);
             this.messageIntervalGroupBox.TabIndex = 2;
             this.messageIntervalGroupBox.Text = "Interval";
             // 
@@ -1004,7 +1012,7 @@ namespace SMARTONE
             "Add a Time of Day to enable Location messages"});
             this.messageListBox.Location = new System.Drawing.Point(11, 54);
             this.messageListBox.Name = "messageListBox";
-            this.messageListBox.Size = new System.Drawing.Size(325, 31);
+            this.messageListBox.Size = new System.Drawing.Size(325, 32);
             this.messageListBox.TabIndex = 4;
             // 
             // timeIntervalListBox
@@ -1013,13 +1021,13 @@ namespace SMARTONE
             this.timeIntervalListBox.IntegralHeight = false;
             this.timeIntervalListBox.Location = new System.Drawing.Point(11, 54);
             this.timeIntervalListBox.Name = "timeIntervalListBox";
-            this.timeIntervalListBox.Size = new System.Drawing.Size(325, 31);
+            this.timeIntervalListBox.Size = new System.Drawing.Size(325, 32);
             this.timeIntervalListBox.TabIndex = 5;
             // 
             // removeButton
             // 
             this.removeButton.Enabled = false;
-            this.removeButton.Location = new System.Drawing.Point(11, 91);
+            this.removeButton.Location = new System.Drawing.Point(11, 92);
             this.removeButton.Name = "removeButton";
             this.removeButton.Size = new System.Drawing.Size(75, 23);
             this.removeButton.TabIndex = 6;
@@ -1029,7 +1037,7 @@ namespace SMARTONE
             // clearButton
             // 
             this.clearButton.Enabled = false;
-            this.clearButton.Location = new System.Drawing.Point(92, 91);
+            this.clearButton.Location = new System.Drawing.Point(92, 92);
             this.clearButton.Name = "clearButton";
             this.clearButton.Size = new System.Drawing.Size(75, 23);
             this.clearButton.TabIndex = 7;
@@ -1713,7 +1721,7 @@ namespace SMARTONE
             this.input1Panel.Enabled = false;
             this.input1Panel.Location = new System.Drawing.Point(84, 34);
             this.input1Panel.Name = "input1Panel";
-            this.input1Panel.Size = new System.Drawing.Size(360, 26);
+            this.input1Panel.Size = new System.Drawing.Size(400, 26);
             this.input1Panel.TabIndex = 2;
             // 
             // input1OpensRadioButton
@@ -1731,7 +1739,7 @@ namespace SMARTONE
             // 
             this.input1ClosesRadioButton.AutoSize = true;
             this.input1ClosesRadioButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.input1ClosesRadioButton.Location = new System.Drawing.Point(120, 4);
+            this.input1ClosesRadioButton.Location = new System.Drawing.Point(140, 4);
             this.input1ClosesRadioButton.Name = "input1ClosesRadioButton";
             this.input1ClosesRadioButton.TabIndex = 1;
             this.input1ClosesRadioButton.TabStop = true;
@@ -1742,7 +1750,7 @@ namespace SMARTONE
             // 
             this.input1BothRadioButton.AutoSize = true;
             this.input1BothRadioButton.Checked = true;
-            this.input1BothRadioButton.Location = new System.Drawing.Point(240, 4);
+            this.input1BothRadioButton.Location = new System.Drawing.Point(280, 4);
             this.input1BothRadioButton.Name = "input1BothRadioButton";
             this.input1BothRadioButton.TabIndex = 2;
             this.input1BothRadioButton.TabStop = true;
@@ -1801,7 +1809,7 @@ namespace SMARTONE
             this.input2Panel.Enabled = false;
             this.input2Panel.Location = new System.Drawing.Point(84, 34);
             this.input2Panel.Name = "input2Panel";
-            this.input2Panel.Size = new System.Drawing.Size(360, 26);
+            this.input2Panel.Size = new System.Drawing.Size(400, 26);
             this.input2Panel.TabIndex = 2;
             // 
             // input2OpensRadioButton
@@ -1819,7 +1827,7 @@ namespace SMARTONE
             // 
             this.input2ClosesRadioButton.AutoSize = true;
             this.input2ClosesRadioButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.input2ClosesRadioButton.Location = new System.Drawing.Point(120, 4);
+            this.input2ClosesRadioButton.Location = new System.Drawing.Point(140, 4);
             this.input2ClosesRadioButton.Name = "input2ClosesRadioButton";
             this.input2ClosesRadioButton.TabIndex = 1;
             this.input2ClosesRadioButton.TabStop = true;
@@ -1830,7 +1838,7 @@ namespace SMARTONE
             // 
             this.input2BothRadioButton.AutoSize = true;
             this.input2BothRadioButton.Checked = true;
-            this.input2BothRadioButton.Location = new System.Drawing.Point(240, 4);
+            this.input2BothRadioButton.Location = new System.Drawing.Point(280, 4);
             this.input2BothRadioButton.Name = "input2BothRadioButton";
             this.input2BothRadioButton.TabIndex = 2;
             this.input2BothRadioButton.TabStop = true;
@@ -1889,7 +1897,7 @@ namespace SMARTONE
             this.vibPanel.Enabled = false;
             this.vibPanel.Location = new System.Drawing.Point(84, 34);
             this.vibPanel.Name = "vibPanel";
-            this.vibPanel.Size = new System.Drawing.Size(360, 26);
+            this.vibPanel.Size = new System.Drawing.Size(400, 26);
             this.vibPanel.TabIndex = 2;
             // 
             // vibEntersRadioButton
@@ -1907,7 +1915,7 @@ namespace SMARTONE
             // 
             this.vibExitsRadioButton.AutoSize = true;
             this.vibExitsRadioButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.vibExitsRadioButton.Location = new System.Drawing.Point(120, 4);
+            this.vibExitsRadioButton.Location = new System.Drawing.Point(140, 4);
             this.vibExitsRadioButton.Name = "vibExitsRadioButton";
             this.vibExitsRadioButton.TabIndex = 1;
             this.vibExitsRadioButton.TabStop = true;
@@ -1918,7 +1926,7 @@ namespace SMARTONE
             // 
             this.vibBothRadioButton.AutoSize = true;
             this.vibBothRadioButton.Checked = true;
-            this.vibBothRadioButton.Location = new System.Drawing.Point(240, 4);
+            this.vibBothRadioButton.Location = new System.Drawing.Point(280, 4);
             this.vibBothRadioButton.Name = "vibBothRadioButton";
             this.vibBothRadioButton.TabIndex = 2;
             this.vibBothRadioButton.TabStop = true;
@@ -2338,7 +2346,7 @@ namespace SMARTONE
             // input1AccumHoursNUD
             // 
             this.input1AccumHoursNUD.Enabled = false;
-            this.input1AccumHoursNUD.Location = new System.Drawing.Point(150, 3);
+            this.input1AccumHoursNUD.Location = new System.Drawing.Point(160, 3);
             this.input1AccumHoursNUD.Maximum = new decimal(new int[] {
             10922,
             0,
@@ -2352,7 +2360,7 @@ namespace SMARTONE
             // 
             this.accumHoursInput1Label.AutoSize = true;
             this.accumHoursInput1Label.Enabled = false;
-            this.accumHoursInput1Label.Location = new System.Drawing.Point(222, 6);
+            this.accumHoursInput1Label.Location = new System.Drawing.Point(232, 6);
             this.accumHoursInput1Label.Name = "accumHoursInput1Label";
             this.accumHoursInput1Label.Text = "hours";
             // 
@@ -2477,7 +2485,7 @@ namespace SMARTONE
             // input2AccumHoursNUD
             // 
             this.input2AccumHoursNUD.Enabled = false;
-            this.input2AccumHoursNUD.Location = new System.Drawing.Point(150, 3);
+            this.input2AccumHoursNUD.Location = new System.Drawing.Point(160, 3);
             this.input2AccumHoursNUD.Maximum = new decimal(new int[] {
             10922,
             0,
@@ -2491,7 +2499,7 @@ namespace SMARTONE
             // 
             this.accumHoursInput2Label.AutoSize = true;
             this.accumHoursInput2Label.Enabled = false;
-            this.accumHoursInput2Label.Location = new System.Drawing.Point(222, 6);
+            this.accumHoursInput2Label.Location = new System.Drawing.Point(232, 6);
             this.accumHoursInput2Label.Name = "accumHoursInput2Label";
             this.accumHoursInput2Label.Text = "hours";
             // 
@@ -2612,7 +2620,7 @@ namespace SMARTONE
             // 
             // vibrationAccumHoursNUD
             // 
-            this.vibrationAccumHoursNUD.Location = new System.Drawing.Point(150, 3);
+            this.vibrationAccumHoursNUD.Location = new System.Drawing.Point(160, 3);
             this.vibrationAccumHoursNUD.Maximum = new decimal(new int[] {
             10922,
             0,
@@ -2625,7 +2633,7 @@ namespace SMARTONE
             // accumHoursVibrationLabel
             // 
             this.accumHoursVibrationLabel.AutoSize = true;
-            this.accumHoursVibrationLabel.Location = new System.Drawing.Point(222, 6);
+            this.accumHoursVibrationLabel.Location = new System.Drawing.Point(232, 6);
             this.accumHoursVibrationLabel.Name = "accumHoursVibrationLabel";
             this.accumHoursVibrationLabel.Text = "hours";
             // 
@@ -3050,14 +3058,12 @@ namespace SMARTONE
             // 
             this.geminiLoadFileDialog.DefaultExt = "gcfg2";
             this.geminiLoadFileDialog.Filter = "Configuration profiles (*.gcfg2;*.gcfg)|*.gcfg2;*.gcfg|All files (*.*)|*.*";
-            this.geminiLoadFileDialog.Name = "geminiLoadFileDialog";
             this.geminiLoadFileDialog.Title = "Load Configuration";
             // 
             // geminiSaveFileDialog
             // 
             this.geminiSaveFileDialog.DefaultExt = "gcfg2";
             this.geminiSaveFileDialog.Filter = "Configuration profile (*.gcfg2)|*.gcfg2";
-            this.geminiSaveFileDialog.Name = "geminiSaveFileDialog";
             this.geminiSaveFileDialog.Title = "Save Configuration";
             // 
             // geminiConfigToolForm

@@ -13,8 +13,8 @@ namespace SMARTONE
         // The vibration test counts its failures in a byte, so it writes index 255 at most; the
         // arrays never have fewer slots than that.
         private const int minimumSize = 256;
-        // The first pass and the retry passes (esnRetry) can each record a port once; one more
-        // slot stays null to end the list.
+        // The first pass and the two retry passes (esnRetry 2) can each record a port once; one
+        // more slot stays null to end the list.
         private const int slotsPerPort = 3;
 
         public static bool sCRCErrorFlag;           // set when the port in hand has failed

@@ -86,21 +86,19 @@ namespace SMARTONE
                 Directory.CreateDirectory(@"C:/Taltevia/Files/");
             }
 
-            // File.Create returns an open stream that is not disposed here, so the file stays open
-            // until that stream is finalized.
             if (!File.Exists(@"C:/Taltevia/Files/History.bhist2"))
             {
-                File.Create(@"C:/Taltevia/Files/History.bhist2");
+                File.Create(@"C:/Taltevia/Files/History.bhist2").Dispose();
             }
 
             if (!File.Exists(@"C:/Taltevia/Files/History.thist2"))
             {
-                File.Create(@"C:/Taltevia/Files/History.thist2");
+                File.Create(@"C:/Taltevia/Files/History.thist2").Dispose();
             }
 
             if (!File.Exists(@"C:/Taltevia/Files/Error.log2"))
             {
-                File.Create(@"C:/Taltevia/Files/Error.log2");
+                File.Create(@"C:/Taltevia/Files/Error.log2").Dispose();
             }
 
             // This demand throws a SecurityException when the process lacks full access to the

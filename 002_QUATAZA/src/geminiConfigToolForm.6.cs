@@ -211,7 +211,7 @@ namespace SMARTONE
 
             // make sure Error.log2 file exist, Debugging purpose
             if (!File.Exists(@"C:/Taltevia/Files/Error.Log2"))
-                File.Create(@"C:/Taltevia/Files/Error.Log2");
+                File.Create(@"C:/Taltevia/Files/Error.Log2").Dispose();
 
             this.Show();
             abortSearchButton.Location = refreshESNButton.Location;
