@@ -1,5 +1,5 @@
 using System;
-using System.ComponentModel;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace SMARTONE
@@ -45,7 +45,6 @@ namespace SMARTONE
             this.resultColumnHeader = new System.Windows.Forms.ColumnHeader();
             this.testButton = new System.Windows.Forms.Button();
             this.closeButton = new System.Windows.Forms.Button();
-            this.testWorker = new System.ComponentModel.BackgroundWorker();
             this.SuspendLayout();
             // 
             // deviceListView
@@ -102,13 +101,6 @@ namespace SMARTONE
             this.closeButton.Text = "Close";
             this.closeButton.UseVisualStyleBackColor = true;
             // 
-            // testWorker
-            // 
-            this.testWorker.WorkerReportsProgress = true;
-            this.testWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.testWorker_DoWork);
-            this.testWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.testWorker_ProgressChanged);
-            this.testWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.testWorker_RunWorkerCompleted);
-            // 
             // deviceTestingForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
@@ -116,7 +108,6 @@ namespace SMARTONE
             this.BackColor = System.Drawing.Color.White;
             this.CancelButton = this.closeButton;
             this.ClientSize = new System.Drawing.Size(480, 235);
-            this.ControlBox = false;
             this.Controls.Add(this.deviceListView);
             this.Controls.Add(this.testButton);
             this.Controls.Add(this.closeButton);
@@ -126,6 +117,7 @@ namespace SMARTONE
             this.Name = "deviceTestingForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Device Testing";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.deviceTestingForm_FormClosing);
             this.ResumeLayout(false);
 
         }
@@ -139,12 +131,14 @@ namespace SMARTONE
         private System.Windows.Forms.ColumnHeader resultColumnHeader;
         private System.Windows.Forms.Button testButton;
         private System.Windows.Forms.Button closeButton;
-        private System.ComponentModel.BackgroundWorker testWorker;
 
         private byte[] getESNCommand = new byte[5] { 0xAA, 5, 1, 0x50, 0xD5 };
         private byte[] firmwareVersCommand = new byte[5] { 0xAA, 5, 5, 0x74, 0x93 };
         private string[] unitESNs;
         private string[] unitCOMs;
+
+        // The results are shown through BeginInvoke on the thread that runs this dialog.
+        private delegate void SetResultCallback(int index, string result);
 
         public deviceTestingForm(ListViewItem[] pLVIA)
         {
@@ -174,20 +168,30 @@ namespace SMARTONE
             {
                 myLVI.SubItems[3].Text = "Waiting";
             }
-            testWorker.RunWorkerAsync();
+            // The units are tested on a thread of their own, so the dialog keeps painting.
+            Thread testThread = new Thread(new ThreadStart(testUnits));
+            testThread.Start();
+        }
+
+        private void deviceTestingForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The dialog stays open while a test runs: the test thread shows its results on
+            // this form.
+            e.Cancel = !closeButton.Enabled;
         }
 
         /// <summary>
-        /// Runs on the worker thread: one session per unit on its port, asking for the ESN and then
+        /// Runs on its own thread: one session per unit on its port, asking for the ESN and then
         /// the firmware versions with the pause queryESN leaves between them.
         /// </summary>
-        private void testWorker_DoWork(object sender, DoWorkEventArgs e)
+        private void testUnits()
         {
             for (int n = 0; n < unitCOMs.Length; n++)
             {
-                testWorker.ReportProgress(n, "Testing...");
-                testWorker.ReportProgress(n, testUnit(unitESNs[n], unitCOMs[n]));
+                this.BeginInvoke(new SetResultCallback(setResult), new object[] { n, "Testing..." });
+                this.BeginInvoke(new SetResultCallback(setResult), new object[] { n, testUnit(unitESNs[n], unitCOMs[n]) });
             }
+            this.BeginInvoke(new MethodInvoker(testDone));
         }
 
         private string testUnit(string ESN, string COMS)
@@ -229,13 +233,12 @@ namespace SMARTONE
             return "Pass";
         }
 
-        private void testWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void setResult(int index, string result)
         {
-            // The progress percentage carries the index of the unit the text belongs to.
-            deviceListView.Items[e.ProgressPercentage].SubItems[3].Text = e.UserState as string;
+            deviceListView.Items[index].SubItems[3].Text = result;
         }
 
-        private void testWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void testDone()
         {
             testButton.Enabled = true;
             closeButton.Enabled = true;

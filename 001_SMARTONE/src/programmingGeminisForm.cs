@@ -1,6 +1,6 @@
 using System;
-using System.ComponentModel;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace SMARTONE
@@ -47,7 +47,6 @@ namespace SMARTONE
             this.COMSColumnHeader = new System.Windows.Forms.ColumnHeader();
             this.resultColumnHeader = new System.Windows.Forms.ColumnHeader();
             this.okButton = new System.Windows.Forms.Button();
-            this.programmingWorker = new System.ComponentModel.BackgroundWorker();
             this.SuspendLayout();
             // 
             // programmingLabel
@@ -105,13 +104,6 @@ namespace SMARTONE
             this.okButton.Text = "OK";
             this.okButton.UseVisualStyleBackColor = true;
             // 
-            // programmingWorker
-            // 
-            this.programmingWorker.WorkerReportsProgress = true;
-            this.programmingWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.programmingWorker_DoWork);
-            this.programmingWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.programmingWorker_ProgressChanged);
-            this.programmingWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.programmingWorker_RunWorkerCompleted);
-            // 
             // programmingGeminisForm
             // 
             this.AcceptButton = this.okButton;
@@ -119,7 +111,6 @@ namespace SMARTONE
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(400, 267);
-            this.ControlBox = false;
             this.Controls.Add(this.programmingLabel);
             this.Controls.Add(this.programmingProgressBar);
             this.Controls.Add(this.resultListView);
@@ -131,6 +122,7 @@ namespace SMARTONE
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Programming";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.programmingGeminisForm_FormClosing);
             this.Shown += new System.EventHandler(this.programmingGeminisForm_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -146,10 +138,12 @@ namespace SMARTONE
         private System.Windows.Forms.ColumnHeader COMSColumnHeader;
         private System.Windows.Forms.ColumnHeader resultColumnHeader;
         private System.Windows.Forms.Button okButton;
-        private System.ComponentModel.BackgroundWorker programmingWorker;
 
         private ListViewItem[] unitItems;
         private int programmedCount = 0;
+
+        // The results are shown through BeginInvoke on the thread that runs this dialog.
+        private delegate void SetResultCallback(int index, string result);
 
         public programmingGeminisForm()
         {
@@ -170,15 +164,24 @@ namespace SMARTONE
         private void programmingGeminisForm_Shown(object sender, EventArgs e)
         {
             ProgrammingStatus.SetHasStarted(true);
-            programmingWorker.RunWorkerAsync();
+            // The units are programmed on a thread of their own, so the dialog keeps painting.
+            Thread programmingUnitsThread = new Thread(new ThreadStart(programUnits));
+            programmingUnitsThread.Start();
+        }
+
+        private void programmingGeminisForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The dialog stays open until every unit has its result: the programming thread
+            // shows its results on this form.
+            e.Cancel = !okButton.Enabled;
         }
 
         /// <summary>
-        /// Runs on the worker thread: sends the operational, motion/COL and accum/count frames to
+        /// Runs on its own thread: sends the operational, motion/COL and accum/count frames to
         /// each unit and checks each acknowledgement, AA 05 cmd crc. A unit whose three frames
         /// were all acknowledged gets a history record; any other unit is reported as failed.
         /// </summary>
-        private void programmingWorker_DoWork(object sender, DoWorkEventArgs e)
+        private void programUnits()
         {
             byte[][] configFrames = new byte[3][] { ProgrammingData.getOpCfg(), ProgrammingData.getMotCfg(), ProgrammingData.getAccumCountConfig() };
             byte[] historyRecord = buildHistoryRecord(configFrames);
@@ -186,7 +189,7 @@ namespace SMARTONE
             for (int n = 0; n < unitItems.Length; n++)
             {
                 string result = "Programmed";
-                programmingWorker.ReportProgress(n, "Programming...");
+                this.BeginInvoke(new SetResultCallback(setResult), new object[] { n, "Programming..." });
                 try
                 {
                     // The pause between frames is the one the configuration read leaves between
@@ -216,21 +219,21 @@ namespace SMARTONE
                     historyWrite(historyRecord, unitItems[n].SubItems[0].Text);
                     programmedCount++;
                 }
-                programmingWorker.ReportProgress(n, result);
+                this.BeginInvoke(new SetResultCallback(setResult), new object[] { n, result });
             }
+            this.BeginInvoke(new MethodInvoker(programmingDone));
         }
 
-        private void programmingWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void setResult(int index, string result)
         {
-            // The progress percentage carries the index of the unit the result belongs to.
-            resultListView.Items[e.ProgressPercentage].SubItems[2].Text = e.UserState as string;
-            if ((e.UserState as string) != "Programming...")
+            resultListView.Items[index].SubItems[2].Text = result;
+            if (result != "Programming...")
             {
-                programmingProgressBar.Value = e.ProgressPercentage + 1;
+                programmingProgressBar.Value = index + 1;
             }
         }
 
-        private void programmingWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void programmingDone()
         {
             programmingLabel.Text = "Programming done: " + programmedCount.ToString() + " of " + unitItems.Length.ToString() + " SMARTONE(s) programmed";
             ProgrammingStatus.SetProgrammingStatus(true);

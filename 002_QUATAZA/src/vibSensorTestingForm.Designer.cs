@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace QUATAZA
+namespace SMARTONE
 {
     public class vibSensorTestingForm : System.Windows.Forms.Form
     {
@@ -33,7 +33,7 @@ namespace QUATAZA
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QUATAZA.vibSensorTestingForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SMARTONE.vibSensorTestingForm));
             this.startTestButton = new System.Windows.Forms.Button();
             this.stopTestButton = new System.Windows.Forms.Button();
             this.VSTGroupBox = new System.Windows.Forms.GroupBox();
