@@ -1,5 +1,3 @@
-using System;
-
 namespace SMARTONE
 {
     /// <summary>
@@ -7,10 +5,11 @@ namespace SMARTONE
     /// CRC-16 low byte first. The block is laid out as the 0x46 reply and the profile file
     /// (offsets 37..53) hold it, two-byte values high byte first; MotionSquareSize takes one byte.
     /// </summary>
-    public class cMotionCOLConfiguration
+    public class cMotionCOLConfiguration : cConfigurationFrame
     {
-        private const byte command = 0x46;
-        private byte[] block = new byte[17];
+        public cMotionCOLConfiguration() : base(0x46, 17)
+        {
+        }
 
         /// <summary>
         /// Stores the values of the parameters as the block of the frame.
@@ -28,28 +27,6 @@ namespace SMARTONE
             block[13] = (byte)parameters.MotionSquareSize;
             putUShort(14, parameters.COLSquareSize);
             block[16] = parameters.TXTimesHighPriority;
-        }
-
-        /// <summary>
-        /// Returns the whole frame; the block starts at index 3.
-        /// </summary>
-        public byte[] Get()
-        {
-            byte[] frame = new byte[block.Length + 5];
-            frame[0] = 0xAA;
-            frame[1] = (byte)frame.Length;
-            frame[2] = command;
-            Array.Copy(block, 0, frame, 3, block.Length);
-            ushort crc = CRCFunctions.CalcCRC16(frame, frame.Length - 2);
-            frame[frame.Length - 2] = (byte)(crc & 0x00FF);
-            frame[frame.Length - 1] = (byte)(crc >> 8);
-            return frame;
-        }
-
-        private void putUShort(int index, ushort value)
-        {
-            block[index] = (byte)(value >> 8);
-            block[index + 1] = (byte)(value & 0x00FF);
         }
     }
 }

@@ -224,10 +224,10 @@ namespace SMARTONE
             {
                 case 0x01:
                     esnReads++;
-                    return Frame(cmd, esnBytes);
+                    return cConfigurationFrame.Frame(cmd, esnBytes);
                 case 0x05:
                     versionReads++;
-                    return Frame(cmd, versionBytes);
+                    return cConfigurationFrame.Frame(cmd, versionBytes);
                 case 0x43:
                 case 0x46:
                 case 0x48:
@@ -235,19 +235,19 @@ namespace SMARTONE
                     {
                         configBlocks[cmd] = Payload(request);
                         blocksWritten++;
-                        return Frame(cmd, new byte[0]);
+                        return cConfigurationFrame.Frame(cmd, new byte[0]);
                     }
                     blockReads++;
-                    return Frame(cmd, configBlocks[cmd]);
+                    return cConfigurationFrame.Frame(cmd, configBlocks[cmd]);
                 case 0x44:
                     stateReads++;
-                    return Frame(cmd, StateBytes());
+                    return cConfigurationFrame.Frame(cmd, StateBytes());
                 case 0x4B:
                     vibrationReads++;
                     // A reading that wanders with time, 0..127 (the tool takes byte 4 & 0x7F).
                     long seconds = uptime.ElapsedMilliseconds / 1000;
                     lastVibration = (byte)((seconds * 7 + vibrationReads * 23) % 128);
-                    return Frame(cmd, new byte[] { (byte)vibrationReads, lastVibration });
+                    return cConfigurationFrame.Frame(cmd, new byte[] { (byte)vibrationReads, lastVibration });
                 default:
                     return null;
             }
@@ -265,20 +265,6 @@ namespace SMARTONE
             }
             state.Add(lastVibration);
             return state.ToArray();
-        }
-
-        // AA, L, cmd, payload, CRC-16 low byte first.
-        private static byte[] Frame(byte cmd, byte[] payload)
-        {
-            byte[] frame = new byte[payload.Length + 5];
-            frame[0] = 0xAA;
-            frame[1] = (byte)frame.Length;
-            frame[2] = cmd;
-            Array.Copy(payload, 0, frame, 3, payload.Length);
-            ushort crc = CRCFunctions.CalcCRC16(frame, frame.Length - 2);
-            frame[frame.Length - 2] = (byte)crc;
-            frame[frame.Length - 1] = (byte)(crc >> 8);
-            return frame;
         }
 
         private static byte[] Payload(byte[] frame)
