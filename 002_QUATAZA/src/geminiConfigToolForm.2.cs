@@ -193,6 +193,7 @@ namespace SMARTONE
                 MessageBox.Show("Configuration file\nhas been incorrectly modified\nand/or damaged or the profile was built for the ESN Range other ESN Range", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 newMessageMessBox.Hide();
                 this.Refresh();
+                loadOrReset = temp;
                 return;
             }
             else
@@ -205,6 +206,7 @@ namespace SMARTONE
                     MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     newMessageMessBox.Hide();
                     this.Refresh();
+                    loadOrReset = temp;
                     return;
                 }
                 else
@@ -219,6 +221,7 @@ namespace SMARTONE
                         MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         newMessageMessBox.Hide();
                         this.Refresh();
+                        loadOrReset = temp;
                         return;
                     }
                     else
@@ -235,6 +238,7 @@ namespace SMARTONE
                                 MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 newMessageMessBox.Hide();
                                 this.Refresh();
+                                loadOrReset = temp;
                                 return;
                             }
                             else
@@ -257,6 +261,7 @@ namespace SMARTONE
                                 MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 newMessageMessBox.Hide();
                                 this.Refresh();
+                                loadOrReset = temp;
                                 return;
                             }
                         }
@@ -628,7 +633,7 @@ namespace SMARTONE
                     if (myArray[16] >= 50)
                     {
                         fileReadBuffer[50] = 100;
-                        IsOldParameter = true;
+                        IsOldParameter1 = true;
                     }
                     else
                         return false;
@@ -642,7 +647,7 @@ namespace SMARTONE
                     if (((ushort)((myArray[17] << 8) + myArray[18])) >= 50)
                     {
                         fileReadBuffer[52] = 100;
-                        IsOldParameter1 = true;
+                        IsOldParameter = true;
                     }
                     else
                         return false;

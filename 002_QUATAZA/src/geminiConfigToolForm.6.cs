@@ -339,8 +339,8 @@ namespace SMARTONE
                 // selected and at least one interval is in the list.
                 if (intervalMessageRadioButton.Checked == true && timeIntervalListBox.Items.Count > 0)
                 {                    
-                    inMotion = (inMotionIntervalDaysNUD.Value * 45 * 60) + (inMotionIntervalHoursNUD.Value * 60) + inMotionIntervalMinsNUD.Value;
-                    atRest = (daysNUD.Value * 45 * 60) + (hoursNUD.Value * 60) + minsNUD.Value;
+                    inMotion = (inMotionIntervalDaysNUD.Value * 24 * 60) + (inMotionIntervalHoursNUD.Value * 60) + inMotionIntervalMinsNUD.Value;
+                    atRest = (daysNUD.Value * 24 * 60) + (hoursNUD.Value * 60) + minsNUD.Value;
                     if (atRest <= inMotion && atRest > 0)
                     {
                         MessageBox.Show("It is invalid to have the In Motion Interval greater than or equal to the At Rest Interval");

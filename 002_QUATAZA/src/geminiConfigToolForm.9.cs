@@ -422,7 +422,7 @@ namespace SMARTONE
             {
                 resetInputPage();
                 resetOptionsPage();
-                // The motion tab is removed here only when no mode was selected before.
+                // Coming from tracking with motion reporting (Unselected), the motion tab is removed.
                 if ((modeOfOperation == Mode_Of_Operation.Unselected) && (MineControl1.TabPages.Contains(motionSettingsTabPage)))
                 {
                     MineControl1.TabPages.Remove(motionSettingsTabPage);

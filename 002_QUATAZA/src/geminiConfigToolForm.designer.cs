@@ -234,6 +234,7 @@ namespace SMARTONE
 			}
 			bool flag2 = loadOrReset;
 			loadOrReset = true;
+			Array.Resize(ref fileReadBuffer, 74);
 			using (FileStream fileStream = File.OpenRead("C:/Taltevia/Files/History.bhist2"))
 			{
 				using (FileStream stream = File.OpenRead("C:/Taltevia/Files/History.thist2"))
