@@ -41,10 +41,13 @@ namespace SMARTONE.Tests
                 Harness h = new Harness();
                 System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer { Interval = 100 };
                 watcher.Tick += (s, e) => h.AnswerDialogs();
-                watcher.Start();
                 try
                 {
                     h.Form = new geminiConfigToolForm { fileName = fileName };
+                    // Mono ticks a timer only on a thread that has a window, so the form's window is
+                    // made before the watcher starts and before Load runs.
+                    h.Form.Handle.ToString();
+                    watcher.Start();
                     h.Form.Show();
                     h.Pump();
                     test(h);
@@ -65,11 +68,13 @@ namespace SMARTONE.Tests
 
         void AnswerDialogs()
         {
+            // A file dialog reuses its window, so a closed one is answered again when it reopens.
+            answered.RemoveWhere(f => !f.Visible);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (f == Form || !f.Modal || !f.Visible || answered.Contains(f)) continue;
                 answered.Add(f);
-                string text = f.GetType().GetField("msgbox_text", Any)?.GetValue(f) as string;
+                string text = f is myMessageBox ? ((myMessageBox)f).myMessageBoxLabel.Text : f.GetType().GetField("msgbox_text", Any)?.GetValue(f) as string;
                 Dialogs.Add(f.GetType().Name + ": " + f.Text + (text == null ? "" : ": " + text));
                 DialogResult r = Answer(f);
                 if (r != DialogResult.None) f.DialogResult = r;

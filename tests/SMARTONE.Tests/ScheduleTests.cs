@@ -102,7 +102,7 @@ namespace SMARTONE.Tests
                 Assert.True(add.Enabled);
                 // An empty times-of-day schedule is not saved: a message instead of the file dialog.
                 h.Click("saveConfigurationToolStripMenuItem");
-                Assert.Equal(new[] { "myMessageBox: Info" }, h.Dialogs);
+                Assert.Equal(new[] { "myMessageBox: Info: Please Add a Time of Day or Select Interval Messaging!\n" }, h.Dialogs);
             });
         }
 
