@@ -112,10 +112,11 @@ namespace SMARTONE.Tests
                 h.Click("refreshESNButton");
                 Assert.True(h.PumpUntil(() => list.Items.Count == 1, 30));
                 h.Click("abortSearchButton");
-                Assert.True(h.PumpUntil(() => h.Get<Button>("refreshESNButton").Visible, 10));
+                // The stopping listing shows the buttons first and then zeroes the progress bar.
+                Assert.True(h.PumpUntil(() => h.Get<Button>("refreshESNButton").Visible
+                    && h.Get<ProgressBar>("progressBar1").Value == 0, 10));
 
                 Assert.False(h.Get<Button>("abortSearchButton").Visible);
-                Assert.Equal(0, h.Get<ProgressBar>("progressBar1").Value);
                 Assert.Equal(Cursors.Default, h.Form.Cursor);
                 h.Pump(5000);   // time for the second unit to be listed, had the listing gone on
                 Assert.Equal(1, list.Items.Count);
