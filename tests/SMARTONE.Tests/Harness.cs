@@ -60,8 +60,10 @@ namespace SMARTONE.Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            // A window thread that hangs fails its test instead of holding up the whole run.
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(TimeSpan.FromMinutes(3))) throw new TimeoutException("the test did not end within 3 minutes");
             if (failure is TargetInvocationException) failure = failure.InnerException;
             if (failure != null) throw new Exception(failure.ToString(), failure);
         }
