@@ -146,6 +146,21 @@ namespace SMARTONE.Tests
             Answer = before;
         }
 
+        /// <summary>Brings a page of the main form's tab control to the front.</summary>
+        public void Show(string page)
+        {
+            Get<TabControl>("MineControl1").SelectedTab = Get<TabPage>(page);
+            Pump(50);
+        }
+
+        /// <summary>Saves the settings through File → Save as a new temporary file; returns its path.</summary>
+        public string Save(string name)
+        {
+            string path = Temp(name);
+            ChooseFile("saveConfigurationToolStripMenuItem", "geminiSaveFileDialog", path);
+            return path;
+        }
+
         public static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)

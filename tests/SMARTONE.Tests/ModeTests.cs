@@ -14,19 +14,6 @@ namespace SMARTONE.Tests
             return string.Join(",", h.Get<TabControl>(tabControl).TabPages.Cast<TabPage>().Select(p => p.Name.Replace("TabPage", "")));
         }
 
-        static void Show(Harness h, string page)
-        {
-            h.Get<TabControl>("MineControl1").SelectedTab = h.Get<TabPage>(page);
-            h.Pump(50);
-        }
-
-        static byte[] Save(Harness h)
-        {
-            string path = Harness.Temp("settings.gcfg2");
-            h.ChooseFile("saveConfigurationToolStripMenuItem", "geminiSaveFileDialog", path);
-            return File.ReadAllBytes(path);
-        }
-
         static string Summary(Harness h)
         {
             string text = null;
@@ -89,7 +76,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 h.Click("changeOfLocationModeRadioButton");
-                Show(h, "insideSquareTabPage");
+                h.Show("insideSquareTabPage");
                 NumericUpDown size = h.Get<NumericUpDown>("insideSquareDistanceNUD");
                 ComboBox units = h.Get<ComboBox>("insideSquareDistanceComboBox");
                 Func<string, string> convert = unit =>
@@ -109,7 +96,7 @@ namespace SMARTONE.Tests
 
                 convert("kilometers");
                 h.SetValue("insideSquareDistanceNUD", 0.35m);
-                byte[] profile = Save(h);
+                byte[] profile = File.ReadAllBytes(h.Save("settings.gcfg2"));
                 Assert.Equal(350, profile[51] << 8 | profile[52]);
                 Assert.Contains("Change of location distance: 350 meters", Summary(h));
             });
@@ -121,7 +108,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 h.Click("wMotionReportingRadioButton");
-                Show(h, "inputSettingsTabPage");
+                h.Show("inputSettingsTabPage");
                 h.Click("input1ChangeState_EnabledCheckBox");
                 h.Click("input1OpensRadioButton");
                 ComboBox gps = h.Get<ComboBox>("input1SendMessage_ComboBox");
@@ -138,7 +125,7 @@ namespace SMARTONE.Tests
                 h.SetValue("vibrationAccumHoursNUD", 3);
                 h.Click("accumulateCountVibSOLVRadioButton");
 
-                byte[] profile = Save(h);
+                byte[] profile = File.ReadAllBytes(h.Save("settings.gcfg2"));
                 Assert.Equal(2 | 4 | 8, profile[7]);
                 Assert.Equal(32, profile[8]);
                 // 2 and 3 hours in 10-minute ticks, count 5, and the 7-day accumulate message.
@@ -159,25 +146,25 @@ namespace SMARTONE.Tests
         {
             Harness.Run(h =>
             {
-                Show(h, "locationMessagesTabPage");
+                h.Show("locationMessagesTabPage");
                 h.Click("timesOfDayMessageRadioButton");
-                Show(h, "inputSettingsTabPage");
+                h.Show("inputSettingsTabPage");
                 h.Click("TimeOfDay_CB");
                 Assert.True(h.Get<RadioButton>("accumulationRB").Checked);
-                Show(h, "locationMessagesTabPage");
+                h.Show("locationMessagesTabPage");
                 foreach (int hour in new[] { 8, 9, 10 })
                 {
                     h.Click(hour == 9 ? "locationRadioButton" : "accumulationRB");
                     h.SetValue("hoursNUD", hour);
                     h.Click("addButton");
                 }
-                byte[] profile = Save(h);
+                byte[] profile = File.ReadAllBytes(h.Save("settings.gcfg2"));
                 Assert.Equal(new byte[] { 1, 1, 0, 0, 0, 0 }, profile.Skip(64).Take(6).ToArray());
                 Assert.Equal(0, profile[62] | profile[63]);
 
                 // A state change message cannot be combined with it: the box is cleared again.
                 h.Dialogs.Clear();
-                Show(h, "inputSettingsTabPage");
+                h.Show("inputSettingsTabPage");
                 h.Click("input1ChangeState_EnabledCheckBox");
                 Assert.False(h.Get<CheckBox>("input1ChangeState_EnabledCheckBox").Checked);
                 Assert.Contains(h.Dialogs, d => d.Contains("cannot be combined"));

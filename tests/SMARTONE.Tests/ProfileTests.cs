@@ -66,13 +66,6 @@ namespace SMARTONE.Tests
             return Seal(b);
         }
 
-        static string Save(Harness h, string name)
-        {
-            string path = Harness.Temp(name);
-            h.ChooseFile("saveConfigurationToolStripMenuItem", "geminiSaveFileDialog", path);
-            return path;
-        }
-
         [Fact]
         public void SavedProfileLoadsBackThroughTheFileMenu()
         {
@@ -113,7 +106,7 @@ namespace SMARTONE.Tests
                 Assert.Equal(2, times.Length);
                 Assert.EndsWith("Accumulate", times[0]);
                 Assert.EndsWith("Location", times[1]);
-                string path = Save(h, "times.gcfg2");
+                string path = h.Save("times.gcfg2");
 
                 NewDefault(h);
                 Assert.False(h.Get<RadioButton>("timesOfDayMessageRadioButton").Checked);
@@ -131,7 +124,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 SetSettings(h);
-                byte[] saved = File.ReadAllBytes(Save(h, "long.gcfg2"));
+                byte[] saved = File.ReadAllBytes(h.Save("long.gcfg2"));
                 string shortPath = Harness.Temp("short.gcfg");
                 File.WriteAllBytes(shortPath, ShortProfile(saved));
 
@@ -175,7 +168,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 SetSettings(h);
-                path = Save(h, "dropped.gcfg2");
+                path = h.Save("dropped.gcfg2");
             });
             string text = Harness.Temp("notes.txt");
             File.WriteAllText(text, "x");
@@ -224,7 +217,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 SetSettings(h);
-                byte[] saved = File.ReadAllBytes(Save(h, "old.gcfg2"));
+                byte[] saved = File.ReadAllBytes(h.Save("old.gcfg2"));
                 h.Answer = f => DialogResult.OK;
 
                 // Byte 50: the motion square size, 75 m.

@@ -27,12 +27,6 @@ namespace SMARTONE.Tests
             }
         }
 
-        static void Show(Harness h, string page)
-        {
-            h.Get<TabControl>("MineControl1").SelectedTab = h.Get<TabPage>(page);
-            h.Pump(50);
-        }
-
         static string[] List(Harness h, string listBox)
         {
             return h.Get<ListBox>(listBox).Items.Cast<object>().Select(i => i.ToString()).ToArray();
@@ -63,7 +57,7 @@ namespace SMARTONE.Tests
         {
             RunInIndia(h =>
             {
-                Show(h, "locationMessagesTabPage");
+                h.Show("locationMessagesTabPage");
                 Button add = h.Get<Button>("addButton");
                 Assert.Equal(new[] { "00 days, 12 hours, 00 minutes" }, List(h, "timeIntervalListBox"));
                 Assert.False(add.Enabled);
@@ -111,7 +105,7 @@ namespace SMARTONE.Tests
         {
             RunInIndia(h =>
             {
-                Show(h, "locationMessagesTabPage");
+                h.Show("locationMessagesTabPage");
                 h.Click("timesOfDayMessageRadioButton");
                 h.Get<ListBox>("localTimeListBox").Items.Clear();
                 h.Get<ListBox>("GMTTimeListBox2").Items.Clear();
@@ -133,7 +127,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 h.Click("wMotionReportingRadioButton");
-                Show(h, "motionSettingsTabPage");
+                h.Show("motionSettingsTabPage");
                 // In motion stays below the 12-hour at-rest interval and at 5 minutes or more.
                 h.SetValue("inMotionIntervalDaysNUD", 1);
                 Assert.Equal("0/11/59", Interval(h, "inMotionInterval"));
@@ -144,27 +138,27 @@ namespace SMARTONE.Tests
                 h.SetValue("inMotionIntervalHoursNUD", 2);
                 h.SetValue("inMotionIntervalMinsNUD", 0);
                 // A new at-rest interval below in motion pulls in motion down with it.
-                Show(h, "locationMessagesTabPage");
+                h.Show("locationMessagesTabPage");
                 h.Click("clearButton");
                 Add(h, 0, 1, 0);
                 Assert.Equal("0/0/59", Interval(h, "inMotionInterval"));
                 Assert.Contains("greater than or equal to the At Rest Interval", LastDialog(h));
                 h.Click("clearButton");
                 Add(h, 1, 0, 0);
-                Show(h, "motionSettingsTabPage");
+                h.Show("motionSettingsTabPage");
                 h.SetValue("inMotionIntervalDaysNUD", 1);
                 Assert.Equal("0/23/59", Interval(h, "inMotionInterval"));
 
                 // With an undesired-state message on, in motion is at least that interval.
-                Show(h, "inputSettingsTabPage");
+                h.Show("inputSettingsTabPage");
                 h.Click("input1Interval_EnabledCheckBox");
                 h.SetValue("inputIntervalHoursNUD", 3);
-                Show(h, "motionSettingsTabPage");
+                h.Show("motionSettingsTabPage");
                 h.SetValue("inMotionIntervalHoursNUD", 2);
                 Assert.Equal("0/3/0", Interval(h, "inMotionInterval"));
                 Assert.Contains("less than the Undesired State Interval", LastDialog(h));
 
-                Show(h, "optionsTabPage");
+                h.Show("optionsTabPage");
                 h.SetValue("statisticsIntervalDaysNUD", 0);
                 Assert.Equal("0/0/35", Interval(h, "statisticsInterval"));
                 h.SetValue("statisticsIntervalHoursNUD", 5);
@@ -176,7 +170,7 @@ namespace SMARTONE.Tests
                 Assert.Equal("0/0/35", Interval(h, "replaceBatteryInterval"));
                 h.Click("replaceBatteryIntervalCheckBox");
                 Assert.Equal("1/0/0", Interval(h, "replaceBatteryInterval"));
-                Show(h, "inputSettingsTabPage");
+                h.Show("inputSettingsTabPage");
                 h.Click("accumulateInput1CheckBox");
                 Assert.True(h.Get<CheckBox>("accumCountMessageIntervalCheckBox").Checked);
                 Assert.Equal("7/0/0", Interval(h, "accumulateCount"));
@@ -191,7 +185,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 h.Click("changeOfLocationModeRadioButton");
-                Show(h, "insideSquareTabPage");
+                h.Show("insideSquareTabPage");
                 // Outside the area, in motion stays below at rest, which is 35 minutes or more.
                 h.SetValue("intervalOutsideCOLAtRestDaysNUD", 0);
                 Assert.Equal("0/0/35", Interval(h, "intervalOutsideCOLAtRest"));
@@ -216,7 +210,7 @@ namespace SMARTONE.Tests
 
                 // Relocation: in motion outside is never longer than the interval inside.
                 h.Click("relocationModeRadioButton");
-                Show(h, "insideSquareTabPage");
+                h.Show("insideSquareTabPage");
                 h.Click("insideCOLIntervalEnabledCheckBox");
                 h.SetValue("intervalInsideCOLDaysNUD", 0);
                 h.SetValue("intervalInsideCOLMinsNUD", 40);
