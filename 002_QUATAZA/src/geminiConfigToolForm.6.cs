@@ -258,7 +258,7 @@ namespace SMARTONE
                     MessageBox.Show("This is a directory.");
 
                 // Accepts any name that contains ".gcfg" anywhere, so ".gcfg2" files pass as well.
-                if (!(fileinfo.Name.Contains(".gcfg2") || fileinfo.Name.Contains(".gcfg")))
+                else if (!(fileinfo.Name.Contains(".gcfg2") || fileinfo.Name.Contains(".gcfg")))
                 {
                     MessageBox.Show("Wrong file type");
                 }

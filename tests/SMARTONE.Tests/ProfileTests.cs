@@ -202,6 +202,16 @@ namespace SMARTONE.Tests
                 AssertSettings(h);
                 Assert.DoesNotContain(h.Dialogs.Skip(before), d => d.Contains("Error"));
             }, path);
+
+            // A mistyped name is refused once, the rest of Load runs and the form keeps its defaults.
+            Harness.Run(h =>
+            {
+                Assert.Single(h.Dialogs, d => d.Contains("This is a directory."));
+                Assert.False(h.Get<bool>("loading"));
+                Assert.True(h.Get<Timer>("TalteviaTimer").Enabled);
+                Assert.True(h.Get<RadioButton>("trackingModeRadioButton").Checked);
+                Assert.Equal(30, h.Value("statisticsIntervalDaysNUD"));
+            }, Harness.Temp("nosuch.gcfg2"));
         }
 
         static void Drop(Harness h, params string[] files)
