@@ -165,7 +165,7 @@ namespace SMARTONE
             {
                 this.insideSquareDistanceNUD.DecimalPlaces = 3;
                 // Minimum and Maximum are in miles. 65535 m / 1609.344 is about 40.721.
-                this.insideSquareDistanceNUD.Minimum = (decimal) 0.12;
+                this.insideSquareDistanceNUD.Minimum = (decimal) 0.125;
                 // Rounded up to three decimals, for example 0.1243 mi shows as 0.125.
                 this.insideSquareDistanceNUD.Value = Convert.ToDecimal(Math.Ceiling(this.insideCOLSquareMiles * 1000) / 1000);
                 this.insideSquareDistanceNUD.Maximum = (decimal) 40.721;

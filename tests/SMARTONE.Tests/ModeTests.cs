@@ -87,7 +87,7 @@ namespace SMARTONE.Tests
                 };
                 h.SetValue("insideSquareDistanceNUD", 500);
                 Assert.Equal("546 219", convert("yards"));
-                Assert.Equal("0.311 0.12", convert("miles"));
+                Assert.Equal("0.311 0.125", convert("miles"));
                 Assert.Equal("0.5 0.2", convert("kilometers"));
                 Assert.Equal("500 200", convert("meters"));
                 // The smallest size in meters is still allowed once shown in yards.
@@ -99,6 +99,16 @@ namespace SMARTONE.Tests
                 byte[] profile = File.ReadAllBytes(h.Save("settings.gcfg2"));
                 Assert.Equal(350, profile[51] << 8 | profile[52]);
                 Assert.Contains("Change of location distance: 350 meters", Summary(h));
+
+                // The smallest size in miles is at least 200 m and its profile loads back.
+                convert("miles");
+                h.SetValue("insideSquareDistanceNUD", size.Minimum);
+                string path = h.Save("smallest.gcfg2");
+                profile = File.ReadAllBytes(path);
+                Assert.Equal(201, profile[51] << 8 | profile[52]);
+                h.ChooseFile("loadConfigurationToolStripMenuItem", "geminiLoadFileDialog", path);
+                Assert.Equal(201, h.Value("insideSquareDistanceNUD"));
+                Assert.DoesNotContain(h.Dialogs, d => d.Contains("Error"));
             });
         }
 
