@@ -24,9 +24,12 @@ namespace SMARTONE
             // control lands in the catch below.
             try
             {
-                ARPVersionString = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\SmartoneConfigTool").GetValue("DisplayVersion").ToString();
-                ARPDisplayName = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\SmartoneConfigTool").GetValue("DisplayName").ToString();
-                ARPInstallationPath = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\SmartoneConfigTool").GetValue("InstallLocation").ToString();
+                using (RegistryKey ARPKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\SmartoneConfigTool"))
+                {
+                    ARPVersionString = ARPKey.GetValue("DisplayVersion").ToString();
+                    ARPDisplayName = ARPKey.GetValue("DisplayName").ToString();
+                    ARPInstallationPath = ARPKey.GetValue("InstallLocation").ToString();
+                }
             }
             catch
             {

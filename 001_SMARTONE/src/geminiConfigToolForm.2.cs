@@ -45,9 +45,8 @@ namespace SMARTONE
                 // come first and the unused ones trail at the end.
                 if ((myArray[3] & 0x80) != 0)
                 {
-                    // The masked value is either 0 or 0x80 and never 1, so this line never rejects
-                    // anything. The first entry's 1441 limit is not enforced here.
-                    if (((myArray[3] & 0x80) == 1) && ((UInt16)((myArray[15] << 8) + myArray[16]) >= 1441)) return (false);
+                    // The first entry has the same 1441 limit as the ones after it.
+                    if (((myArray[3] & 0x80) == 0x80) && ((UInt16)((myArray[15] << 8) + myArray[16]) >= 1441)) return (false);
                     // Example: entries 480, 0, 600 fail at the 0/600 pair, while 480, 600, 0, 0
                     // pass.
                     if (
@@ -638,8 +637,8 @@ namespace SMARTONE
                     geminiOperationalConfigParameters.Input2Setup &= 0xDF;
                 }
                 // Contact 2 applies the opened bit 4 a second time, outside the accumulate/count
-                // branch, and sets bit 7 even when the interval is disabled, so its result can
-                // differ from contact 1 for the same choices.
+                // branch, so its result can differ from contact 1 for the same choices. Bit 7 is
+                // set only while the interval is enabled.
                 if (this.accumulateCountInput2OpenedRadioButton.Checked)
                 {
                     geminiOperationalConfigParameters.Input2Setup |= 0x10;
@@ -656,7 +655,7 @@ namespace SMARTONE
                 {
                     geminiOperationalConfigParameters.Input2Setup &= 0xBF;
                 }
-                if (this.input2IntervalOpenedRadioButton.Checked)
+                if (this.input2Interval_EnabledCheckBox.Checked && this.input2IntervalOpenedRadioButton.Checked)
                 {
                     geminiOperationalConfigParameters.Input2Setup |= 0x80;
                 }

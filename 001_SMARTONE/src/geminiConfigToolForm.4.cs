@@ -282,7 +282,8 @@ namespace SMARTONE
             try
             {
                 // In Standard interval mode the in-motion interval may not exceed this at-rest
-                // interval. If it does, the in-motion controls take the at-rest values with their
+                // interval. If it does, the in-motion controls take the at-rest values (from one
+                // day up only the days, as their hour and minute caps are then 0) with their
                 // handler detached so it does not run again.
                 if (modeOfOperation == Mode_Of_Operation.Standard && intervalMessageRadioButton.Checked)
                 {
@@ -296,18 +297,18 @@ namespace SMARTONE
                     {
                         MessageBox.Show("It is invalid to have the In Motion Interval greater than the At Rest Interval");
                         inMotionIntervalDaysNUD.Value = daysNUD.Value;
-                        if (intervalOutsideCOLInMotionDaysNUD.Value >= 1)
+                        if (inMotionIntervalDaysNUD.Value >= 1)
                         {
-                            intervalOutsideCOLInMotionHoursNUD.Maximum = new decimal(0);
-                            intervalOutsideCOLInMotionMinsNUD.Maximum = new decimal(0);
+                            inMotionIntervalHoursNUD.Maximum = new decimal(0);
+                            inMotionIntervalMinsNUD.Maximum = new decimal(0);
                         }
                         else
                         {
-                            intervalOutsideCOLInMotionHoursNUD.Maximum = new decimal(23);
-                            intervalOutsideCOLInMotionMinsNUD.Maximum = new decimal(59);
+                            inMotionIntervalHoursNUD.Maximum = new decimal(23);
+                            inMotionIntervalMinsNUD.Maximum = new decimal(59);
                         }
-                        inMotionIntervalHoursNUD.Value = hoursNUD.Value;
-                        inMotionIntervalMinsNUD.Value = minsNUD.Value;
+                        inMotionIntervalHoursNUD.Value = Math.Min(hoursNUD.Value, inMotionIntervalHoursNUD.Maximum);
+                        inMotionIntervalMinsNUD.Value = Math.Min(minsNUD.Value, inMotionIntervalMinsNUD.Maximum);
                     }
 
                     inMotionIntervalDaysNUD.ValueChanged += new System.EventHandler(this.inMotionInterval_NUD);
@@ -540,7 +541,7 @@ namespace SMARTONE
                     this.Activate();
                     toolMessageBox.myMessageBoxLabel.Text = "This button programs all SMARTONEs listed in the ESN Table.";
                     toolMessageBox.Text = "Program Button";
-                    toolMessageBox.Location = new Point((Location.X + (this.Width / 2 - toolMessageBox.Width / 2)), (Location.Y + this.Height)/2);
+                    toolMessageBox.Location = new Point((Location.X + (this.Width / 2 - toolMessageBox.Width / 2)), Location.Y + this.Height/2);
                     toolMessageBox.Show();
                     toolMessageBox.Activate();
                     toolTipTimer.Start();
@@ -550,7 +551,7 @@ namespace SMARTONE
                     this.Activate();
                     toolMessageBox.myMessageBoxLabel.Text = "This button Querys all COM ports for SMARTONEs";
                     toolMessageBox.Text = "List ESN(s) Button";
-                    toolMessageBox.Location = new Point((Location.X + (this.Width / 2 - toolMessageBox.Width / 2)), (Location.Y + this.Height)/2);
+                    toolMessageBox.Location = new Point((Location.X + (this.Width / 2 - toolMessageBox.Width / 2)), Location.Y + this.Height/2);
                     toolMessageBox.Show();
                     toolMessageBox.Activate();
                     toolTipTimer.Start();
@@ -560,7 +561,7 @@ namespace SMARTONE
                     this.Activate();
                     toolMessageBox.myMessageBoxLabel.Text = "This button provides a summary of the current configuration of the tool.";
                     toolMessageBox.Text = "View Configuration Summary Button";
-                    toolMessageBox.Location = new Point((Location.X + (this.Width / 2 - toolMessageBox.Width / 2)), (Location.Y + this.Height)/2);
+                    toolMessageBox.Location = new Point((Location.X + (this.Width / 2 - toolMessageBox.Width / 2)), Location.Y + this.Height/2);
                     toolMessageBox.Show();
                     toolMessageBox.Activate();
                     toolTipTimer.Start();

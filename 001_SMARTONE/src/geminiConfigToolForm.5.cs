@@ -102,9 +102,9 @@ namespace SMARTONE
                 if (modeOfOperation == Mode_Of_Operation.Theft)
                 {
                     // In Theft mode, In Motion is clamped to the smaller of its two parents, At
-                    // Rest and inside COL. This handler uses >=, so an In Motion value equal to a
-                    // parent is also reset.
-                    if ((intervalOutsideCOLInMotionNUD >= intervalOutsideCOLAtRestNUD) || (intervalOutsideCOLInMotionNUD >= intervalInsideCOLNUD))
+                    // Rest and inside COL. Like the sibling handlers this uses >, so an In Motion
+                    // value equal to a parent is kept.
+                    if ((intervalOutsideCOLInMotionNUD > intervalOutsideCOLAtRestNUD) || (intervalOutsideCOLInMotionNUD > intervalInsideCOLNUD))
                     {
                         // When At Rest equals inside COL, the else branch runs and copies the
                         // inside-COL value.

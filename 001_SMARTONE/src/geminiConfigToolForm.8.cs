@@ -34,12 +34,14 @@ namespace SMARTONE
             string[] thisCOMSArray = new string[comPortsLength];
             int comBaudRate = 115200;            
 
-            bool runWMI = false;
+            bool runWMI = IsRunningOnMono();
             // The array length comes from GetPortNames, so this fires only when Windows reports no
             // serial ports at all.
             if (thisCOMSArray.Length <= 0)
             {
                 MessageBox.Show("Windows is not registering any SMARTONE Configuration Cables", "Error");
+                talkToDeviceEnable(true);
+                progressBarValue(0);
                 return;
             }
 
@@ -76,11 +78,11 @@ namespace SMARTONE
                             myIndex++;
                     });
                     // The sort and resize assume StringLogicalComparer places the null slots at
-                    // the end. Resize then removes myIndex entries, the number of non-null names;
-                    // with three ports and one cable that removes one entry and keeps two.
+                    // the end. Resize then keeps the first myIndex entries, the non-null names;
+                    // with three ports and one cable that keeps the one cable.
                     Array.Sort(thisCOMSArray, ns.StringLogicalComparer.Default);
                     if (myIndex > 0)
-                        Array.Resize(ref thisCOMSArray, thisCOMSArray.Length - myIndex);
+                        Array.Resize(ref thisCOMSArray, myIndex);
                 }
                 else
                     runWMI = true;
@@ -109,6 +111,8 @@ namespace SMARTONE
 				Array.Sort(thisPortName, ns.StringLogicalComparer.Default);
 			else if (thisPortName.Length == 0)
 			{
+                talkToDeviceEnable(true);
+                progressBarValue(0);
                 return;
 			}
 
@@ -336,7 +340,7 @@ namespace SMARTONE
                                                 {
                                                     sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
                                                     sCOMSError.sCRCErrorFlag = true;
-                                                    errorLogWrite("Response Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                    errorLogWrite("Response Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[calcPercent]);
                                                 }
                                                 else
                                                 {
@@ -358,7 +362,7 @@ namespace SMARTONE
                                             {
                                                 sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
                                                 sCOMSError.sCRCErrorFlag = true;
-                                                errorLogWrite("CRC Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                errorLogWrite("CRC Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[calcPercent]);
                                             }
 
                                         }
@@ -366,7 +370,7 @@ namespace SMARTONE
                                         {
                                             sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
                                             sCOMSError.sCRCErrorFlag = true;
-                                            errorLogWrite("Command Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                            errorLogWrite("Command Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[calcPercent]);
                                         }
 
                                     }

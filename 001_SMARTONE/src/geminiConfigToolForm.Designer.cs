@@ -11,14 +11,24 @@ namespace SMARTONE
 			System.Threading.Thread.Sleep(100);
 			if (geminiLoadFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				using (System.IO.FileStream Fs = System.IO.File.OpenRead(geminiLoadFileDialog.FileName))
+				try
 				{
-					using (System.IO.BinaryReader Reader = new System.IO.BinaryReader(Fs))
+					using (System.IO.FileStream Fs = System.IO.File.OpenRead(geminiLoadFileDialog.FileName))
 					{
-						Fs.Read(fileReadBuffer, 0, 67);
+						using (System.IO.BinaryReader Reader = new System.IO.BinaryReader(Fs))
+						{
+							Fs.Read(fileReadBuffer, 0, 67);
+						}
 					}
 				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					loadOrReset = false;
+					return;
+				}
 			} else {
+				loadOrReset = false;
 				return;
 			}
 			newMessageMessBox.Location = new System.Drawing.Point(this.Location.X + ((this.Width - newMessageMessBox.Width)/2), this.Location.Y + ((this.Height - newMessageMessBox.Height)/2));
@@ -32,6 +42,7 @@ namespace SMARTONE
 				MessageBox.Show("Configuration file\nhas been incorrectly modified\nand/or damaged", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				newMessageMessBox.Hide();
 				this.Refresh();
+				loadOrReset = false;
 				return;
 			}
 			byte[] data = new byte[36];
@@ -41,6 +52,7 @@ namespace SMARTONE
 				MessageBox.Show("Configuration file\nhas been incorrectly modified\nand/or damaged", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				newMessageMessBox.Hide();
 				this.Refresh();
+				loadOrReset = false;
 				return;
 			}
 			Array.Resize(ref data, 27);
@@ -50,6 +62,7 @@ namespace SMARTONE
 				MessageBox.Show("Configuration file\nhas been incorrectly modified\nand/or damaged", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				newMessageMessBox.Hide();
 				this.Refresh();
+				loadOrReset = false;
 				return;
 			}
 			Array.Resize(ref data, 10);
@@ -59,6 +72,7 @@ namespace SMARTONE
 				MessageBox.Show("Configuration file\nhas been incorrectly modified\nand/or damaged", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				newMessageMessBox.Hide();
 				this.Refresh();
+				loadOrReset = false;
 				return;
 			}
 			updateParams((byte[])fileReadBuffer.Clone());
@@ -176,6 +190,7 @@ namespace SMARTONE
 						} else {
 							using (myMessageBox newMyMessageBox = new myMessageBox("CRC Error -> 0x" + HwPacket[2].ToString("X"), "Error", true))
 								newMyMessageBox.ShowDialog();
+							newMessageMessBox.Hide();
 							return;
 						}
 						Array.Clear(RXBuffer, 0, RXBuffer.Length);
@@ -183,6 +198,8 @@ namespace SMARTONE
 					}
 					catch (Exception ex) {
 						MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						newMessageMessBox.Hide();
+						return;
 					}
 					finally {
 						if (SP1.IsOpen)
@@ -371,6 +388,8 @@ namespace SMARTONE
 				this.intervalOutsideCOLAtRestDaysNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
 				this.intervalOutsideCOLAtRestHoursNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
 				this.intervalOutsideCOLAtRestMinsNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
+				this.intervalOutsideCOLAtRestHoursNUD.Maximum = 23;
+				this.intervalOutsideCOLAtRestMinsNUD.Maximum = 59;
 				if (this.outsideCOLAtRestIntervalCheckBox.Checked) {
 					this.intervalOutsideCOLAtRestDaysNUD.Value = 0;
 					this.intervalOutsideCOLAtRestHoursNUD.Value = 1;
@@ -401,6 +420,7 @@ namespace SMARTONE
 			if (this.firmwareESNListView.Items.Count == 0) {
 				using (myMessageBox newMyMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
 					newMyMessageBox.ShowDialog();
+				this.modeOfOperationGroupBox.Enabled = true;
 				return;
 			}
 			counter = 0;

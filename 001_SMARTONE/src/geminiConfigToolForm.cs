@@ -106,18 +106,27 @@ namespace SMARTONE
         //------------------------------------------------------------------------
         private void handleDragedFile_old(string fileName)
         {
-            // This flag stays true for the whole load. It is set back to false only at the end of
-            // the successful path.
+            // This flag stays true for the whole load. It is set back to false when the load ends,
+            // on the successful path and on each refusal.
             loadOrReset = true;
             // The file layout is a 67-byte record: a start byte at 0, three configuration blocks,
             // then checksum bytes after them.
-            using (FileStream fs = File.OpenRead(fileName))
+            try
             {
-                using (BinaryReader br = new BinaryReader(fs))
+                using (FileStream fs = File.OpenRead(fileName))
                 {
-                    // read in the bytes, should be 67
-                    fs.Read(fileReadBuffer, 0, 67);
+                    using (BinaryReader br = new BinaryReader(fs))
+                    {
+                        // read in the bytes, should be 67
+                        fs.Read(fileReadBuffer, 0, 67);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                loadOrReset = false;
+                return;
             }
 
             //let the user know the data is being loaded
@@ -156,6 +165,7 @@ namespace SMARTONE
                         "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     newMessageMessBox.Hide();
                     this.Refresh();
+                    loadOrReset = false;
                     return;
                 }
 
@@ -173,6 +183,7 @@ namespace SMARTONE
                         "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     newMessageMessBox.Hide();
                     this.Refresh();
+                    loadOrReset = false;
                     return;
                 }
 
@@ -187,6 +198,7 @@ namespace SMARTONE
                         "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     newMessageMessBox.Hide();
                     this.Refresh();
+                    loadOrReset = false;
                     return;
                 }
 
@@ -226,6 +238,7 @@ namespace SMARTONE
                         "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 newMessageMessBox.Hide();
                 this.Refresh();
+                loadOrReset = false;
                 return;
             }
         }
