@@ -66,12 +66,11 @@ namespace SMARTONE
                     }
                     if (theCount > 0)
                     {
-                        // theCount is reused here to count empty strings. Unfilled slots are null,
-                        // not "", so they are not counted.
+                        // theCount is reused here to count the slots WMI left unfilled (null).
                         theCount = 0;
                         Array.ForEach(COMSArray, delegate(string value)
                         {
-                            if (value == "")
+                            if (value == null)
                             {
                                 theCount++;
                             }
@@ -81,8 +80,8 @@ namespace SMARTONE
 
                         if (theCount > 0)
                         {
-                            // Drops the counted empty entries, which the sort is relied on to move
-                            // to the end of the array.
+                            // Drops the counted null entries, which the sort moves to the end of
+                            // the array.
                             Array.Resize(ref COMSArray, COMSArray.Length - theCount);
                         }
                     }
@@ -103,6 +102,8 @@ namespace SMARTONE
             else
             {
                 MessageBox.Show("Windows is not registering any SMARTONE Configuration Cables", "Error");
+                talkToDeviceEnable(true);
+                progressBarValue(0);
                 return;
             }
 
@@ -118,7 +119,7 @@ namespace SMARTONE
                 // contents of either will be copied to bottom of array. any non SMARTONE usb com port entries will remain at the bottom of the array and will be ignored 
                 // and actually just truncated from the end of the array as it will be resized to smallest size possible.
                 Array.Resize(ref COMSStringArray, COMSArray.Length);
-                // Any null slots left over in COMSArray are copied across as null entries.
+                // COMSArray holds only the cable ports, its null slots having been cut off.
                 Array.Copy(COMSArray, COMSStringArray, COMSArray.Length);
             }
 
@@ -128,6 +129,8 @@ namespace SMARTONE
             }
             else if (COMSStringArray.Length == 0)
             {
+                talkToDeviceEnable(true);
+                progressBarValue(0);
                 return; // no comports exists on this system so just return
             }
 
@@ -357,7 +360,7 @@ namespace SMARTONE
                                                 sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
                                                 ISMsRespCount++;
                                                 sCOMSError.sCRCErrorFlag = true;
-                                                errorLogWrite("Response Error -> 0x" + getESNCommand[2].ToString("X"), COMSStringArray[j2]);
+                                                errorLogWrite("Response Error -> 0x" + firmwareVersCommand[2].ToString("X"), COMSStringArray[j2]);
                                             }
                                             else
                                             {
@@ -379,7 +382,7 @@ namespace SMARTONE
                                             sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
                                             ISMsRespCount++;
                                             sCOMSError.sCRCErrorFlag = true;
-                                            errorLogWrite("CRC Error -> 0x" + getESNCommand[2].ToString("X"), COMSStringArray[j2]);
+                                            errorLogWrite("CRC Error -> 0x" + firmwareVersCommand[2].ToString("X"), COMSStringArray[j2]);
                                         }
                                     }
                                     else
@@ -387,7 +390,7 @@ namespace SMARTONE
                                         sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
                                         ISMsRespCount++;
                                         sCOMSError.sCRCErrorFlag = true;
-                                        errorLogWrite("Command Error -> 0x" + getESNCommand[2].ToString("X"), COMSStringArray[j2]);
+                                        errorLogWrite("Command Error -> 0x" + firmwareVersCommand[2].ToString("X"), COMSStringArray[j2]);
                                     }
                                 }
                                 else

@@ -154,27 +154,38 @@ namespace SMARTONE
             // Reads in configuration file 
             loadOrReset = true;                                     // Sets flag that configuration file is being loaded
 
-            using (FileStream fs = File.OpenRead(fileName))
+            // A file that cannot be opened or read is refused with its error, as the load menu
+            // does.
+            try
             {
-                 using (BinaryReader reader = new BinaryReader(fs))
-                 {
-                     // A first byte of 0xAA marks the short 67-byte profile. Any other first byte
-                     // is read as the 74-byte profile, and byte 0 is forced to 0xAB so the later
-                     // header test and updateParams see one of the two known markers.
-                     if (fs.ReadByte() == 0xAA)
+                using (FileStream fs = File.OpenRead(fileName))
+                {
+                     using (BinaryReader reader = new BinaryReader(fs))
                      {
-                         Array.Resize(ref fileReadBuffer, 67);
-                         fileReadBuffer[0] = 0xAA;
-                         fs.Read(fileReadBuffer, 1, fileReadBuffer.Length - 1);
-                     }
-                     else
-                     {
-                         Array.Resize(ref fileReadBuffer, 74);
-                         fileReadBuffer[0] = 0xAB;
-                         fs.Read(fileReadBuffer, 1, fileReadBuffer.Length - 1);
+                         // A first byte of 0xAA marks the short 67-byte profile. Any other first byte
+                         // is read as the 74-byte profile, and byte 0 is forced to 0xAB so the later
+                         // header test and updateParams see one of the two known markers.
+                         if (fs.ReadByte() == 0xAA)
+                         {
+                             Array.Resize(ref fileReadBuffer, 67);
+                             fileReadBuffer[0] = 0xAA;
+                             fs.Read(fileReadBuffer, 1, fileReadBuffer.Length - 1);
+                         }
+                         else
+                         {
+                             Array.Resize(ref fileReadBuffer, 74);
+                             fileReadBuffer[0] = 0xAB;
+                             fs.Read(fileReadBuffer, 1, fileReadBuffer.Length - 1);
+                         }
                      }
                  }
-             }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                loadOrReset = temp;
+                return;
+            }
             // Centres the wait box over the form. The short sleep that follows gives it time to
             // paint before the load runs on the UI thread.
             newMessageMessBox.Location = new Point(Location.X + (Width - newMessageMessBox.Width) / 2, Location.Y + (Height - newMessageMessBox.Height) / 2);
@@ -486,7 +497,7 @@ namespace SMARTONE
                 if ((myArray[3] & 0x80) != 0x00) // GMT enabled
                 {
                     // GMT interval 1 validity check
-                    if (((myArray[3] & 0x80) == 0x01) && (((ushort)(myArray[15] << 8) + myArray[16]) >= 1441)) 
+                    if (((myArray[3] & 0x80) == 0x80) && (((ushort)(myArray[15] << 8) + myArray[16]) >= 1441)) 
                     {
                         return false;
                     }

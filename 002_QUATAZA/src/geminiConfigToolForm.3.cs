@@ -79,10 +79,9 @@ namespace SMARTONE
                 }
                 else
                 {
-                    // 247 clears bit 3 and 223 clears bit 5. Bit 5 is set again unconditionally
-                    // further down.
+                    // 247 clears bit 3 and 239 clears bit 4, the SOLV variant.
                     geminiAccumCountParameters.VibInputSetup &= 247;
-                    geminiAccumCountParameters.VibInputSetup &= 223;
+                    geminiAccumCountParameters.VibInputSetup &= 239;
                 }
                 if (vibInterval_EnabledCheckBox.Checked)
                 {
@@ -449,9 +448,9 @@ namespace SMARTONE
                 {
                     geminiOperationalConfigParameters.Input2Setup &= 191;
                 }
-                // For contact 2, bit 7 follows the opened radio button even when the interval is
-                // disabled. Contact 1 sets this bit only inside the enabled branch.
-                if (input2IntervalOpenedRadioButton.Checked)
+                // For contact 2, bit 7 follows the opened radio button only while the interval is
+                // enabled, as for contact 1.
+                if (input2Interval_EnabledCheckBox.Checked && input2IntervalOpenedRadioButton.Checked)
                 {
                     geminiOperationalConfigParameters.Input2Setup |= 128;
                 }

@@ -277,9 +277,10 @@ namespace SMARTONE
                     {                                                                           //time
                         MessageBox.Show("It is invalid to have the In Motion Interval greater than or equal to the At Rest Interval");
                         // The In Motion value is set one minute below At Rest, e.g. At Rest 60
-                        // gives In Motion 59 (0 days, 0 hours, 59 mins).
-                        if (timeTaken > 0) { timeTaken -= 1; }      //protect against non-sensical negative overflow
-                        inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(timeTaken / 24 / 60));      //update NUD with new value
+                        // gives In Motion 59 (0 days, 0 hours, 59 mins). At Rest itself (timeTaken)
+                        // is kept as entered for the list and the stored interval.
+                        if (timeTaken > 0) { freqReset = timeTaken - 1; }      //protect against non-sensical negative overflow
+                        inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(freqReset / 24 / 60));      //update NUD with new value
                         // The maximums must be changed before hours and minutes are set, or a
                         // value above a zero maximum would throw; the catch below would then skip
                         // the rest of the update.
@@ -287,14 +288,15 @@ namespace SMARTONE
                         {
                             inMotionIntervalHoursNUD.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
                             inMotionIntervalMinsNUD.Maximum = new decimal(new int[] { 0, 0, 0, 0 });
+                            freqReset = inMotionIntervalDaysNUD.Value * 24 * 60;              //whole days only, e.g. 1559 becomes 1440 (1 day)
                         }//if days values are zero, set hours and mins max accordingly 
                         else
                         {
                             inMotionIntervalHoursNUD.Maximum = new decimal(new int[] { 23, 0, 0, 0 });
                             inMotionIntervalMinsNUD.Maximum = new decimal(new int[] { 59, 0, 0, 0 });
                         }
-                        inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal((timeTaken - (inMotionIntervalDaysNUD.Value * 24 * 60)) / 60));
-                        inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal(timeTaken - (inMotionIntervalDaysNUD.Value * 24 * 60) - (inMotionIntervalHoursNUD.Value * 60)));
+                        inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal((freqReset - (inMotionIntervalDaysNUD.Value * 24 * 60)) / 60));
+                        inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal(freqReset - (inMotionIntervalDaysNUD.Value * 24 * 60) - (inMotionIntervalHoursNUD.Value * 60)));
 
                     }
                     // Stored whether or not a correction was made, so the saved In Motion total
@@ -535,9 +537,9 @@ namespace SMARTONE
                     this.Activate();
                     toolMessageBox.myMessageBoxLabel.Text = "This button programs all SMARTONEs listed in the ESN Table.";
                     toolMessageBox.Text = "Program Button";
-                    // The box is centered horizontally on the form; the vertical position is the
-                    // form's top plus height, halved.
-                    toolMessageBox.Location = new Point(this.Location.X + ((this.Width / 2) - (toolMessageBox.Width / 2)), ((this.Location.Y + this.Height) / 2));
+                    // The box is centered horizontally on the form; its top is at the form's
+                    // vertical middle.
+                    toolMessageBox.Location = new Point(this.Location.X + ((this.Width / 2) - (toolMessageBox.Width / 2)), (this.Location.Y + (this.Height / 2)));
                     toolMessageBox.Show();
                     toolMessageBox.Activate();
                     toolTipTimer.Start();
@@ -547,7 +549,7 @@ namespace SMARTONE
                     this.Activate();
                     toolMessageBox.myMessageBoxLabel.Text = "This button Querys all COM ports for SMARTONEs";
                     toolMessageBox.Text = "List ESN(s) Button";
-                    toolMessageBox.Location = new Point(this.Location.X + ((this.Width / 2) - (toolMessageBox.Width / 2)), ((this.Location.Y + this.Height) / 2));
+                    toolMessageBox.Location = new Point(this.Location.X + ((this.Width / 2) - (toolMessageBox.Width / 2)), (this.Location.Y + (this.Height / 2)));
                     toolMessageBox.Show();
                     toolMessageBox.Activate();
                     toolTipTimer.Start();
@@ -557,7 +559,7 @@ namespace SMARTONE
                     this.Activate();
                     toolMessageBox.myMessageBoxLabel.Text = "This button provides a summary of the current configuration of the tool.";
                     toolMessageBox.Text = "View Configuration Summary Button";
-                    toolMessageBox.Location = new Point(this.Location.X + ((this.Width / 2) - (toolMessageBox.Width / 2)), ((this.Location.Y + this.Height) / 2));
+                    toolMessageBox.Location = new Point(this.Location.X + ((this.Width / 2) - (toolMessageBox.Width / 2)), (this.Location.Y + (this.Height / 2)));
                     toolMessageBox.Show();
                     toolMessageBox.Activate();
                     toolTipTimer.Start();

@@ -50,7 +50,8 @@ namespace SMARTONE
             last_COL_Determination_time_in_minutes = (COLDeterminationIntervalDaysNUD.Value * 24 * 60) + (COLDeterminationIntervalHoursNUD.Value * 60) + (COLDeterminationIntervalMinsNUD.Value);
             last_COL_Interval_Inside_time_in_minutes = (intervalInsideCOLDaysNUD.Value * 24 * 60) + (intervalInsideCOLHoursNUD.Value * 60) + (intervalInsideCOLMinsNUD.Value);
             // The handlers are hooked back here, before the comparison below. Because of that, the
-            // writes at the end of this method raise this handler again.
+            // days write at the end of this method raises this handler again; the hour and minute
+            // writes there are made with it unhooked.
             intervalInsideCOLDaysNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
             intervalInsideCOLHoursNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
             intervalInsideCOLMinsNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
@@ -98,8 +99,14 @@ namespace SMARTONE
                         COLDeterminationIntervalMinsNUD.Maximum = 59;
                     }
                 }
+                // Unhooked so a half-copied value (new hours, old minutes) is not checked and
+                // warned about again.
+                COLDeterminationIntervalHoursNUD.ValueChanged -= new EventHandler(COLDeterminationInterval_NUD);
+                COLDeterminationIntervalMinsNUD.ValueChanged -= new EventHandler(COLDeterminationInterval_NUD);
                 COLDeterminationIntervalHoursNUD.Value = intervalInsideCOLHoursNUD.Value;
                 COLDeterminationIntervalMinsNUD.Value = intervalInsideCOLMinsNUD.Value;
+                COLDeterminationIntervalHoursNUD.ValueChanged += new EventHandler(COLDeterminationInterval_NUD);
+                COLDeterminationIntervalMinsNUD.ValueChanged += new EventHandler(COLDeterminationInterval_NUD);
             }
         }
 
@@ -358,6 +365,7 @@ namespace SMARTONE
                         {
                             inMotionIntervalHoursNUD.Maximum = 0;
                             inMotionIntervalMinsNUD.Maximum = 0;
+                            atRest = inMotionIntervalDaysNUD.Value * 24 * 60;   // whole days only, e.g. 1559 becomes 1440 (1 day)
                         }
                         else
                         {
@@ -392,8 +400,8 @@ namespace SMARTONE
             {
                 inMotionIntervalMinsNUD.Value = 5;
             }
-            this.last_Regular_In_Motion_time_in_minutes = (inMotionIntervalDaysNUD.Value * 45 * 60) + (inMotionIntervalHoursNUD.Value * 60) + inMotionIntervalMinsNUD.Value;
-            this.last_Regular_At_Rest_time_in_minutes = (daysNUD.Value * 45 * 60) + (hoursNUD.Value * 60) + (minsNUD.Value);
+            this.last_Regular_In_Motion_time_in_minutes = (inMotionIntervalDaysNUD.Value * 24 * 60) + (inMotionIntervalHoursNUD.Value * 60) + inMotionIntervalMinsNUD.Value;
+            this.last_Regular_At_Rest_time_in_minutes = (daysNUD.Value * 24 * 60) + (hoursNUD.Value * 60) + (minsNUD.Value);
             // The variables are reused here. inMotion now holds the Undesired State (input)
             // interval and atRest holds the In Motion interval, both in minutes using 24-hour
             // days. For example, 0 days 1 hour 0 minutes = 60.

@@ -41,12 +41,6 @@ namespace SMARTONE
             {
                 this.inputIntervalMinsNUD.Value = 5;
             }
-            // The handler is attached again before the cross-check. Writing the in-motion values
-            // back at the end raises ValueChanged, so the method runs again and re-applies the
-            // 45-day and 5-minute rules.
-            this.inputIntervalDaysNUD.ValueChanged += inputInterval_NUD;
-            this.inputIntervalHoursNUD.ValueChanged += inputInterval_NUD;
-            this.inputIntervalMinsNUD.ValueChanged += inputInterval_NUD;
             
             if (this.wMotionReportingRadioButton.Checked)
             {
@@ -60,6 +54,9 @@ namespace SMARTONE
                 if (inputInterval > maxAllowedInterval)
                 {
                     MessageBox.Show("It is invalid to have the Undesired State Interval greater than the In Motion interval");
+                    // The copied days are below 45, so hours and minutes get their full range.
+                    this.inputIntervalHoursNUD.Maximum = 23;
+                    this.inputIntervalMinsNUD.Maximum = 59;
                     this.inputIntervalDaysNUD.Value = this.inMotionIntervalDaysNUD.Value;
                     this.inputIntervalHoursNUD.Value = this.inMotionIntervalHoursNUD.Value;
                     this.inputIntervalMinsNUD.Value = this.inMotionIntervalMinsNUD.Value;
@@ -76,11 +73,18 @@ namespace SMARTONE
                 if (inputInterval > maxAllowedInterval)
                 {
                     MessageBox.Show("It is invalid to have the Undesired State Interval greater than the In Motion interval");
+                    this.inputIntervalHoursNUD.Maximum = 23;
+                    this.inputIntervalMinsNUD.Maximum = 59;
                     this.inputIntervalDaysNUD.Value = this.intervalOutsideCOLInMotionDaysNUD.Value;
                     this.inputIntervalHoursNUD.Value = this.intervalOutsideCOLInMotionHoursNUD.Value;
                     this.inputIntervalMinsNUD.Value = this.intervalOutsideCOLInMotionMinsNUD.Value;
                 }
             }
+            // The handler is attached again only here, so writing the in-motion values back does
+            // not run this method again on a half-copied total.
+            this.inputIntervalDaysNUD.ValueChanged += inputInterval_NUD;
+            this.inputIntervalHoursNUD.ValueChanged += inputInterval_NUD;
+            this.inputIntervalMinsNUD.ValueChanged += inputInterval_NUD;
         }
         
         /// <summary>
@@ -100,6 +104,9 @@ namespace SMARTONE
                 // attached again afterwards.
                 try
                 {
+                    // Days go back below 45, so hours and minutes get their 23 and 59 limits back.
+                    this.intervalInsideCOLHoursNUD.Maximum = 23;
+                    this.intervalInsideCOLMinsNUD.Maximum = 59;
                     this.intervalInsideCOLDaysNUD.Value = 1;
                     this.intervalInsideCOLHoursNUD.Value = 0;
                     this.intervalInsideCOLMinsNUD.Value = 0;
@@ -373,8 +380,10 @@ namespace SMARTONE
                             }
                             this.intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal((outsideRestTime - this.intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60) / 60));
                             this.intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal(outsideRestTime - this.intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - this.intervalOutsideCOLInMotionHoursNUD.Value * 60));
+                            outsideMotionTime = outsideRestTime;
                         }
-                        else
+                        // The inside-area limit is then checked on the value the at-rest rule left.
+                        if (outsideMotionTime > controlOCLInterval)
                         {
                             messageBoxString.AppendLine("It is invalid to have the Outside In Motion Interval larger than the inside At Rest Message Interval inside Change of Location Area");
                             this.intervalOutsideCOLInMotionDaysNUD.Value = this.intervalInsideCOLDaysNUD.Value;

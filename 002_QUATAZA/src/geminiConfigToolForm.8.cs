@@ -79,10 +79,11 @@ namespace SMARTONE
                             intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(atRestIn_mins / 24 / 60));
                             // A spinner whose Maximum was set to 0 would reject or clamp the hours
                             // and minutes written next, so its range is reopened first. This only
-                            // happens when At Rest is non-zero.
+                            // happens when the total written is non-zero; an all-zero At Rest counts
+                            // as 35 here, so 34 is written.
                             if (intervalOutsideCOLInMotionHoursNUD.Maximum == 0 || intervalOutsideCOLInMotionMinsNUD.Maximum == 0)
                             {
-                                if (intervalOutsideCOLAtRestDaysNUD.Value > 0 || intervalOutsideCOLAtRestHoursNUD.Value > 0 || intervalOutsideCOLAtRestMinsNUD.Value > 0)
+                                if (atRestIn_mins > 0)
                                 {
                                     intervalOutsideCOLInMotionHoursNUD.Maximum = 23;
                                     intervalOutsideCOLInMotionMinsNUD.Maximum = 59;
@@ -92,10 +93,11 @@ namespace SMARTONE
                             // minutes: 1 day, (1564-1440)/60 = 2 h, 1564-1440-120 = 4 min.
                             intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal((atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60) / 60));
                             intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal((atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - intervalOutsideCOLInMotionHoursNUD.Value * 60)));
+                            inMotionIn_mins = atRestIn_mins;
                         }
 
-                        // The check uses In Motion as it was on entry. If the At Rest correction
-                        // above already ran, this may overwrite it with the Inside COL value.
+                        // The check uses In Motion as the At Rest correction above left it, so it
+                        // can only lower In Motion further.
                         if (inMotionIn_mins > insideColIn_mins)
                         {
                             devMessBuilder.AppendLine("It is invalid to have the In Motion Interval larger than the Message Interval inside Change of Location Area");
@@ -230,8 +232,8 @@ namespace SMARTONE
             // State, Inside COL and At Rest intervals.
             System.Text.StringBuilder devMessBuilder = new System.Text.StringBuilder("");
 
-            // The handlers are detached so the Maximum and floor changes just below do not re-fire
-            // handlers.
+            // The handlers are detached so the Maximum and floor changes just below, and the
+            // corrections after them, do not re-fire handlers.
             intervalOutsideCOLInMotionDaysNUD.ValueChanged -= new EventHandler(intervalOutsideCOLInMotion_NUD);
             intervalOutsideCOLInMotionHoursNUD.ValueChanged -= new EventHandler(intervalOutsideCOLInMotion_NUD);
             intervalOutsideCOLInMotionMinsNUD.ValueChanged -= new EventHandler(intervalOutsideCOLInMotion_NUD);
@@ -288,25 +290,6 @@ namespace SMARTONE
                                         intervalInsideCOLHoursNUD.Value * 60 +
                                         intervalInsideCOLMinsNUD.Value;
 
-            // Unlike the At Rest handler, the handlers are re-attached before the cross-field
-            // corrections. Each correction below that writes a spinner value can therefore
-            // re-enter the matching handler.
-            intervalOutsideCOLInMotionDaysNUD.ValueChanged += new EventHandler(intervalOutsideCOLInMotion_NUD);
-            intervalOutsideCOLInMotionHoursNUD.ValueChanged += new EventHandler(intervalOutsideCOLInMotion_NUD);
-            intervalOutsideCOLInMotionMinsNUD.ValueChanged += new EventHandler(intervalOutsideCOLInMotion_NUD);
-
-            intervalInsideCOLDaysNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
-            intervalInsideCOLHoursNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
-            intervalInsideCOLMinsNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
-
-            intervalOutsideCOLAtRestDaysNUD.ValueChanged += new EventHandler(intervalOutsideCOLAtRest_NUD);
-            intervalOutsideCOLAtRestHoursNUD.ValueChanged += new EventHandler(intervalOutsideCOLAtRest_NUD);
-            intervalOutsideCOLAtRestMinsNUD.ValueChanged += new EventHandler(intervalOutsideCOLAtRest_NUD);
-
-            COLDeterminationIntervalDaysNUD.ValueChanged += new EventHandler(COLDeterminationInterval_NUD);
-            COLDeterminationIntervalHoursNUD.ValueChanged += new EventHandler(COLDeterminationInterval_NUD);
-            COLDeterminationIntervalMinsNUD.ValueChanged += new EventHandler(COLDeterminationInterval_NUD);
-
             // The totals are read after the clamps above, so the checks see the 5-minute floor and
             // the day lock.
             decimal inMotionIn_mins = intervalOutsideCOLInMotionDaysNUD.Value * 60 * 24 + intervalOutsideCOLInMotionHoursNUD.Value * 60 + intervalOutsideCOLInMotionMinsNUD.Value;
@@ -332,8 +315,16 @@ namespace SMARTONE
                 {
                     MessageBox.Show("It is invalid to have the In Motion Interval less than the Undesired State Interval");
                     intervalOutsideCOLInMotionDaysNUD.Value = inputIntervalDaysNUD.Value;
+                    // The handlers are still detached, so the day lock is applied here to the
+                    // copied days, and the checks below use the copied total.
+                    if (intervalOutsideCOLInMotionDaysNUD.Value >= 1)
+                    {
+                        intervalOutsideCOLInMotionHoursNUD.Maximum = 0;
+                        intervalOutsideCOLInMotionMinsNUD.Maximum = 0;
+                    }
                     intervalOutsideCOLInMotionHoursNUD.Value = inputIntervalHoursNUD.Value;
                     intervalOutsideCOLInMotionMinsNUD.Value = inputIntervalMinsNUD.Value;
+                    inMotionIn_mins = inputInterval_mins;
                 }
             }
 
@@ -387,10 +378,11 @@ namespace SMARTONE
                         }
                         intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal((atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60)/60));
                         intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal(atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - intervalOutsideCOLInMotionHoursNUD.Value * 60));
+                        inMotionIn_mins = atRestIn_mins;
                     }
 
-                    // The check again uses In Motion as it was on entry, so this may replace the
-                    // At Rest correction just made.
+                    // The check again uses In Motion as the At Rest correction left it, so it can
+                    // only lower In Motion further.
                     if (inMotionIn_mins > insideColIn_mins)
                     {
                         devMessBuilder.AppendLine("It is invalid to have the In Motion Interval larger than the Message Interval inside Change of Location Area");
@@ -441,6 +433,24 @@ namespace SMARTONE
                 }
             }
 
+            // Re-attachment mirrors the detach list at the top and comes after every correction,
+            // as in the At Rest handler, so no correction re-enters a handler.
+            intervalOutsideCOLInMotionDaysNUD.ValueChanged += new EventHandler(intervalOutsideCOLInMotion_NUD);
+            intervalOutsideCOLInMotionHoursNUD.ValueChanged += new EventHandler(intervalOutsideCOLInMotion_NUD);
+            intervalOutsideCOLInMotionMinsNUD.ValueChanged += new EventHandler(intervalOutsideCOLInMotion_NUD);
+
+            intervalInsideCOLDaysNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
+            intervalInsideCOLHoursNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
+            intervalInsideCOLMinsNUD.ValueChanged += new EventHandler(intervalInsideCOL_NUD);
+
+            intervalOutsideCOLAtRestDaysNUD.ValueChanged += new EventHandler(intervalOutsideCOLAtRest_NUD);
+            intervalOutsideCOLAtRestHoursNUD.ValueChanged += new EventHandler(intervalOutsideCOLAtRest_NUD);
+            intervalOutsideCOLAtRestMinsNUD.ValueChanged += new EventHandler(intervalOutsideCOLAtRest_NUD);
+
+            COLDeterminationIntervalDaysNUD.ValueChanged += new EventHandler(COLDeterminationInterval_NUD);
+            COLDeterminationIntervalHoursNUD.ValueChanged += new EventHandler(COLDeterminationInterval_NUD);
+            COLDeterminationIntervalMinsNUD.ValueChanged += new EventHandler(COLDeterminationInterval_NUD);
+
 
         }
 
@@ -461,31 +471,42 @@ namespace SMARTONE
             if (geminiLoadFileDialog.ShowDialog() == DialogResult.OK)
             {
                 //open/read the file
-                using (FileStream fs = File.OpenRead(geminiLoadFileDialog.FileName))
+                // A file that cannot be opened or read (locked, no access) is refused like a
+                // damaged one: its error is shown and the earlier state is restored.
+                try
                 {
-                    // The first byte picks the layout: 170 gives 67 bytes in all, anything else is
-                    // read as 171 with 74 bytes. The byte is stored back so the CRC and the later
-                    // branches see it.
-                    using (BinaryReader br = new BinaryReader(fs))
+                    using (FileStream fs = File.OpenRead(geminiLoadFileDialog.FileName))
                     {
-                        //get the opConfigs
-                        if (fs.ReadByte() == 170)
+                        // The first byte picks the layout: 170 gives 67 bytes in all, anything else is
+                        // read as 171 with 74 bytes. The byte is stored back so the CRC and the later
+                        // branches see it.
+                        using (BinaryReader br = new BinaryReader(fs))
                         {
-                            //load unit settings
-                            Array.Resize(ref fileReadBuffer, 67);
-                            fileReadBuffer[0] = 170;
-                            // The return value of Read is ignored, so a short file leaves zero
-                            // bytes at the tail. The CRC check below then sees those bytes.
-                            fs.Read(fileReadBuffer, 1, 66);
-                        }
-                        else
-                        {
-                            //load unit settings
-                            Array.Resize(ref fileReadBuffer, 74);
-                            fileReadBuffer[0] = 171;
-                            fs.Read(fileReadBuffer, 1, 73);
+                            //get the opConfigs
+                            if (fs.ReadByte() == 170)
+                            {
+                                //load unit settings
+                                Array.Resize(ref fileReadBuffer, 67);
+                                fileReadBuffer[0] = 170;
+                                // The return value of Read is ignored, so a short file leaves zero
+                                // bytes at the tail. The CRC check below then sees those bytes.
+                                fs.Read(fileReadBuffer, 1, 66);
+                            }
+                            else
+                            {
+                                //load unit settings
+                                Array.Resize(ref fileReadBuffer, 74);
+                                fileReadBuffer[0] = 171;
+                                fs.Read(fileReadBuffer, 1, 73);
+                            }
                         }
                     }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    loadOrReset = disableMessageBox;
+                    return;
                 }
             }
             else

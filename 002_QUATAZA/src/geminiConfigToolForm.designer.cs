@@ -128,6 +128,7 @@ namespace SMARTONE
 							{
 								myMessageBox3.ShowDialog();
 							}
+							newMessageMessBox.Hide();
 							return;
 						}
 						Array.Clear(RXBuffer, 0, RXBuffer.Length);
@@ -136,6 +137,8 @@ namespace SMARTONE
 					catch (Exception ex)
 					{
 						MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						newMessageMessBox.Hide();
+						return;
 					}
 					finally
 					{
@@ -275,6 +278,7 @@ namespace SMARTONE
 				File.Create("C:/Taltevia/Files/History.bhist2").Dispose();
 				File.Create("C:/Taltevia/Files/History.thist2").Dispose();
 				MessageBox.Show("History Files have been damaged or\nincorrectly modified.\n\nHistory files will be renamed *.bak", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				loadOrReset = flag2;
 				return;
 			}
 			using (programmingHistoryForm programmingHistoryForm = new programmingHistoryForm())
@@ -295,6 +299,7 @@ namespace SMARTONE
 						MessageBox.Show("Configuration file\nhas been incorrectly modified\nand/or damaged or the profile was built for the ESN Range other ESN Range", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						newMessageMessBox.Hide();
 						Refresh();
+						loadOrReset = flag2;
 						return;
 					}
 					byte[] buffer = new byte[36];
@@ -305,6 +310,7 @@ namespace SMARTONE
 						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						newMessageMessBox.Hide();
 						Refresh();
+						loadOrReset = flag2;
 						return;
 					}
 					Array.Resize(ref buffer, 27);
@@ -315,6 +321,7 @@ namespace SMARTONE
 						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						newMessageMessBox.Hide();
 						Refresh();
+						loadOrReset = flag2;
 						return;
 					}
 					Array.Resize(ref buffer, 17);
@@ -325,6 +332,7 @@ namespace SMARTONE
 						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						newMessageMessBox.Hide();
 						Refresh();
+						loadOrReset = flag2;
 						return;
 					}
 					updateParams(fileReadBuffer.Clone() as byte[]);
@@ -356,6 +364,8 @@ namespace SMARTONE
 				intervalOutsideCOLAtRestDaysNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
 				intervalOutsideCOLAtRestHoursNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
 				intervalOutsideCOLAtRestMinsNUD.ValueChanged -= intervalOutsideCOLAtRest_NUD;
+				intervalOutsideCOLAtRestHoursNUD.Maximum = 23m;
+				intervalOutsideCOLAtRestMinsNUD.Maximum = 59m;
 				if (outsideCOLAtRestIntervalCheckBox.Checked)
 				{
 					intervalOutsideCOLAtRestDaysNUD.Value = 0m;
@@ -407,6 +417,7 @@ namespace SMARTONE
 					{
 						myMessageBox.ShowDialog();
 					}
+					modeOfOperationGroupBox.Enabled = true;
 					return;
 				}
 			}

@@ -305,6 +305,7 @@ namespace SMARTONE
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Vibration Sensor Testing";
             this.Load += new System.EventHandler(this.vibSensorTestingForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.stopTestButton_Click);
             this.VSTGroupBox.ResumeLayout(false);
             this.VSTGroupBox.PerformLayout();
             this.sensitivityOfPreMinGroupBox.ResumeLayout(false);
@@ -453,6 +454,8 @@ namespace SMARTONE
             {
                 MessageBox.Show("Unit is no longer attached or driver\nis no longer recognized by Windows.", 
                     "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                SMARTONE_ComboBox.Enabled = true;
+                timedTestingCheckBox.Enabled = true;
                 return;
             }
 
@@ -513,6 +516,11 @@ namespace SMARTONE
                 vibOutRichTextBox.AppendText("\nTest Done");
                 vibOutRichTextBox.SelectionFont = new Font(vibOutRichTextBox.SelectionFont.FontFamily, (float)10.0, FontStyle.Regular);
                 startTestButton.Enabled = true;
+            }
+            else
+            {
+                SMARTONE_ComboBox.Enabled = true;
+                timedTestingCheckBox.Enabled = true;
             }
         }
 
@@ -590,7 +598,7 @@ namespace SMARTONE
                     {
                         if (myReadBufferStr[2] != 0x4B)
                         {
-                            sCOMSError.sErrorArray[ErrorCOMsArrayIndex] = "Error -> 0x" + QueryVibStatus[2].ToString("X");
+                            sCOMSError.sErrorArray[ErrorCOMsArrayIndex] = myErrorString = "Error -> 0x" + QueryVibStatus[2].ToString("X");
                             sCOMSError.sErrorCOMsArray[ErrorCOMsArrayIndex] = myCOMSTExt;
                             ErrorCOMsArrayIndex++;
                             sCOMSError.sCRCErrorFlag = true;
@@ -636,7 +644,7 @@ namespace SMARTONE
                     else
                     {
                         vibOutRichTextBox.AppendText("\n" + (timerCount / 2).ToString() + " - Error");
-                        sCOMSError.sErrorArray[ErrorCOMsArrayIndex] = "CRC Error -> 0x" + QueryVibStatus[2].ToString("X");
+                        sCOMSError.sErrorArray[ErrorCOMsArrayIndex] = myErrorString = "CRC Error -> 0x" + QueryVibStatus[2].ToString("X");
                         sCOMSError.sErrorCOMsArray[ErrorCOMsArrayIndex++] = myCOMSTExt;
                         sCOMSError.sCRCErrorFlag = true;
                         errorCount++;

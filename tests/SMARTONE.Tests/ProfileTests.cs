@@ -158,6 +158,28 @@ namespace SMARTONE.Tests
                     Assert.Contains(h.Dialogs.Skip(before), d => d.Contains(Damaged));
                     Assert.Equal(30, h.Value("statisticsIntervalDaysNUD"));
                 }
+
+                // A file another program holds open is refused too, and the form still warns as a user edits it.
+                int count = h.Dialogs.Count;
+                using (new FileStream(shortPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    h.ChooseFile("loadConfigurationToolStripMenuItem", "geminiLoadFileDialog", shortPath);
+                Assert.Contains(h.Dialogs.Skip(count), d => d.Contains("Error"));
+                h.Get<CheckBox>("input1ChangeState_EnabledCheckBox").Checked = true;
+                h.Click("timesOfDayMessageRadioButton");
+                h.Click("TimeOfDay_CB");
+                Assert.Contains(h.Dialogs.Skip(count), d => d.Contains("cannot be combined"));
+
+                // A times-of-day profile whose first time is past the end of the day is refused.
+                byte[] late = (byte[])saved.Clone();
+                late[1] |= 0x80;
+                Array.Clear(late, 13, 24);
+                late[13] = 1441 >> 8;
+                late[14] = 1441 & 0xFF;
+                string latePath = Harness.Temp("late.gcfg2");
+                File.WriteAllBytes(latePath, Seal(late));
+                h.ChooseFile("loadConfigurationToolStripMenuItem", "geminiLoadFileDialog", latePath);
+                Assert.Contains("has invalid parameters", h.Dialogs.Last());
+                Assert.Equal(30, h.Value("statisticsIntervalDaysNUD"));
             });
         }
 

@@ -162,7 +162,14 @@ namespace SMARTONE.Tests
                             units.SelectedIndex = 2;
                             start.PerformClick();
                             afterGone = readings.Lines;
-                            f.DialogResult = DialogResult.OK;
+                            units.SelectedIndex = 1;
+                            f.BeginInvoke(new Action(start.PerformClick));
+                            stage = 2;
+                        }
+                        else if (stage == 2 && Field<Timer>(f, "vibTimer").Enabled)
+                        {
+                            // Closing the window while a test without time limit runs ends the test and the dialog.
+                            f.Close();
                             return true;
                         }
                         return false;
@@ -226,6 +233,7 @@ namespace SMARTONE.Tests
                 Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("programmingHistoryForm"));
                 Assert.Equal(2, Lines(Thist + ".bak"));
                 Assert.Equal(0, Length(Bhist) + Length(Thist));
+                Assert.False(h.Get<bool>("loadOrReset"));
             });
         }
     }

@@ -143,6 +143,7 @@ namespace SMARTONE.Tests
                 Add(h, 0, 1, 0);
                 Assert.Equal("0/0/59", Interval(h, "inMotionInterval"));
                 Assert.Contains("greater than or equal to the At Rest Interval", LastDialog(h));
+                Assert.Equal(60, h.Get<ushort[]>("timeIntervalArray")[0]);
                 h.Click("clearButton");
                 Add(h, 1, 0, 0);
                 h.Show("motionSettingsTabPage");
@@ -157,6 +158,29 @@ namespace SMARTONE.Tests
                 h.SetValue("inMotionIntervalHoursNUD", 2);
                 Assert.Equal("0/3/0", Interval(h, "inMotionInterval"));
                 Assert.Contains("less than the Undesired State Interval", LastDialog(h));
+                // In motion above a day (raised to a 1-day undesired-state interval, then hours
+                // added) is cut to whole days by a 1 day 2 hours at-rest interval, and its own
+                // checks still run afterwards.
+                h.Show("locationMessagesTabPage");
+                h.Click("clearButton");
+                Add(h, 2, 0, 0);
+                h.Show("motionSettingsTabPage");
+                h.SetValue("inMotionIntervalDaysNUD", 1);
+                h.Show("inputSettingsTabPage");
+                h.SetValue("inputIntervalDaysNUD", 1);
+                h.Show("motionSettingsTabPage");
+                h.SetValue("inMotionIntervalDaysNUD", 0);
+                h.SetValue("inMotionIntervalHoursNUD", 5);
+                h.Show("inputSettingsTabPage");
+                h.Click("input1Interval_EnabledCheckBox");
+                h.Show("locationMessagesTabPage");
+                h.Click("clearButton");
+                Add(h, 1, 2, 0);
+                Assert.Equal("1/0/0", Interval(h, "inMotionInterval"));
+                Assert.Equal(1560, h.Get<ushort[]>("timeIntervalArray")[0]);
+                h.Show("motionSettingsTabPage");
+                h.SetValue("inMotionIntervalDaysNUD", 0);
+                Assert.Equal("0/0/5", Interval(h, "inMotionInterval"));
 
                 h.Show("optionsTabPage");
                 h.SetValue("statisticsIntervalDaysNUD", 0);
@@ -217,6 +241,30 @@ namespace SMARTONE.Tests
                 h.SetValue("intervalOutsideCOLInMotionHoursNUD", 3);
                 Assert.Equal("0/0/40", Interval(h, "intervalOutsideCOLInMotion"));
                 Assert.Contains("larger than the Message Interval inside", LastDialog(h));
+
+                // Theft again: a day-long in motion drops below an at rest cleared to 35 minutes,
+                // one warning per edit, and in motion stays below at rest when the interval
+                // inside is longer.
+                h.Click("changeOfLocationModeRadioButton");
+                h.Show("insideSquareTabPage");
+                h.SetValue("intervalOutsideCOLAtRestDaysNUD", 2);
+                h.SetValue("intervalOutsideCOLInMotionDaysNUD", 1);
+                h.Dialogs.Clear();
+                h.SetValue("intervalOutsideCOLAtRestDaysNUD", 0);
+                Assert.Equal("0/0/34", Interval(h, "intervalOutsideCOLInMotion"));
+                Assert.Contains("greater than or equal to the At Rest Interval", LastDialog(h));
+                h.SetValue("intervalOutsideCOLAtRestHoursNUD", 2);
+                h.SetValue("intervalOutsideCOLInMotionMinsNUD", 45);
+                h.Dialogs.Clear();
+                h.SetValue("intervalOutsideCOLInMotionHoursNUD", 3);
+                Assert.Equal("0/2/34", Interval(h, "intervalOutsideCOLInMotion"));
+                Assert.Contains("greater than or equal to the At Rest Interval", Assert.Single(h.Dialogs));
+                h.SetValue("intervalInsideCOLHoursNUD", 3);
+                h.SetValue("intervalInsideCOLDaysNUD", 0);
+                h.Dialogs.Clear();
+                h.SetValue("intervalOutsideCOLInMotionHoursNUD", 3);
+                Assert.Equal("0/2/34", Interval(h, "intervalOutsideCOLInMotion"));
+                Assert.Contains("greater than or equal to the At Rest Interval", LastDialog(h));
             });
         }
     }

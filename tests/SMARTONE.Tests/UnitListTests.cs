@@ -183,6 +183,14 @@ namespace SMARTONE.Tests
                 Assert.Equal("3 0x", rows[3].Substring(0, 4));
                 // The stand-in counts the state reads it answers in state bytes 16 and 17.
                 Assert.True(int.Parse(rows[16].Split(' ')[2]) * 256 + int.Parse(rows[17].Split(' ')[2]) >= 1);
+
+                // A unit that does not answer gives the error alone, and no statistics window.
+                labels = null;
+                h.Get<ListView>("firmwareESNListView").Items.Add(new ListViewItem(new[] { "1000009", "2137", "/dev/ttyUSB9" })).Selected = true;
+                h.Click("loadStatisticalInformationToolStripMenuItem");
+                Assert.Null(labels);
+                Assert.Contains(h.Dialogs, d => d.Contains("No such file or directory"));
+                Assert.False(h.Get<Form>("newMessageMessBox").Visible);
             });
         }
 
