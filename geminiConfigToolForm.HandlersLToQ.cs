@@ -15,33 +15,33 @@ namespace SMARTONE
 		{
 			Refresh();
 			Thread.Sleep(100);
-			byte[] array = new byte[5] { 170, 5, 68, 249, 192 };
-			string text = string.Empty;
-			string text2 = string.Empty;
-			ListViewItem listViewItem = new ListViewItem();
-			byte b = 0;
-			int num = 0;
-			bool flag = false;
-			int count = firmwareESNListView.Items.Count;
-			if (count == 0)
+			byte[] HwPacket = new byte[5] { 170, 5, 68, 249, 192 };
+			string ESNPortName = string.Empty;
+			string ESN = string.Empty;
+			ListViewItem lvi = new ListViewItem();
+			byte indx = 0;
+			int dataLength = 0;
+			bool finished = false;
+			int lviCount = firmwareESNListView.Items.Count;
+			if (lviCount == 0)
 			{
-				using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", yesNoCancel: true))
+				using (myMessageBox newMyMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", yesNoCancel: true))
 				{
-					myMessageBox.ShowDialog();
+					newMyMessageBox.ShowDialog();
 				}
 				return;
 			}
-			if (count == 1)
+			if (lviCount == 1)
 			{
-				listViewItem = firmwareESNListView.Items[0];
+				lvi = firmwareESNListView.Items[0];
 			}
 			else
 			{
 				if (firmwareESNListView.SelectedItems.Count == 0)
 				{
-					using (myMessageBox myMessageBox2 = new myMessageBox("Please Select an ESN\n", "Info", yesNoCancel: true))
+					using (myMessageBox newMyMessageBox = new myMessageBox("Please Select an ESN\n", "Info", yesNoCancel: true))
 					{
-						myMessageBox2.ShowDialog();
+						newMyMessageBox.ShowDialog();
 					}
 					return;
 				}
@@ -49,14 +49,14 @@ namespace SMARTONE
 				{
 					if (item.Selected)
 					{
-						listViewItem = item;
+						lvi = item;
 						break;
 					}
 				}
 			}
-			text2 = listViewItem.Text;
-			text = listViewItem.SubItems[2].Text;
-			listViewItem.Selected = false;
+			ESN = lvi.Text;
+			ESNPortName = lvi.SubItems[2].Text;
+			lvi.Selected = false;
 			newMessageMessBox.Location = new Point(Location.X + (Width - newMessageMessBox.Width) / 2, Location.Y + (Height - newMessageMessBox.Height) / 2);
 			newMessageMessBox.myMessageBoxLabel.Text = "Unit attempting to retrieve SMARTONE Diagnostic Information.\nPlease wait until communication is completed.";
 			newMessageMessBox.Show();
@@ -65,74 +65,74 @@ namespace SMARTONE
 			Thread.Sleep(100);
 			using (SerialPort serialPort = new SerialPort("COM1", 9600, Parity.None, 8, StopBits.One))
 			{
-				byte[] array2;
+				byte[] data;
 				serialPort.DtrEnable = false;
 				if (!serialPort.IsOpen)
 				{
 					try
 					{
-						serialPort.PortName = text;
-						b = 0;
+						serialPort.PortName = ESNPortName;
+						indx = 0;
 						serialPort.DtrEnable = true;
 						serialPort.Open();
 						Thread.Sleep(1500);
-						serialPort.Write(array, 0, array[1]);
+						serialPort.Write(HwPacket, 0, HwPacket[1]);
 						serialPort.ReadTimeout = 3000;
-						while (!flag)
+						while (!finished)
 						{
-							serialPort.Read(RXBuffer, b++, 1);
+							serialPort.Read(RXBuffer, indx++, 1);
 							if (RXBuffer[0] == 170)
 							{
-								if (b < 2)
+								if (indx < 2)
 								{
 									continue;
 								}
-								if (b == 2)
+								if (indx == 2)
 								{
-									num = RXBuffer[1] - 5;
+									dataLength = RXBuffer[1] - 5;
 								}
-								if (num > 45)
+								if (dataLength > 45)
 								{
-									b = 0;
-									flag = true;
+									indx = 0;
+									finished = true;
 								}
 								else
 								{
-									if (RXBuffer[1] <= 0 || b < RXBuffer[1])
+									if (RXBuffer[1] <= 0 || indx < RXBuffer[1])
 									{
 										continue;
 									}
-									b = 0;
-									flag = true;
+									indx = 0;
+									finished = true;
 								}
 								continue;
 							}
-							b = 0;
+							indx = 0;
 						}
 						if (CRCFunctions.Check16CRC(RXBuffer))
 						{
-							if (RXBuffer[2] != array[2])
+							if (RXBuffer[2] != HwPacket[2])
 							{
 								MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							}
 							else
 							{
-								array2 = new byte[21];
-								Array.ConstrainedCopy(RXBuffer, 3, array2, 0, array2.Length);
-								geminiQueryStateResponse.UpdateVariables(array2);
+								data = new byte[21];
+								Array.ConstrainedCopy(RXBuffer, 3, data, 0, data.Length);
+								geminiQueryStateResponse.UpdateVariables(data);
 							}
 						}
 						else
 						{
-							using (myMessageBox myMessageBox3 = new myMessageBox("CRC Error -> 0x" + array[2].ToString("X"), "Error", yesNoCancel: true))
+							using (myMessageBox newMyMessageBox = new myMessageBox("CRC Error -> 0x" + HwPacket[2].ToString("X"), "Error", yesNoCancel: true))
 							{
-								myMessageBox3.ShowDialog();
+								newMyMessageBox.ShowDialog();
 							}
 							newMessageMessBox.Hide();
 							return;
 						}
 						Array.Clear(RXBuffer, 0, RXBuffer.Length);
-						flag = false;
+						finished = false;
 					}
 					catch (Exception ex)
 					{
@@ -151,9 +151,9 @@ namespace SMARTONE
 			}
 			newMessageMessBox.Hide();
 			Refresh();
-			using (statsForm statsForm = new statsForm(geminiQueryStateResponse.Clone() as cQueryStateResponse, text2))
+			using (statsForm geminiStatsForm = new statsForm(geminiQueryStateResponse.Clone() as cQueryStateResponse, ESN))
 			{
-				statsForm.ShowDialog();
+				geminiStatsForm.ShowDialog();
 			}
 		}
 
@@ -169,21 +169,21 @@ namespace SMARTONE
 
 		private void nextButton_Click(object sender, EventArgs e)
 		{
-			int num = MineControl1.SelectedIndex;
-			if (num >= MineControl1.TabCount || num < 0)
+			int i = MineControl1.SelectedIndex;
+			if (i >= MineControl1.TabCount || i < 0)
 			{
-				num = 0;
+				i = 0;
 			}
-			MineControl1.SelectedIndex = num + 1;
+			MineControl1.SelectedIndex = i + 1;
 		}
 
 		private void newDefaultConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			bool flag = loadOrReset;
+			bool savedLoadOrReset = loadOrReset;
 			loadOrReset = true;
-			using (newDefaultConfigForm newDefaultConfigForm = new newDefaultConfigForm())
+			using (newDefaultConfigForm geminiNewDefaultConfigForm = new newDefaultConfigForm())
 			{
-				if (newDefaultConfigForm.ShowDialog() == DialogResult.Yes)
+				if (geminiNewDefaultConfigForm.ShowDialog() == DialogResult.Yes)
 				{
 					resetFormParameters();
 					trackingModeRadioButton.Checked = true;
@@ -191,7 +191,7 @@ namespace SMARTONE
 					MineControl1.SelectedIndex = 0;
 				}
 			}
-			loadOrReset = flag;
+			loadOrReset = savedLoadOrReset;
 			gps_error_shown_once = false;
 		}
 
@@ -224,9 +224,9 @@ namespace SMARTONE
 
 		private void openProgrammingHistoryToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int num2 = 0;
-			bool flag = false;
+			int txtCounter = 0;
+			int binCounter = 0;
+			bool countsMatch = false;
 			if (!File.Exists("C:/Taltevia/Files/History.bhist2"))
 			{
 				File.Create("C:/Taltevia/Files/History.bhist2").Dispose();
@@ -235,35 +235,35 @@ namespace SMARTONE
 			{
 				File.Create("C:/Taltevia/Files/History.thist2").Dispose();
 			}
-			bool flag2 = loadOrReset;
+			bool savedLoadOrReset = loadOrReset;
 			loadOrReset = true;
 			Array.Resize(ref fileReadBuffer, 74);
-			using (FileStream fileStream = File.OpenRead("C:/Taltevia/Files/History.bhist2"))
+			using (FileStream binFs = File.OpenRead("C:/Taltevia/Files/History.bhist2"))
 			{
-				using (FileStream stream = File.OpenRead("C:/Taltevia/Files/History.thist2"))
+				using (FileStream txtFs = File.OpenRead("C:/Taltevia/Files/History.thist2"))
 				{
-					using (StreamReader streamReader = new StreamReader(stream, detectEncodingFromByteOrderMarks: true))
+					using (StreamReader streamReader = new StreamReader(txtFs, detectEncodingFromByteOrderMarks: true))
 					{
 						while (streamReader.ReadLine() != null)
 						{
-							num++;
+							txtCounter++;
 						}
 					}
-					using (BinaryReader binaryReader = new BinaryReader(fileStream))
+					using (BinaryReader binaryReader = new BinaryReader(binFs))
 					{
 						while (binaryReader.Read(fileReadBuffer, 0, fileReadBuffer.Length) != 0)
 						{
 							Array.Clear(fileReadBuffer, 0, fileReadBuffer.Length);
-							num2++;
+							binCounter++;
 						}
 					}
-					if (num == num2)
+					if (txtCounter == binCounter)
 					{
-						flag = true;
+						countsMatch = true;
 					}
 				}
 			}
-			if (!flag)
+			if (!countsMatch)
 			{
 				if (File.Exists("C:/Taltevia/Files/History.bhist2.bak"))
 				{
@@ -278,28 +278,28 @@ namespace SMARTONE
 				File.Create("C:/Taltevia/Files/History.bhist2").Dispose();
 				File.Create("C:/Taltevia/Files/History.thist2").Dispose();
 				MessageBox.Show("History Files have been damaged or\nincorrectly modified.\n\nHistory files will be renamed *.bak", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				loadOrReset = flag2;
+				loadOrReset = savedLoadOrReset;
 				return;
 			}
-			using (programmingHistoryForm programmingHistoryForm = new programmingHistoryForm())
+			using (programmingHistoryForm newProgrammingHistoryForm = new programmingHistoryForm())
 			{
-				if (programmingHistoryForm.ShowDialog() == DialogResult.OK)
+				if (newProgrammingHistoryForm.ShowDialog() == DialogResult.OK)
 				{
-					using (FileStream fileStream2 = File.OpenRead("C:/Taltevia/Files/History.bhist2"))
+					using (FileStream Fs = File.OpenRead("C:/Taltevia/Files/History.bhist2"))
 					{
-						fileStream2.Seek(programmingHistoryForm.count * 74, SeekOrigin.Begin);
-						using (new BinaryReader(fileStream2))
+						Fs.Seek(newProgrammingHistoryForm.count * 74, SeekOrigin.Begin);
+						using (new BinaryReader(Fs))
 						{
-							fileStream2.Read(fileReadBuffer, 0, 74);
+							Fs.Read(fileReadBuffer, 0, 74);
 						}
-						fileStream2.Close();
+						Fs.Close();
 					}
 					if (fileReadBuffer[0] != 171 || !CRCFunctions.Check24CRC(fileReadBuffer, fileReadBuffer.Length))
 					{
 						MessageBox.Show("Configuration file\nhas been incorrectly modified\nand/or damaged or the profile was built for the ESN Range other ESN Range", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						newMessageMessBox.Hide();
 						Refresh();
-						loadOrReset = flag2;
+						loadOrReset = savedLoadOrReset;
 						return;
 					}
 					byte[] buffer = new byte[36];
@@ -310,7 +310,7 @@ namespace SMARTONE
 						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						newMessageMessBox.Hide();
 						Refresh();
-						loadOrReset = flag2;
+						loadOrReset = savedLoadOrReset;
 						return;
 					}
 					Array.Resize(ref buffer, 27);
@@ -321,7 +321,7 @@ namespace SMARTONE
 						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						newMessageMessBox.Hide();
 						Refresh();
-						loadOrReset = flag2;
+						loadOrReset = savedLoadOrReset;
 						return;
 					}
 					Array.Resize(ref buffer, 17);
@@ -332,7 +332,7 @@ namespace SMARTONE
 						MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						newMessageMessBox.Hide();
 						Refresh();
-						loadOrReset = flag2;
+						loadOrReset = savedLoadOrReset;
 						return;
 					}
 					updateParams(fileReadBuffer.Clone() as byte[]);
@@ -353,7 +353,7 @@ namespace SMARTONE
 					IsOldParameter1 = false;
 				}
 			}
-			loadOrReset = flag2;
+			loadOrReset = savedLoadOrReset;
 		}
 
 		private void outsideCOLAtRestIntervalCheckBox_CheckedChanged(object sender, EventArgs e)
