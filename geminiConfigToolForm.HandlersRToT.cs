@@ -7,7 +7,7 @@ namespace SMARTONE
     {
         private void readConfigurationFromDeviceToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            byte[] array = new byte[]
+            byte[] retrieveOperationalExtToolCommand = new byte[]
             {
                 170,
                 5,
@@ -15,7 +15,7 @@ namespace SMARTONE
                 70,
                 180
             };
-            byte[] array2 = new byte[]
+            byte[] retrieveMotionExtToolCommand = new byte[]
             {
                 170,
                 5,
@@ -23,7 +23,7 @@ namespace SMARTONE
                 235,
                 227
             };
-            byte[] array3 = new byte[]
+            byte[] retrieveAccumCountExtToolCommand = new byte[]
             {
                 170,
                 5,
@@ -33,49 +33,49 @@ namespace SMARTONE
             };
             base.Refresh();
             System.Threading.Thread.Sleep(100);
-            string text = string.Empty;
-            ListViewItem listViewItem = new ListViewItem();
-            byte b = 0;
+            string comPort = string.Empty;
+            ListViewItem deviceESNLVI = new ListViewItem();
+            byte bytesReceived = 0;
             int packetLength = 0;
-            bool flag = false;
-            bool loadOrReset = this.loadOrReset;
+            bool finished = false;
+            bool savedLoadOrReset = this.loadOrReset;
             this.loadOrReset = true;
             if (this.firmwareESNListView.Items.Count == 0)
             {
-                using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
+                using (myMessageBox messageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
                 {
-                    myMessageBox.ShowDialog();
+                    messageBox.ShowDialog();
                 }
-                this.loadOrReset = loadOrReset;
+                this.loadOrReset = savedLoadOrReset;
                 return;
             }
             if (this.firmwareESNListView.Items.Count == 1)
             {
-                listViewItem = this.firmwareESNListView.Items[0];
+                deviceESNLVI = this.firmwareESNListView.Items[0];
             }
             else
             {
                 if (this.firmwareESNListView.SelectedItems.Count == 0)
                 {
-                    using (myMessageBox myMessageBox2 = new myMessageBox("Please Select an ESN\nbefore continuing!!!", "Info", true))
+                    using (myMessageBox messageBox = new myMessageBox("Please Select an ESN\nbefore continuing!!!", "Info", true))
                     {
-                        myMessageBox2.ShowDialog();
+                        messageBox.ShowDialog();
                     }
-                    this.loadOrReset = loadOrReset;
+                    this.loadOrReset = savedLoadOrReset;
                     return;
                 }
-                foreach (object obj in this.firmwareESNListView.Items)
+                foreach (object item in this.firmwareESNListView.Items)
                 {
-                    ListViewItem listViewItem2 = (ListViewItem)obj;
-                    if (listViewItem2.Selected)
+                    ListViewItem lvi = (ListViewItem)item;
+                    if (lvi.Selected)
                     {
-                        listViewItem = listViewItem2;
+                        deviceESNLVI = lvi;
                         break;
                     }
                 }
             }
-            text = listViewItem.SubItems[2].Text;
-            listViewItem.Selected = false;
+            comPort = deviceESNLVI.SubItems[2].Text;
+            deviceESNLVI.Selected = false;
             this.newMessageMessBox.Location = new System.Drawing.Point(this.Location.X + (base.Width - this.newMessageMessBox.Width) / 2, this.Location.Y + (base.Height - this.newMessageMessBox.Height) / 2);
             this.newMessageMessBox.myMessageBoxLabel.Text = "Unit attempting to retrieve SMARTONE Configuration.\nPlease wait until communication is completed.";
             this.newMessageMessBox.Show();
@@ -86,8 +86,8 @@ namespace SMARTONE
             this.trackingModeRadioButton.Checked = true;
             this.trackingModeRadioButton_Click(this, System.EventArgs.Empty);
             this.MineControl1.SelectedIndex = 0;
-            byte[] array4 = new byte[36];
-            using (System.IO.Ports.SerialPort serialPort = new System.IO.Ports.SerialPort(text, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
+            byte[] configArray = new byte[36];
+            using (System.IO.Ports.SerialPort serialPort = new System.IO.Ports.SerialPort(comPort, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
             {
                 try
                 {
@@ -95,54 +95,54 @@ namespace SMARTONE
                     serialPort.DtrEnable = true;
                     serialPort.Open();
                     System.Threading.Thread.Sleep(1500);
-                    b = 0;
-                    serialPort.Write(array, 0, (int)array[1]);
+                    bytesReceived = 0;
+                    serialPort.Write(retrieveOperationalExtToolCommand, 0, retrieveOperationalExtToolCommand[1]);
                     serialPort.ReadTimeout = 3000;
-                    while (!flag)
+                    while (!finished)
                     {
-                        serialPort.Read(this.RXBuffer, (int)b++, 1);
+                        serialPort.Read(this.RXBuffer, bytesReceived++, 1);
                         if (this.RXBuffer[0] == 170)
                         {
-                            if (b >= 2)
+                            if (bytesReceived >= 2)
                             {
-                                if (b == 2)
+                                if (bytesReceived == 2)
                                 {
-                                    packetLength = (int)(this.RXBuffer[1] - 5);
+                                    packetLength = this.RXBuffer[1] - 5;
                                 }
                                 if (packetLength > 45)
                                 {
-                                    b = 0;
-                                    flag = true;
+                                    bytesReceived = 0;
+                                    finished = true;
                                 }
-                                else if (this.RXBuffer[1] > 0 && (int)b >= (int)this.RXBuffer[1])
+                                else if (this.RXBuffer[1] > 0 && bytesReceived >= this.RXBuffer[1])
                                 {
-                                    b = 0;
-                                    flag = true;
+                                    bytesReceived = 0;
+                                    finished = true;
                                 }
                             }
                         }
                         else
                         {
-                            b = 0;
+                            bytesReceived = 0;
                         }
                     }
                     if (CRCFunctions.Check16CRC(this.RXBuffer))
                     {
-                        if (this.RXBuffer[2] != array[2])
+                        if (this.RXBuffer[2] != retrieveOperationalExtToolCommand[2])
                         {
                             MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                         else
                         {
                             this.geminiOperationalConfigParameters.Channel_Interval = this.RXBuffer[3];
-                            System.Array.Clear(array4, 0, array4.Length);
-                            System.Array.ConstrainedCopy(this.RXBuffer, 3, array4, 0, array4.Length);
-                            if (!this.parameterChecking(array4, "OpConfig"))
+                            System.Array.Clear(configArray, 0, configArray.Length);
+                            System.Array.ConstrainedCopy(this.RXBuffer, 3, configArray, 0, configArray.Length);
+                            if (!this.parameterChecking(configArray, "OpConfig"))
                             {
                                 MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 this.newMessageMessBox.Hide();
                                 base.Refresh();
-                                this.loadOrReset = loadOrReset;
+                                this.loadOrReset = savedLoadOrReset;
                                 return;
                             }
                             else
@@ -154,191 +154,191 @@ namespace SMARTONE
                                 this.geminiOperationalConfigParameters.Hysteresis = this.RXBuffer[8];
                                 this.geminiOperationalConfigParameters.Input1Setup = this.RXBuffer[9];
                                 this.geminiOperationalConfigParameters.Input2Setup = this.RXBuffer[10];
-                                this.geminiOperationalConfigParameters.ContactNotNormalInterval = System.Convert.ToUInt16((int)this.RXBuffer[11] << 8 | (int)this.RXBuffer[12]);
-                                this.geminiOperationalConfigParameters.DelayToStart = System.Convert.ToUInt16((int)this.RXBuffer[13] << 8 | (int)this.RXBuffer[14]);
-                                this.geminiOperationalConfigParameters.Interval1 = System.Convert.ToUInt16((int)this.RXBuffer[15] << 8 | (int)this.RXBuffer[16]);
-                                this.geminiOperationalConfigParameters.Interval2 = System.Convert.ToUInt16((int)this.RXBuffer[17] << 8 | (int)this.RXBuffer[18]);
-                                this.geminiOperationalConfigParameters.Interval3 = System.Convert.ToUInt16((int)this.RXBuffer[19] << 8 | (int)this.RXBuffer[20]);
-                                this.geminiOperationalConfigParameters.Interval4 = System.Convert.ToUInt16((int)this.RXBuffer[21] << 8 | (int)this.RXBuffer[22]);
-                                this.geminiOperationalConfigParameters.Interval5 = System.Convert.ToUInt16((int)this.RXBuffer[23] << 8 | (int)this.RXBuffer[24]);
-                                this.geminiOperationalConfigParameters.Interval6 = System.Convert.ToUInt16((int)this.RXBuffer[25] << 8 | (int)this.RXBuffer[26]);
-                                this.geminiOperationalConfigParameters.Interval7 = System.Convert.ToUInt16((int)this.RXBuffer[27] << 8 | (int)this.RXBuffer[28]);
-                                this.geminiOperationalConfigParameters.Interval8 = System.Convert.ToUInt16((int)this.RXBuffer[29] << 8 | (int)this.RXBuffer[30]);
-                                this.geminiOperationalConfigParameters.Interval9 = System.Convert.ToUInt16((int)this.RXBuffer[31] << 8 | (int)this.RXBuffer[32]);
-                                this.geminiOperationalConfigParameters.Interval10 = System.Convert.ToUInt16((int)this.RXBuffer[33] << 8 | (int)this.RXBuffer[34]);
-                                this.geminiOperationalConfigParameters.Interval11 = System.Convert.ToUInt16((int)this.RXBuffer[35] << 8 | (int)this.RXBuffer[36]);
-                                this.geminiOperationalConfigParameters.Interval12 = System.Convert.ToUInt16((int)this.RXBuffer[37] << 8 | (int)this.RXBuffer[38]);
+                                this.geminiOperationalConfigParameters.ContactNotNormalInterval = System.Convert.ToUInt16(this.RXBuffer[11] << 8 | this.RXBuffer[12]);
+                                this.geminiOperationalConfigParameters.DelayToStart = System.Convert.ToUInt16(this.RXBuffer[13] << 8 | this.RXBuffer[14]);
+                                this.geminiOperationalConfigParameters.Interval1 = System.Convert.ToUInt16(this.RXBuffer[15] << 8 | this.RXBuffer[16]);
+                                this.geminiOperationalConfigParameters.Interval2 = System.Convert.ToUInt16(this.RXBuffer[17] << 8 | this.RXBuffer[18]);
+                                this.geminiOperationalConfigParameters.Interval3 = System.Convert.ToUInt16(this.RXBuffer[19] << 8 | this.RXBuffer[20]);
+                                this.geminiOperationalConfigParameters.Interval4 = System.Convert.ToUInt16(this.RXBuffer[21] << 8 | this.RXBuffer[22]);
+                                this.geminiOperationalConfigParameters.Interval5 = System.Convert.ToUInt16(this.RXBuffer[23] << 8 | this.RXBuffer[24]);
+                                this.geminiOperationalConfigParameters.Interval6 = System.Convert.ToUInt16(this.RXBuffer[25] << 8 | this.RXBuffer[26]);
+                                this.geminiOperationalConfigParameters.Interval7 = System.Convert.ToUInt16(this.RXBuffer[27] << 8 | this.RXBuffer[28]);
+                                this.geminiOperationalConfigParameters.Interval8 = System.Convert.ToUInt16(this.RXBuffer[29] << 8 | this.RXBuffer[30]);
+                                this.geminiOperationalConfigParameters.Interval9 = System.Convert.ToUInt16(this.RXBuffer[31] << 8 | this.RXBuffer[32]);
+                                this.geminiOperationalConfigParameters.Interval10 = System.Convert.ToUInt16(this.RXBuffer[33] << 8 | this.RXBuffer[34]);
+                                this.geminiOperationalConfigParameters.Interval11 = System.Convert.ToUInt16(this.RXBuffer[35] << 8 | this.RXBuffer[36]);
+                                this.geminiOperationalConfigParameters.Interval12 = System.Convert.ToUInt16(this.RXBuffer[37] << 8 | this.RXBuffer[38]);
                             }
                         }
                     }
                     else
                     {
-                        myMessageBox myMessageBox3 = new myMessageBox("CRC Error -> 0x" + array[2].ToString("X"), "Error", true);
+                        myMessageBox messageBox = new myMessageBox("CRC Error -> 0x" + retrieveOperationalExtToolCommand[2].ToString("X"), "Error", true);
                         try
                         {
-                            myMessageBox3.ShowDialog();
+                            messageBox.ShowDialog();
                         }
                         finally
                         {
-                            if (myMessageBox3 != null)
+                            if (messageBox != null)
                             {
-                                ((System.IDisposable)myMessageBox3).Dispose();
+                                messageBox.Dispose();
                             }
                         }
                     }
                     System.Array.Clear(this.RXBuffer, 0, this.RXBuffer.Length);
-                    flag = false;
-                    b = 0;
+                    finished = false;
+                    bytesReceived = 0;
                     System.Threading.Thread.Sleep(300);
-                    serialPort.Write(array2, 0, (int)array2[1]);
+                    serialPort.Write(retrieveMotionExtToolCommand, 0, retrieveMotionExtToolCommand[1]);
                     serialPort.ReadTimeout = 3000;
-                    while (!flag)
+                    while (!finished)
                     {
-                        serialPort.Read(this.RXBuffer, (int)b++, 1);
+                        serialPort.Read(this.RXBuffer, bytesReceived++, 1);
                         if (this.RXBuffer[0] == 170)
                         {
-                            if (b >= 2)
+                            if (bytesReceived >= 2)
                             {
-                                if (b == 2)
+                                if (bytesReceived == 2)
                                 {
-                                    packetLength = (int)(this.RXBuffer[1] - 5);
+                                    packetLength = this.RXBuffer[1] - 5;
                                 }
                                 if (packetLength > 45)
                                 {
-                                    b = 0;
-                                    flag = true;
+                                    bytesReceived = 0;
+                                    finished = true;
                                 }
-                                else if (this.RXBuffer[1] > 0 && (int)b >= (int)this.RXBuffer[1])
+                                else if (this.RXBuffer[1] > 0 && bytesReceived >= this.RXBuffer[1])
                                 {
-                                    b = 0;
-                                    flag = true;
+                                    bytesReceived = 0;
+                                    finished = true;
                                 }
                             }
                         }
                         else
                         {
-                            b = 0;
+                            bytesReceived = 0;
                         }
                     }
                     if (CRCFunctions.Check16CRC(this.RXBuffer))
                     {
-                        if (this.RXBuffer[2] != array2[2])
+                        if (this.RXBuffer[2] != retrieveMotionExtToolCommand[2])
                         {
                             MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                         else
                         {
-                            System.Array.Resize<byte>(ref array4, 27);
-                            System.Array.Clear(array4, 0, array4.Length);
-                            System.Array.ConstrainedCopy(this.RXBuffer, 3, array4, 0, array4.Length);
-                            if (!this.parameterChecking(array4, "Motion"))
+                            System.Array.Resize<byte>(ref configArray, 27);
+                            System.Array.Clear(configArray, 0, configArray.Length);
+                            System.Array.ConstrainedCopy(this.RXBuffer, 3, configArray, 0, configArray.Length);
+                            if (!this.parameterChecking(configArray, "Motion"))
                             {
                                 MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 this.newMessageMessBox.Hide();
                                 base.Refresh();
-                                this.loadOrReset = loadOrReset;
+                                this.loadOrReset = savedLoadOrReset;
                                 return;
                             }
                             else
                             {
-                                this.geminiMotionCOLParameters.InMotionInterval = System.Convert.ToUInt16((int)this.RXBuffer[3] << 8 | (int)this.RXBuffer[4]);
-                                this.geminiMotionCOLParameters.StatisticsInterval = System.Convert.ToUInt16((int)this.RXBuffer[5] << 8 | (int)this.RXBuffer[6]);
-                                this.geminiMotionCOLParameters.ReplaceBatteryInterval = System.Convert.ToUInt16((int)this.RXBuffer[7] << 8 | (int)this.RXBuffer[8]);
-                                this.geminiMotionCOLParameters.InCOLSOLVInterval = System.Convert.ToUInt16((int)this.RXBuffer[9] << 8 | (int)this.RXBuffer[10]);
-                                this.geminiMotionCOLParameters.InCOLSOVInterval = System.Convert.ToUInt16((int)this.RXBuffer[11] << 8 | (int)this.RXBuffer[12]);
+                                this.geminiMotionCOLParameters.InMotionInterval = System.Convert.ToUInt16(this.RXBuffer[3] << 8 | this.RXBuffer[4]);
+                                this.geminiMotionCOLParameters.StatisticsInterval = System.Convert.ToUInt16(this.RXBuffer[5] << 8 | this.RXBuffer[6]);
+                                this.geminiMotionCOLParameters.ReplaceBatteryInterval = System.Convert.ToUInt16(this.RXBuffer[7] << 8 | this.RXBuffer[8]);
+                                this.geminiMotionCOLParameters.InCOLSOLVInterval = System.Convert.ToUInt16(this.RXBuffer[9] << 8 | this.RXBuffer[10]);
+                                this.geminiMotionCOLParameters.InCOLSOVInterval = System.Convert.ToUInt16(this.RXBuffer[11] << 8 | this.RXBuffer[12]);
                                 this.geminiMotionCOLParameters.MotionBitFlags = this.RXBuffer[13];
                                 this.geminiMotionCOLParameters.Attack = this.RXBuffer[14];
                                 this.geminiMotionCOLParameters.Decay = this.RXBuffer[15];
                                 this.geminiMotionCOLParameters.MotionSquareSize = this.RXBuffer[16];
-                                ushort num = System.Convert.ToUInt16((int)this.RXBuffer[17] << 8 | (int)this.RXBuffer[18]);
-                                if (num < 200)
+                                ushort colSquareSize = System.Convert.ToUInt16(this.RXBuffer[17] << 8 | this.RXBuffer[18]);
+                                if (colSquareSize < 200)
                                 {
-                                    num = 200;
+                                    colSquareSize = 200;
                                     MessageBox.Show("New Minimum COL square size is 200 meters\nCOL size has been reset to 200 meters", "Notice", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     this.newMessageMessBox.Hide();
                                     base.Refresh();
                                 }
-                                this.geminiMotionCOLParameters.COLSquareSize = num;
+                                this.geminiMotionCOLParameters.COLSquareSize = colSquareSize;
                                 this.geminiMotionCOLParameters.TXTimesHighPriority = this.RXBuffer[19];
                             }
                         }
                     }
                     else
                     {
-                        myMessageBox myMessageBox4 = new myMessageBox("CRC Error -> 0x" + array2[2].ToString("X"), "Error", true);
+                        myMessageBox messageBox = new myMessageBox("CRC Error -> 0x" + retrieveMotionExtToolCommand[2].ToString("X"), "Error", true);
                         try
                         {
-                            myMessageBox4.ShowDialog();
+                            messageBox.ShowDialog();
                         }
                         finally
                         {
-                            if (myMessageBox4 != null)
+                            if (messageBox != null)
                             {
-                                ((System.IDisposable)myMessageBox4).Dispose();
+                                messageBox.Dispose();
                             }
                         }
                     }
                     System.Array.Clear(this.RXBuffer, 0, this.RXBuffer.Length);
-                    flag = false;
-                    b = 0;
+                    finished = false;
+                    bytesReceived = 0;
                     System.Threading.Thread.Sleep(300);
-                    serialPort.Write(array3, 0, (int)array3[1]);
+                    serialPort.Write(retrieveAccumCountExtToolCommand, 0, retrieveAccumCountExtToolCommand[1]);
                     serialPort.ReadTimeout = 3000;
-                    while (!flag)
+                    while (!finished)
                     {
-                        serialPort.Read(this.RXBuffer, (int)b++, 1);
+                        serialPort.Read(this.RXBuffer, bytesReceived++, 1);
                         if (this.RXBuffer[0] == 170)
                         {
-                            if (b >= 2)
+                            if (bytesReceived >= 2)
                             {
-                                if (b == 2)
+                                if (bytesReceived == 2)
                                 {
-                                    packetLength = (int)(this.RXBuffer[1] - 5);
+                                    packetLength = this.RXBuffer[1] - 5;
                                 }
                                 if (packetLength > 45)
                                 {
-                                    b = 0;
-                                    flag = true;
+                                    bytesReceived = 0;
+                                    finished = true;
                                 }
-                                else if (this.RXBuffer[1] > 0 && (int)b >= (int)this.RXBuffer[1])
+                                else if (this.RXBuffer[1] > 0 && bytesReceived >= this.RXBuffer[1])
                                 {
-                                    b = 0;
-                                    flag = true;
+                                    bytesReceived = 0;
+                                    finished = true;
                                 }
                             }
                         }
                         else
                         {
-                            b = 0;
+                            bytesReceived = 0;
                         }
                     }
                     if (CRCFunctions.Check16CRC(this.RXBuffer))
                     {
-                        if (this.RXBuffer[2] != array3[2])
+                        if (this.RXBuffer[2] != retrieveAccumCountExtToolCommand[2])
                         {
                             MessageBox.Show("A communication error occurred.  Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                         else
                         {
-                            System.Array.Resize<byte>(ref array4, 17);
-                            System.Array.Clear(array4, 0, array4.Length);
-                            System.Array.ConstrainedCopy(this.RXBuffer, 3, array4, 0, array4.Length);
-                            if (!this.parameterChecking(array4, "Accum/Count"))
+                            System.Array.Resize<byte>(ref configArray, 17);
+                            System.Array.Clear(configArray, 0, configArray.Length);
+                            System.Array.ConstrainedCopy(this.RXBuffer, 3, configArray, 0, configArray.Length);
+                            if (!this.parameterChecking(configArray, "Accum/Count"))
                             {
                                 MessageBox.Show("Configuration file\nhas invalid parameters", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 this.newMessageMessBox.Hide();
                                 base.Refresh();
-                                this.loadOrReset = loadOrReset;
+                                this.loadOrReset = savedLoadOrReset;
                                 return;
                             }
                             else
                             {
-                                this.geminiAccumCountParameters.Contact1AccumModulo = System.Convert.ToUInt16((int)this.RXBuffer[3] << 8 | (int)this.RXBuffer[4]);
-                                this.geminiAccumCountParameters.Contact2AccumModulo = System.Convert.ToUInt16((int)this.RXBuffer[5] << 8 | (int)this.RXBuffer[6]);
-                                this.geminiAccumCountParameters.VibrationAccumModulo = System.Convert.ToUInt16((int)this.RXBuffer[7] << 8 | (int)this.RXBuffer[8]);
+                                this.geminiAccumCountParameters.Contact1AccumModulo = System.Convert.ToUInt16(this.RXBuffer[3] << 8 | this.RXBuffer[4]);
+                                this.geminiAccumCountParameters.Contact2AccumModulo = System.Convert.ToUInt16(this.RXBuffer[5] << 8 | this.RXBuffer[6]);
+                                this.geminiAccumCountParameters.VibrationAccumModulo = System.Convert.ToUInt16(this.RXBuffer[7] << 8 | this.RXBuffer[8]);
                                 this.geminiAccumCountParameters.Contact1CountModulo = this.RXBuffer[9];
                                 this.geminiAccumCountParameters.Contact2CountModulo = this.RXBuffer[10];
-                                this.geminiAccumCountParameters.AccumTXRate = System.Convert.ToUInt16((int)this.RXBuffer[11] << 8 | (int)this.RXBuffer[12]);
+                                this.geminiAccumCountParameters.AccumTXRate = System.Convert.ToUInt16(this.RXBuffer[11] << 8 | this.RXBuffer[12]);
                                 this.geminiAccumCountParameters.MessageTypeToD01 = this.RXBuffer[13];
                                 this.geminiAccumCountParameters.MessageTypeToD23 = this.RXBuffer[14];
                                 this.geminiAccumCountParameters.MessageTypeToD45 = this.RXBuffer[15];
@@ -356,10 +356,10 @@ namespace SMARTONE
                     }
                     else
                     {
-                        MessageBox.Show("CRC Error -> 0x" + array3[2].ToString("X"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show("CRC Error -> 0x" + retrieveAccumCountExtToolCommand[2].ToString("X"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     System.Array.Clear(this.RXBuffer, 0, this.RXBuffer.Length);
-                    flag = false;
+                    finished = false;
                 }
                 catch (System.Exception ex)
                 {
@@ -376,7 +376,7 @@ namespace SMARTONE
             }
             this.newMessageMessBox.Hide();
             base.Refresh();
-            this.loadOrReset = loadOrReset;
+            this.loadOrReset = savedLoadOrReset;
         }
 
         private void redXButton_Click(object sender, System.EventArgs e)
@@ -421,7 +421,7 @@ namespace SMARTONE
 
         private void relocationModeRadioButton_Click(object sender, System.EventArgs e)
         {
-            bool loadOrReset = this.loadOrReset;
+            bool savedLoadOrReset = this.loadOrReset;
             this.loadOrReset = true;
             this.modeOfOperationGroupBox.Enabled = false;
             if (this.relocationModeRadioButton.Checked && this.modeOfOperation != Mode_Of_Operation.Reduced)
@@ -475,7 +475,7 @@ namespace SMARTONE
             }
             this.modeOfOperationGroupBox.Enabled = true;
             this.gps_error_shown_once = false;
-            this.loadOrReset = loadOrReset;
+            this.loadOrReset = savedLoadOrReset;
         }
 
         private void removeButton_Click(object sender, System.EventArgs e)
@@ -633,8 +633,8 @@ namespace SMARTONE
 
         private void testVibrationSensorSensitivityToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            int count = this.firmwareESNListView.Items.Count;
-            if (count == 0)
+            int numListViewItems = this.firmwareESNListView.Items.Count;
+            if (numListViewItems == 0)
             {
                 using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
                 {
@@ -643,11 +643,11 @@ namespace SMARTONE
                 }
             }
             base.Hide();
-            ListViewItem[] array = new ListViewItem[count];
-            this.firmwareESNListView.Items.CopyTo(array, 0);
-            using (vibSensorTestingForm vibSensorTestingForm = new vibSensorTestingForm(array))
+            ListViewItem[] localESNsLVIs = new ListViewItem[numListViewItems];
+            this.firmwareESNListView.Items.CopyTo(localESNsLVIs, 0);
+            using (vibSensorTestingForm testForm = new vibSensorTestingForm(localESNsLVIs))
             {
-                vibSensorTestingForm.ShowDialog();
+                testForm.ShowDialog();
             }
             base.Show();
         }
