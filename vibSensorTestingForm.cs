@@ -442,15 +442,15 @@ namespace SMARTONE
 
             timedTestingCheckBox.Enabled = false;
 
-            bool myFlagb = false;
+            bool myPortFound = false;
             foreach (string s in System.IO.Ports.SerialPort.GetPortNames())
             {
                 if (s == myCOMSTExt)
                 {
-                    myFlagb = true;
+                    myPortFound = true;
                 }
             }
-            if (myFlagb == false)
+            if (myPortFound == false)
             {
                 MessageBox.Show("Unit is no longer attached or driver\nis no longer recognized by Windows.", 
                     "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -492,7 +492,7 @@ namespace SMARTONE
                         myVibTestSerialPort.DtrEnable = true;
                         myVibTestSerialPort.Open();
                         System.Threading.Thread.Sleep(1500);
-                        myVibTestSerialPort.Write(QueryVibStatus, 0, (int)QueryVibStatus[1]);
+                        myVibTestSerialPort.Write(QueryVibStatus, 0, QueryVibStatus[1]);
                     }
                     finally
                     {
@@ -541,9 +541,9 @@ namespace SMARTONE
         {
             byte myCount = 0;
             int myPacketLength = 0;
-            bool Flag1 = false;
+            bool myPacketDone = false;
             byte myVibFromCursor = 0;
-            byte[] myReadBufferStr = new byte[10];
+            byte[] myReadBuffer = new byte[10];
 
             vibTimer.Interval = 30000;
 
@@ -554,7 +554,7 @@ namespace SMARTONE
             }
 
             myCount = 0;
-            Array.Clear(myReadBufferStr,0,myReadBufferStr.Length);
+            Array.Clear(myReadBuffer,0,myReadBuffer.Length);
             using (System.IO.Ports.SerialPort myVibTestSerialPort = new System.IO.Ports.SerialPort(myCOMSTExt, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
             {
                 try
@@ -563,28 +563,28 @@ namespace SMARTONE
                     myVibTestSerialPort.DtrEnable = true;
                     myVibTestSerialPort.Open();
                     System.Threading.Thread.Sleep(1500);
-                    myVibTestSerialPort.Write(QueryVibStatus, 0, (int)QueryVibStatus[1]);
+                    myVibTestSerialPort.Write(QueryVibStatus, 0, QueryVibStatus[1]);
                     myVibTestSerialPort.ReadTimeout = 2000;
-                    while (Flag1 == false)
+                    while (myPacketDone == false)
                     {
-                        myVibTestSerialPort.Read(myReadBufferStr, myCount++, 1);
-                        if (myReadBufferStr[0] == 0xAA)
+                        myVibTestSerialPort.Read(myReadBuffer, myCount++, 1);
+                        if (myReadBuffer[0] == 0xAA)
                         {
                             if (myCount >= 2)
                             {
                                 if (myCount == 2)
                                 {
-                                    myPacketLength = myReadBufferStr[1] - 5;
+                                    myPacketLength = myReadBuffer[1] - 5;
                                 }
                                 if (myPacketLength > 45)
                                 {
                                     myCount = 0;
-                                    Flag1 = true;
+                                    myPacketDone = true;
                                 }
-                                else if ((myReadBufferStr[1] > 0) && (myCount >= myReadBufferStr[1]))
+                                else if ((myReadBuffer[1] > 0) && (myCount >= myReadBuffer[1]))
                                 {
                                     myCount = 0;
-                                    Flag1 = true;
+                                    myPacketDone = true;
                                 }
                             }
                         }
@@ -594,9 +594,9 @@ namespace SMARTONE
                         }
                     }
 
-                    if (CRCFunctions.Check16CRC(myReadBufferStr))
+                    if (CRCFunctions.Check16CRC(myReadBuffer))
                     {
-                        if (myReadBufferStr[2] != 0x4B)
+                        if (myReadBuffer[2] != QueryVibStatus[2])
                         {
                             sCOMSError.sErrorArray[ErrorCOMsArrayIndex] = myErrorString = "Error -> 0x" + QueryVibStatus[2].ToString("X");
                             sCOMSError.sErrorCOMsArray[ErrorCOMsArrayIndex] = myCOMSTExt;
@@ -606,7 +606,7 @@ namespace SMARTONE
                         }
                         else
                         {
-                            myVibFromCursor = System.Convert.ToByte((myReadBufferStr[4]) & (0x7F));
+                            myVibFromCursor = System.Convert.ToByte((myReadBuffer[4]) & (0x7F));
                             if (AppendNow)
                             {
                                 if ((timerCount / 2) + 1 == 1)
@@ -650,8 +650,8 @@ namespace SMARTONE
                         errorCount++;
                     }
 
-                    Array.Clear(myReadBufferStr, 0, myReadBufferStr.Length);
-                    Flag1 = false;
+                    Array.Clear(myReadBuffer, 0, myReadBuffer.Length);
+                    myPacketDone = false;
                 }
                 catch (Exception eN)
                 {
