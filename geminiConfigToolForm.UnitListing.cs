@@ -166,7 +166,7 @@ namespace SMARTONE
                 return;
             }
 
-            int i = 0, ISMsRespCount = 0, ESNReceived = 0;
+            int i = 0, errorIndex = 0, ESNReceived = 0;
             UInt32 _ESN = 0;
             byte RXCounter = 0;
             int DataCount = 0;
@@ -273,24 +273,24 @@ namespace SMARTONE
                                         // Every failure records the port in sErrorCOMsArray at the
                                         // next free slot, and the retry pass later reads from this
                                         // list.
-                                        sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                        ISMsRespCount++;
+                                        sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                        errorIndex++;
                                         sCOMSError.sCRCErrorFlag = true;
                                         errorLogWrite("Response Error -> 0x" + getESNCommand[2].ToString("X"), COMSStringArray[j2]);
                                     }
                                 }
                                 else
                                 {
-                                    sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                    ISMsRespCount++;
+                                    sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                    errorIndex++;
                                     sCOMSError.sCRCErrorFlag = true;
                                     errorLogWrite("CRC Error -> 0x" + getESNCommand[2].ToString("X"), COMSStringArray[j2]);
                                 }
                             }
                             else
                             {
-                                sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                ISMsRespCount++;
+                                sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                errorIndex++;
                                 sCOMSError.sCRCErrorFlag = true;
                                 errorLogWrite("Command Error -> 0x" + getESNCommand[2].ToString("X"), COMSStringArray[j2]);
                             }
@@ -357,8 +357,8 @@ namespace SMARTONE
                                         {
                                             if (RXBuffer[2] != firmwareVersCommand[2]) // Command reply should match
                                             {
-                                                sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                                ISMsRespCount++;
+                                                sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                                errorIndex++;
                                                 sCOMSError.sCRCErrorFlag = true;
                                                 errorLogWrite("Response Error -> 0x" + firmwareVersCommand[2].ToString("X"), COMSStringArray[j2]);
                                             }
@@ -379,24 +379,24 @@ namespace SMARTONE
                                         }
                                         else
                                         {
-                                            sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                            ISMsRespCount++;
+                                            sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                            errorIndex++;
                                             sCOMSError.sCRCErrorFlag = true;
                                             errorLogWrite("CRC Error -> 0x" + firmwareVersCommand[2].ToString("X"), COMSStringArray[j2]);
                                         }
                                     }
                                     else
                                     {
-                                        sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                        ISMsRespCount++;
+                                        sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                        errorIndex++;
                                         sCOMSError.sCRCErrorFlag = true;
                                         errorLogWrite("Command Error -> 0x" + firmwareVersCommand[2].ToString("X"), COMSStringArray[j2]);
                                     }
                                 }
                                 else
                                 {
-                                    sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                    ISMsRespCount++;
+                                    sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                    errorIndex++;
                                     sCOMSError.sCRCErrorFlag = true;
                                     errorLogWrite("ESN Invalid Error -> 0x" + getESNCommand[2].ToString("X"), COMSStringArray[j2]);
                                 }
@@ -423,8 +423,8 @@ namespace SMARTONE
                     }
                     catch (Exception e)
                     {
-                        sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                        ISMsRespCount++;
+                        sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                        errorIndex++;
                         sCOMSError.sCRCErrorFlag = true;
                         errorLogWrite("Exception -> " + e.Message, COMSStringArray[j2]);
                         progressBarIncrement(1, Convert.ToInt32(progressValue));
@@ -475,18 +475,18 @@ namespace SMARTONE
                 }
             }
 
-            Boolean flag;
+            Boolean isCorrupt;
             // The main list is cleared and then refilled with the failed ports for the retry pass.
             // Its length stays the same as before, and null entries take any slots left over.
             Array.Clear(COMSStringArray, 0, COMSStringArray.Length);
-            flag = false;
+            isCorrupt = false;
             theCount = 0;
             foreach (string s in sCOMSError.sErrorCOMsArray)
             {
                 if (s != null)
                 {
                     COMSStringArray[theCount] = s;
-                    flag = true;
+                    isCorrupt = true;
                     theCount++;
                 }
             }
@@ -504,11 +504,11 @@ namespace SMARTONE
                 return;
             }
 
-            if (flag == true)
+            if (isCorrupt == true)
             {
-                flag = false;
+                isCorrupt = false;
                 // Each retry pass goes through the failed-port list again. Failures are appended
-                // to sErrorCOMsArray after the earlier entries, because ISMsRespCount keeps
+                // to sErrorCOMsArray after the earlier entries, because errorIndex keeps
                 // counting up.
                 for (index = 0; index < esnRetry; index++)
                 {
@@ -615,24 +615,24 @@ namespace SMARTONE
                                             {
                                                 if (RXBuffer[2] != getESNCommand[2]) // Command reply should match
                                                 {
-                                                    sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                                    ISMsRespCount++;
+                                                    sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                                    errorIndex++;
                                                     sCOMSError.sCRCErrorFlag = true;
                                                     errorLogWrite("Response Error -> 0x" + RXBuffer[2].ToString("X"), COMSStringArray[j2]);
                                                 }
                                             }
                                             else
                                             {
-                                                sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                                ISMsRespCount++;
+                                                sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                                errorIndex++;
                                                 sCOMSError.sCRCErrorFlag = true;
                                                 errorLogWrite("CRC Error -> 0x" + RXBuffer[2].ToString("X"), COMSStringArray[j2]);
                                             }
                                         }
                                         else
                                         {
-                                            sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                            ISMsRespCount++;
+                                            sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                            errorIndex++;
                                             sCOMSError.sCRCErrorFlag = true;
                                             errorLogWrite("Command Error -> 0x" + RXBuffer[2].ToString("X"), COMSStringArray[j2]);
                                         }
@@ -694,8 +694,8 @@ namespace SMARTONE
                                                     {
                                                         if (RXBuffer[2] != firmwareVersCommand[2]) // Command reply should match
                                                         {
-                                                            sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                                            ISMsRespCount++;
+                                                            sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                                            errorIndex++;
                                                             sCOMSError.sCRCErrorFlag = true;
                                                             errorLogWrite("Response Error -> 0x" + RXBuffer[2].ToString("X"), COMSStringArray[j2]);
                                                         }
@@ -712,24 +712,24 @@ namespace SMARTONE
                                                     }
                                                     else
                                                     {
-                                                        sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                                        ISMsRespCount++;
+                                                        sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                                        errorIndex++;
                                                         sCOMSError.sCRCErrorFlag = true;
                                                         errorLogWrite("CRC Error -> 0x" + RXBuffer[2].ToString("X"), COMSStringArray[j2]);
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                                    ISMsRespCount++;
+                                                    sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                                    errorIndex++;
                                                     sCOMSError.sCRCErrorFlag = true;
                                                     errorLogWrite("Command Error -> 0x" + RXBuffer[2].ToString("X"), COMSStringArray[j2]);
                                                 }
                                             }
                                             else
                                             {
-                                                sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                                ISMsRespCount++;
+                                                sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                                errorIndex++;
                                                 sCOMSError.sCRCErrorFlag = true;
                                                 errorLogWrite("ESN Invalid Error -> 0x" + RXBuffer[2].ToString("X"), COMSStringArray[j2]);
                                             }
@@ -755,8 +755,8 @@ namespace SMARTONE
                                 }
                                 catch (Exception e)
                                 {
-                                    sCOMSError.sErrorCOMsArray[ISMsRespCount] = COMSStringArray[j2];
-                                    ISMsRespCount++;
+                                    sCOMSError.sErrorCOMsArray[errorIndex] = COMSStringArray[j2];
+                                    errorIndex++;
                                     sCOMSError.sCRCErrorFlag = true;
                                     errorLogWrite("Exception -> " + e.Message, COMSStringArray[j2]);
                                 }
@@ -833,12 +833,12 @@ namespace SMARTONE
             {
                 sCOMSError.copyErrorCOMsArray[j3] = sCOMSError.sErrorCOMsArray[j3];
             }
-            flag = false;
+            isCorrupt = false;
             foreach (string s in sCOMSError.copyErrorCOMsArray)
             {
                 if (s != null)
                 {
-                    flag = true;
+                    isCorrupt = true;
                 }
             }
 
@@ -853,7 +853,7 @@ namespace SMARTONE
                 return;
             }
 
-            if (flag == true)
+            if (isCorrupt == true)
             {
                 // The closing message appears only when some port failed. Its text depends on
                 // whether any ESN was read at all.
@@ -887,23 +887,22 @@ namespace SMARTONE
 
             using (StreamWriter logWriter = new StreamWriter("C:/Taltevia/Files/Error.Log2", true))
             {
-                string writeToString = logWriter.NewLine;
+                string lineEnd = logWriter.NewLine;
                 logWriter.Write(DateTime.Now.Date.ToShortDateString() + ",");
                 logWriter.Write(DateTime.Now.ToLocalTime().ToString("HH:mm") + ",");
                 logWriter.Write(Message + ",");
-                logWriter.Write(COMS + writeToString);
+                logWriter.Write(COMS + lineEnd);
             }
         }
 
         private void listViewAdd(ListViewItem lvi)
         {
-            ListViewItem currentlvi = lvi;
             // Called from the worker thread, so the add is marshalled onto the UI thread through
             // Invoke.
             if (this.firmwareESNListView.InvokeRequired)
             {
                 SetListViewCallback d = new SetListViewCallback(listViewAdd);
-                this.Invoke(d, new object[] { currentlvi });
+                this.Invoke(d, new object[] { lvi });
             }
             else
             {
