@@ -12,7 +12,7 @@ namespace SMARTONE
 			// loadOrReset is forced true for the whole load, and the caller's value is put back at
 			// 712. The catch swallows every exception, so that restore runs on both paths and a
 			// nested call leaves the outer value intact.
-			bool flag = this.loadOrReset;
+			bool previousLoadOrReset = this.loadOrReset;
 			this.loadOrReset = true;
 			try
 			{
@@ -350,7 +350,7 @@ namespace SMARTONE
 							// InMotionInterval = 90 the NUDs show 1 h 0 min; with Interval1 = 20
 							// they show 90 as 1 h 30 min. In times-of-day mode (branch at 327)
 							// Interval1 holds a time slot, so no cap is applied.
-							if ((this.geminiMotionCOLParameters.InMotionInterval <= this.geminiOperationalConfigParameters.Interval1 && this.geminiOperationalConfigParameters.Interval1 >= (byte)35) || this.geminiOperationalConfigParameters.Interval1 < (byte)35)
+							if ((this.geminiMotionCOLParameters.InMotionInterval <= this.geminiOperationalConfigParameters.Interval1 && this.geminiOperationalConfigParameters.Interval1 >= 35) || this.geminiOperationalConfigParameters.Interval1 < 35)
 							{
 								this.inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiMotionCOLParameters.InMotionInterval / 24U / 60U));
 								this.inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
@@ -741,7 +741,7 @@ namespace SMARTONE
 				// outer branch is entered but does nothing. accumCountMessageIntervalCheckBox then
 				// keeps whatever the input blocks above left it at, and the accumulation NUDs are
 				// not loaded.
-				if (((int)this.geminiAccumCountParameters.AccumTXRate > 0 && (int)this.geminiAccumCountParameters.AccumTXRate != 65535) || this.TimeOfDay_CB.Checked)
+				if ((this.geminiAccumCountParameters.AccumTXRate > 0 && this.geminiAccumCountParameters.AccumTXRate != 65535) || this.TimeOfDay_CB.Checked)
 				{
 					if (!this.TimeOfDay_CB.Checked)
 					{
@@ -793,7 +793,7 @@ namespace SMARTONE
 			this.Refresh();
 			// The selection is reset to 0 at both ends of the load, including after an exception.
 			this.MineControl1.SelectedIndex = 0;
-			this.loadOrReset = flag;
+			this.loadOrReset = previousLoadOrReset;
 		}
 	}
 }
