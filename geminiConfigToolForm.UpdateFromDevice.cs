@@ -12,7 +12,7 @@ namespace SMARTONE
 			// loadOrReset is forced true for the whole load, and the caller's value is put back at
 			// 712. The catch swallows every exception, so that restore runs on both paths and a
 			// nested call leaves the outer value intact.
-			bool previousLoadOrReset = this.loadOrReset;
+			bool savedLoadOrReset = this.loadOrReset;
 			this.loadOrReset = true;
 			try
 			{
@@ -793,7 +793,7 @@ namespace SMARTONE
 			this.Refresh();
 			// The selection is reset to 0 at both ends of the load, including after an exception.
 			this.MineControl1.SelectedIndex = 0;
-			this.loadOrReset = previousLoadOrReset;
+			this.loadOrReset = savedLoadOrReset;
 		}
 	}
 }
