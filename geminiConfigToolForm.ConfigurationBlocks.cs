@@ -217,7 +217,7 @@ namespace SMARTONE
             }
             else
             {
-                geminiMotionCOLParameters.MotionBitFlags |= (byte)(48);
+                geminiMotionCOLParameters.MotionBitFlags |= 48;
             }
             // Retrieve inCOL SOLV interval (see firmware spec, Aug 12, 2014)  First field in Motion Determination Messaging
             // Tracking without GPS tab, intervalInsideCOLDaysNUD and intervalInsideCOLHoursNUD
@@ -241,7 +241,7 @@ namespace SMARTONE
             // The attack and decay thresholds must each fit in one byte.
             geminiMotionCOLParameters.Attack = Convert.ToByte(myGemFormVibMotion);  // Attack threshold
             geminiMotionCOLParameters.Decay = Convert.ToByte(myGemFormLackingVibMotion);  //Decay threshold
-            geminiMotionCOLParameters.MotionSquareSize = (ushort)200;  // always as of GSGP version
+            geminiMotionCOLParameters.MotionSquareSize = 200;  // always as of GSGP version
         }
 
         private void retrieveOperationalConfigParameters()
@@ -483,7 +483,7 @@ namespace SMARTONE
             if (this.trackingModeRadioButton.Checked && this.timesOfDayMessageRadioButton.Checked)
             {
                 // Reset or clear the accum_state array
-                for (int i = 0; i < (byte)(12); i++)
+                for (int i = 0; i < accum_loc_array.Length; i++)
                 {
                     // Flags are rebuilt only for indexes that exist in the list box. Indexes
                     // beyond the item count keep whatever they held before.
@@ -501,7 +501,7 @@ namespace SMARTONE
                 }
 
                 // Reset zero items to 1440 mins or 24 hrs
-                for (int i = 0; i < (byte)(12); i++)
+                for (int i = 0; i < timeIntervalArray.Length; i++)
                 {
                     // An empty slot (0) becomes 1440 minutes, which is 24 hours, so that unused
                     // slots sort to the end of the array.
@@ -588,10 +588,10 @@ namespace SMARTONE
             geminiOperationalConfigParameters.Channel_Interval |= 1;   // set ver 1
             //Prog COnfig
 
-            int c = firmwareESNListView.Items.Count;
+            int myTotalItems = firmwareESNListView.Items.Count;
             // The list view items are copied into a separate array before the programming thread
             // starts, so that thread does not enumerate the control's own collection.
-            ListViewItem[] LVITmp = new ListViewItem[c];
+            ListViewItem[] LVITmp = new ListViewItem[myTotalItems];
             firmwareESNListView.Items.CopyTo(LVITmp, 0);
             geminiProgConfigInfo.pLVIA = LVITmp;
             geminiProgConfigInfo.OpParameters = geminiOperationalConfigParameters;

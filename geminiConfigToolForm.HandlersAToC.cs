@@ -246,13 +246,13 @@ namespace SMARTONE
         private void addButton_Click(object sender, System.EventArgs e)
         {
             decimal timeTaken = 0;
-            decimal timeLeft, timeForUTC, timeOverGMT, GMThrs, GMTMins;
+            decimal offsetMinutes, timeOverGMT, GMThrs, GMTMins;
 
             TimeSpan Offset = TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now); // Get Time Zone of computer
 
             // Offset in minutes east of GMT, e.g. UTC-5:30 gives -300 + -30 = -330; hours and
             // minutes carry the same sign, so the sum keeps it.
-            timeLeft = Convert.ToDecimal((Offset.Hours * 60) + TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Minutes);
+            offsetMinutes = Convert.ToDecimal((Offset.Hours * 60) + TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Minutes);
 
             // Entered value in minutes, e.g. 1 day 2 hours 5 mins = 1440 + 120 + 5 = 1565; in the
             // times-of-day branch days are not shown, so this is the local minute of day.
@@ -280,7 +280,7 @@ namespace SMARTONE
                         // gives In Motion 59 (0 days, 0 hours, 59 mins). At Rest itself (timeTaken)
                         // is kept as entered for the list and the stored interval.
                         if (timeTaken > 0) { freqReset = timeTaken - 1; }      //protect against non-sensical negative overflow
-                        inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(freqReset / 24 / 60));      //update NUD with new value
+                        inMotionIntervalDaysNUD.Value = Math.Floor(freqReset / 24 / 60);      //update NUD with new value
                         // The maximums must be changed before hours and minutes are set, or a
                         // value above a zero maximum would throw; the catch below would then skip
                         // the rest of the update.
@@ -295,8 +295,8 @@ namespace SMARTONE
                             inMotionIntervalHoursNUD.Maximum = new decimal(new int[] { 23, 0, 0, 0 });
                             inMotionIntervalMinsNUD.Maximum = new decimal(new int[] { 59, 0, 0, 0 });
                         }
-                        inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal((freqReset - (inMotionIntervalDaysNUD.Value * 24 * 60)) / 60));
-                        inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal(freqReset - (inMotionIntervalDaysNUD.Value * 24 * 60) - (inMotionIntervalHoursNUD.Value * 60)));
+                        inMotionIntervalHoursNUD.Value = Math.Floor((freqReset - (inMotionIntervalDaysNUD.Value * 24 * 60)) / 60);
+                        inMotionIntervalMinsNUD.Value = Math.Floor(freqReset - (inMotionIntervalDaysNUD.Value * 24 * 60) - (inMotionIntervalHoursNUD.Value * 60));
 
                     }
                     // Stored whether or not a correction was made, so the saved In Motion total
@@ -369,7 +369,7 @@ namespace SMARTONE
                 // Times of day are stored as minutes after midnight GMT: subtracting the local UTC
                 // offset converts the local entry, e.g. 08:00 local at UTC-5 is 480 - (-300) =
                 // 780, or 13:00 GMT.
-                timeOverGMT = timeTaken - timeLeft;
+                timeOverGMT = timeTaken - offsetMinutes;
                 // One wrap into 0..1439 is enough because the local entry and the offset each stay
                 // within a day, e.g. 02:00 local at UTC+3 is 120 - 180 = -60, which wraps to 1380
                 // (23:00 GMT).
@@ -418,9 +418,9 @@ namespace SMARTONE
                 }
 
                 //Convert timeTaken into GMT
-                GMThrs = Convert.ToDecimal(Math.Floor(timeOverGMT / 60));
+                GMThrs = Math.Floor(timeOverGMT / 60);
 
-                GMTMins = Convert.ToDecimal(Math.Floor(timeOverGMT - GMThrs * 60));
+                GMTMins = Math.Floor(timeOverGMT - GMThrs * 60);
 
                 if (GMThrs < 10)
                 {
@@ -475,7 +475,7 @@ namespace SMARTONE
 
             // Times of day allow up to 12 entries, which is also the size the clear loop assumes;
             // interval mode allows only one.
-            if ((timesOfDayMessageRadioButton.Checked && timeIntervalArrayIndex >= 12) ||
+            if ((timesOfDayMessageRadioButton.Checked && timeIntervalArrayIndex >= timeIntervalArray.Length) ||
                 (!timesOfDayMessageRadioButton.Checked && (timeIntervalArrayIndex >= 1)))
             {
                 addButton.Enabled = false;

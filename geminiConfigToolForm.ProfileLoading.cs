@@ -119,18 +119,18 @@ namespace SMARTONE
             // The local UTC offset is added as whole minutes to a minute-of-day value. Example:
             // 1380 plus 120 gives 1500, which wraps to 60. An offset of -300 applied to 100 gives
             // -200, which wraps to 1240.
-            decimal d = Convert.ToDecimal(OldTime + (TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Minutes + (TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Hours * 60)));
+            decimal NewTime = Convert.ToDecimal(OldTime + (TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Minutes + (TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Hours * 60)));
             // A single wrap is enough because the offset is always less than a day, so the result
             // stays within 0..1439.
-            if (d >= 1440)
+            if (NewTime >= 1440)
             {
-                d = d - 1440;
+                NewTime = NewTime - 1440;
             }
-            else if (d < 0)
+            else if (NewTime < 0)
             {
-                d = d + 1440;
+                NewTime = NewTime + 1440;
             }
-            OldTime = Convert.ToUInt16(d);
+            OldTime = Convert.ToUInt16(NewTime);
         }
         
         private void GMT_ModeChanged()
