@@ -294,15 +294,15 @@ namespace SMARTONE
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                string[] s = (string[])e.Data.GetData(DataFormats.FileDrop);
+                string[] droppedFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
 
-                // Exactly one file is loaded per drop. With one item, s[0] is that file.
-                if (s.Length > 1)
+                // Exactly one file is loaded per drop. With one item, droppedFiles[0] is that file.
+                if (droppedFiles.Length > 1)
                 {
                     MessageBox.Show("Please Drag only one file into Application.");
                     return;
                 }
-                FileInfo fileinfo = new FileInfo(s[0].ToString());
+                FileInfo fileinfo = new FileInfo(droppedFiles[0].ToString());
 
                 // show error message if attribute has set that directory to a file with the same format.
                 if ((fileinfo.Attributes & FileAttributes.Directory) == FileAttributes.Directory)

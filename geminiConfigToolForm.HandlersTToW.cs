@@ -150,7 +150,7 @@ namespace SMARTONE
             // Saves the caller's loadOrReset and forces it true so the nested handlers treat their
             // work as a reset and suppress info popups; it is restored at the end so nested calls
             // do not leave it set.
-            bool s = loadOrReset;
+            bool savedLoadOrReset = loadOrReset;
             loadOrReset = true;
 
             // The mode group box is disabled while the mode is rebuilt so another mode cannot be
@@ -180,7 +180,7 @@ namespace SMARTONE
             UpdateFromDevice = false;
             modeOfOperationGroupBox.Enabled = true;
             gps_error_shown_once = false;
-            loadOrReset = s;
+            loadOrReset = savedLoadOrReset;
         }
 
         /// <summary>
@@ -314,17 +314,15 @@ namespace SMARTONE
         /// <param name="e"></param>
         private void vibrationFormButton_Click(object sender, EventArgs e)
         {
-            using (vibrationSettingsForm f = new vibrationSettingsForm(myGemFormVibSensorMotion, myGemFormLackingVibMotion, myGemFormVibMotion))
+            using (vibrationSettingsForm vibSetForm = new vibrationSettingsForm(myGemFormVibSensorMotion, myGemFormLackingVibMotion, myGemFormVibMotion))
             {
-                DialogResult d;
-                d = f.ShowDialog();
                 // Any result other than Cancel keeps the dialog's values; on Cancel the form's
                 // current settings are left unchanged.
-                if (d != DialogResult.Cancel)
+                if (vibSetForm.ShowDialog() != DialogResult.Cancel)
                 {
-                    myGemFormVibSensorMotion = f.vibrationSensorMotion;
-                    myGemFormLackingVibMotion = f.stateOfLackingVibrationMotion;
-                    myGemFormVibMotion = f.stateOfVibrationMotion;
+                    myGemFormVibSensorMotion = vibSetForm.vibrationSensorMotion;
+                    myGemFormLackingVibMotion = vibSetForm.stateOfLackingVibrationMotion;
+                    myGemFormVibMotion = vibSetForm.stateOfVibrationMotion;
                 }
             }
         }
@@ -363,7 +361,7 @@ namespace SMARTONE
         /// <param name="e"></param>
         private void wMotionReportingRadioButton_Click(object sender, EventArgs e)
         {
-            bool s = loadOrReset;
+            bool savedLoadOrReset = loadOrReset;
             loadOrReset = true;
             modeOfOperationGroupBox.Enabled = false;
             if ((wMotionReportingRadioButton.Checked == true) && (modeOfOperation != Mode_Of_Operation.Unselected))
@@ -403,7 +401,7 @@ namespace SMARTONE
                     MineControl1.TabPages.Remove(insideSquareTabPage);
                 }
             }
-            loadOrReset = s;
+            loadOrReset = savedLoadOrReset;
             modeOfOperationGroupBox.Enabled = true;
             gps_error_shown_once = false;
         }
@@ -415,7 +413,7 @@ namespace SMARTONE
         /// <param name="e"></param>
         private void woMotionReportingRadioButton_Click(object sender, EventArgs e)
         {
-            bool s = loadOrReset;
+            bool savedLoadOrReset = loadOrReset;
             loadOrReset = true;
             modeOfOperationGroupBox.Enabled = false;
             if ((woMotionReportingRadioButton.Checked == true) && (modeOfOperation != Mode_Of_Operation.StandardWO))
@@ -448,7 +446,7 @@ namespace SMARTONE
                     MineControl1.TabPages.Remove(insideSquareTabPage);
                 }
             }
-            loadOrReset = s;
+            loadOrReset = savedLoadOrReset;
             modeOfOperationGroupBox.Enabled = true;
             gps_error_shown_once = false;
         }
