@@ -358,7 +358,7 @@ namespace SMARTONE
                             // minutes.
                             atRest--;
                         }
-                        inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(atRest / 24 / 60));
+                        inMotionIntervalDaysNUD.Value = Math.Floor(atRest / 24 / 60);
                         // Same rule as the day field below: whole days force hours and minutes to
                         // 0. The maxima must be set before the hour and minute values are written.
                         if (inMotionIntervalDaysNUD.Value >= 1)
@@ -372,8 +372,8 @@ namespace SMARTONE
                             inMotionIntervalHoursNUD.Maximum = 23;
                             inMotionIntervalMinsNUD.Maximum = 59;
                         }
-                        inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal((atRest - inMotionIntervalDaysNUD.Value * 24 * 60) / 60));
-                        inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal(atRest - inMotionIntervalDaysNUD.Value * 24 * 60 - inMotionIntervalHoursNUD.Value * 60));
+                        inMotionIntervalHoursNUD.Value = Math.Floor((atRest - inMotionIntervalDaysNUD.Value * 24 * 60) / 60);
+                        inMotionIntervalMinsNUD.Value = Math.Floor(atRest - inMotionIntervalDaysNUD.Value * 24 * 60 - inMotionIntervalHoursNUD.Value * 60);
                     }
                 }
             }

@@ -369,7 +369,7 @@ namespace SMARTONE
                             }
                             // Days are set first because the hour and minute steps subtract the
                             // days already written.
-                            this.intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(outsideRestTime / 24 / 60));
+                            this.intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(outsideRestTime / 24 / 60);
                             if (this.intervalOutsideCOLInMotionHoursNUD.Maximum == 0 || this.intervalOutsideCOLInMotionMinsNUD.Maximum == 0)
                             {
                                 if (this.intervalOutsideCOLAtRestDaysNUD.Value > 0 || this.intervalOutsideCOLAtRestHoursNUD.Value > 0 || this.intervalOutsideCOLAtRestMinsNUD.Value > 0)
@@ -378,8 +378,8 @@ namespace SMARTONE
                                     this.intervalOutsideCOLInMotionMinsNUD.Maximum = 59;
                                 }
                             }
-                            this.intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal((outsideRestTime - this.intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60) / 60));
-                            this.intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal(outsideRestTime - this.intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - this.intervalOutsideCOLInMotionHoursNUD.Value * 60));
+                            this.intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor((outsideRestTime - this.intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60) / 60);
+                            this.intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(outsideRestTime - this.intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - this.intervalOutsideCOLInMotionHoursNUD.Value * 60);
                             outsideMotionTime = outsideRestTime;
                         }
                         // The inside-area limit is then checked on the value the at-rest rule left.

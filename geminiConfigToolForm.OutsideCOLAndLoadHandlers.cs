@@ -76,7 +76,7 @@ namespace SMARTONE
                                 atRestIn_mins--;
                             }
                             //recalculate
-                            intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(atRestIn_mins / 24 / 60));
+                            intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(atRestIn_mins / 24 / 60);
                             // A spinner whose Maximum was set to 0 would reject or clamp the hours
                             // and minutes written next, so its range is reopened first. This only
                             // happens when the total written is non-zero; an all-zero At Rest counts
@@ -91,8 +91,8 @@ namespace SMARTONE
                             }
                             // Hours and minutes are the remainder after whole days. For 1564
                             // minutes: 1 day, (1564-1440)/60 = 2 h, 1564-1440-120 = 4 min.
-                            intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal((atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60) / 60));
-                            intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal((atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - intervalOutsideCOLInMotionHoursNUD.Value * 60)));
+                            intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor((atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60) / 60);
+                            intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - intervalOutsideCOLInMotionHoursNUD.Value * 60);
                             inMotionIn_mins = atRestIn_mins;
                         }
 
@@ -367,7 +367,7 @@ namespace SMARTONE
                             atRestIn_mins--;
                         }
                         //recalculate
-                        intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(atRestIn_mins / 24 / 60));
+                        intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(atRestIn_mins / 24 / 60);
                         if (intervalOutsideCOLInMotionHoursNUD.Maximum == 0 || intervalOutsideCOLInMotionMinsNUD.Maximum == 0)
                         {
                             if (intervalOutsideCOLAtRestDaysNUD.Value > 0 || intervalOutsideCOLAtRestHoursNUD.Value > 0 || intervalOutsideCOLAtRestMinsNUD.Value > 0)
@@ -376,8 +376,8 @@ namespace SMARTONE
                                 intervalOutsideCOLInMotionMinsNUD.Maximum = 59;
                             }
                         }
-                        intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(Convert.ToDecimal((atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60)/60));
-                        intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(Convert.ToDecimal(atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - intervalOutsideCOLInMotionHoursNUD.Value * 60));
+                        intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor((atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60)/60);
+                        intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor(atRestIn_mins - intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - intervalOutsideCOLInMotionHoursNUD.Value * 60);
                         inMotionIn_mins = atRestIn_mins;
                     }
 
