@@ -219,16 +219,16 @@ namespace SMARTONE
         /// </summary>
         private void accumulateCountMessageInputTabControl_SelectedIndexChanged_old(object sender, EventArgs e)
         {
-            int count = accumulateCountMessageTabControl.SelectedIndex;
+            int tabSelected = accumulateCountMessageTabControl.SelectedIndex;
             int tabCount = accumulateCountMessageTabControl.TabCount;
             // set to same index on other tab controls
 
-            if (count == 0)
+            if (tabSelected == 0)
             {
                 inputStateMessageTabControl.SelectedIndex = 0;
                 inputMessageIntervalTabControl.SelectedIndex = 0;
             }
-            else if (count == 1 && tabCount >= 2)
+            else if (tabSelected == 1 && tabCount >= 2)
             {
                 inputStateMessageTabControl.SelectedIndex = 1;
                 inputMessageIntervalTabControl.SelectedIndex = 1;
@@ -425,16 +425,16 @@ namespace SMARTONE
                 timeIntervalArray[timeIntervalArrayIndex] = Convert.ToUInt16(initalGMTtime);
 
                 //convert the string back to days, hours, minutes so we can display in gmt.
-                decimal days_GMT = Convert.ToDecimal(Math.Floor(initalGMTtime / 60));
+                decimal hours_GMT = Convert.ToDecimal(Math.Floor(initalGMTtime / 60));
                 // The value above is the GMT hour and this is the minute, so 810 gives 13 and 30.
-                decimal minutes_GMT = Convert.ToDecimal(Math.Floor(initalGMTtime - (days_GMT * 60)));
-                if (days_GMT < 10)
+                decimal minutes_GMT = Convert.ToDecimal(Math.Floor(initalGMTtime - (hours_GMT * 60)));
+                if (hours_GMT < 10)
                 {
-                    GMThours = "0" + days_GMT;
+                    GMThours = "0" + hours_GMT;
                 }
                 else
                 {
-                    GMThours = days_GMT.ToString();
+                    GMThours = hours_GMT.ToString();
                 }
                 if (minutes_GMT < 10)
                 {
