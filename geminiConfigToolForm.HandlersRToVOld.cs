@@ -43,8 +43,8 @@ namespace SMARTONE
             // Check the number of COM ports
             if (firmwareESNListView.Items.Count == 0)
             {
-                using (myMessageBox MessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
-                { MessageBox.ShowDialog(); }
+                using (myMessageBox messageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
+                { messageBox.ShowDialog(); }
 
                 // All done here return
                 return;
@@ -58,8 +58,8 @@ namespace SMARTONE
             {
                 if (firmwareESNListView.SelectedItems.Count == 0)
                 {
-                    using (myMessageBox Messagebox = new myMessageBox("Please Select an ESN\nbefore continuing!!!", "Info", true))
-                    { Messagebox.ShowDialog(); }
+                    using (myMessageBox messageBox = new myMessageBox("Please Select an ESN\nbefore continuing!!!", "Info", true))
+                    { messageBox.ShowDialog(); }
 
                     // All done here return
                     return;
@@ -583,8 +583,8 @@ namespace SMARTONE
             // it was.
             if (numOfComPorts == 0)
             {
-                using (myMessageBox MessageBox = new myMessageBox("Please connect SMARTONEs to PC\n", "Info", true))
-                { MessageBox.ShowDialog(); }
+                using (myMessageBox messageBox = new myMessageBox("Please connect SMARTONEs to PC\n", "Info", true))
+                { messageBox.ShowDialog(); }
                 return;
             }
 

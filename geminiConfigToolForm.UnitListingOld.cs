@@ -34,7 +34,7 @@ namespace SMARTONE
             string[] thisCOMSArray = new string[comPortsLength];
             int comBaudRate = 115200;            
 
-            bool runWMI = IsRunningOnMono();
+            bool useAllPorts = IsRunningOnMono();
             // The array length comes from GetPortNames, so this fires only when Windows reports no
             // serial ports at all.
             if (thisCOMSArray.Length <= 0)
@@ -65,7 +65,7 @@ namespace SMARTONE
                     }
                 }
 
-                // When the WMI query matches nothing, runWMI stays true and the code falls back to
+                // When the WMI query matches nothing, useAllPorts stays true and the code falls back to
                 // every port Windows lists.
                 if (myIndex != 0)
                 {
@@ -85,19 +85,19 @@ namespace SMARTONE
                         Array.Resize(ref thisCOMSArray, myIndex);
                 }
                 else
-                    runWMI = true;
+                    useAllPorts = true;
             }
             catch
             {
                 // Any WMI failure, such as a missing InstanceName or Active value, falls back to
                 // the unfiltered GetPortNames list.
-                runWMI = true;
+                useAllPorts = true;
             }
             }
 
 			string[] thisPortName = SerialPort.GetPortNames();
 
-			if (!runWMI)
+			if (!useAllPorts)
             {
 	            // Replaces the Windows list with the WMI-filtered cable list when the filter ran
 	            // and matched.
@@ -146,32 +146,32 @@ namespace SMARTONE
                 return;
             }
 
-            int cp, calcPercent;
+            int cp, portIndex;
             bool getUIDflag = false;
-            calcPercent = 0;
+            portIndex = 0;
             uint myESN = 0;
-            byte toggleBytes = 0;
-            int myChkSum = 0;
+            byte bytesReceived = 0;
+            int dataLength = 0;
             Boolean isCorrupt;
 
-            int i3 = thisPortName.Length;
+            int portCount = thisPortName.Length;
 
             sCOMSError.Clear();
-            sCOMSError.setArraySize(i3);
+            sCOMSError.setArraySize(portCount);
             errorIndex = 0;
             // The progress scale is 3 units per port. A port that answers adds Maximum/scale/3 to
             // the bar and a failing port adds Maximum/scale/1, through progressBarIncrement's
             // division.
-            decimal eightPercent = (decimal)(3*i3);
-            decimal totalPercent = eightPercent;
+            decimal progressScale = (decimal)(3*portCount);
+            decimal totalPercent = progressScale;
 
             // Send UID64 requests, denote next port with "DDDDDDD" once it has been checked.
-            using (SerialPort thisCOMPORT = new SerialPort(thisPortName[calcPercent], comBaudRate, Parity.None, 8, StopBits.One))
+            using (SerialPort thisCOMPORT = new SerialPort(thisPortName[portIndex], comBaudRate, Parity.None, 8, StopBits.One))
             {
-                    // calcPercent indexes thisPortName and is kept separate from cp. After a
-                    // success the answered port is removed, so calcPercent steps back one and the
+                    // portIndex indexes thisPortName and is kept separate from cp. After a
+                    // success the answered port is removed, so portIndex steps back one and the
                     // same index then points to the next port.
-                    for (cp = 0; cp < i3; cp++)
+                    for (cp = 0; cp < portCount; cp++)
                     {
 
                         sCOMSError.sCRCErrorFlag = false;
@@ -183,9 +183,9 @@ namespace SMARTONE
                             // Open. The 4 s sleep after opening gives the device time to respond
                             // before the request is written.
                             thisCOMPORT.DtrEnable = false;
-                            if (calcPercent < thisPortName.Length)
+                            if (portIndex < thisPortName.Length)
                             {
-                                thisCOMPORT.PortName = thisPortName[calcPercent];
+                                thisCOMPORT.PortName = thisPortName[portIndex];
                                 if (_shouldStop)
                                 {
                                     talkToDeviceEnable(true);
@@ -195,7 +195,7 @@ namespace SMARTONE
                                 thisCOMPORT.DtrEnable = true;
                                 thisCOMPORT.Open();
                                 Thread.Sleep(4000);
-                                toggleBytes = 0;
+                                bytesReceived = 0;
                                 // txBuffer[1] is the frame length, so exactly the 5 request bytes
                                 // are written.
                                 thisCOMPORT.Write(txBuffer, 0, txBuffer[1]);
@@ -209,29 +209,29 @@ namespace SMARTONE
                                 // failed.
                                 while (getUIDflag == false)
                                 {
-                                    thisCOMPORT.Read(RXBuffer, toggleBytes++, 1);
+                                    thisCOMPORT.Read(RXBuffer, bytesReceived++, 1);
                                     if (RXBuffer[0] != 0xAA)
                                     {
-                                        toggleBytes = 0;
+                                        bytesReceived = 0;
                                     }
                                     else
                                     {
-                                        if (toggleBytes >= 2)
+                                        if (bytesReceived >= 2)
                                         {
-                                            if (toggleBytes == 2)
-                                                myChkSum = RXBuffer[1] - 5;
-                                            if (myChkSum > 45)
+                                            if (bytesReceived == 2)
+                                                dataLength = RXBuffer[1] - 5;
+                                            if (dataLength > 45)
                                             {
-                                                toggleBytes = 0;
+                                                bytesReceived = 0;
                                                 getUIDflag = true;
                                             }
                                             else
                                             {
                                                 if (RXBuffer[1] > 0)
                                                 {
-                                                    if (toggleBytes >= RXBuffer[1])
+                                                    if (bytesReceived >= RXBuffer[1])
                                                     {
-                                                        toggleBytes = 0;
+                                                        bytesReceived = 0;
                                                         getUIDflag = true;
                                                     }
                                                 }
@@ -251,24 +251,24 @@ namespace SMARTONE
 
                                         if (RXBuffer[2] != txBuffer[2])
                                         {
-                                            sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                            sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                             sCOMSError.sCRCErrorFlag = true;
-                                            errorLogWrite("Response Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                            errorLogWrite("Response Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[portIndex]);
                                         }
                                     }
                                     else
                                     {
-                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                         sCOMSError.sCRCErrorFlag = true;
-                                        errorLogWrite("CRC Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                        errorLogWrite("CRC Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[portIndex]);
                                     }
 
                                 }
                                 else
                                 {
-                                    sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                    sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                     sCOMSError.sCRCErrorFlag = true;
-                                    errorLogWrite("Command Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                    errorLogWrite("Command Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[portIndex]);
                                 }
 
                                 if (_shouldStop)
@@ -294,33 +294,33 @@ namespace SMARTONE
                                         // Pause before the second request on the same open port.
                                         Thread.Sleep(1000);
                                         thisCOMPORT.ReadTimeout = 3000;
-                                        toggleBytes = 0;
+                                        bytesReceived = 0;
                                         thisCOMPORT.Write(uid64Buffer, 0, uid64Buffer[1]);
                                         while (getUIDflag == false)
                                         {
-                                            thisCOMPORT.Read(RXBuffer, toggleBytes++, 1);
+                                            thisCOMPORT.Read(RXBuffer, bytesReceived++, 1);
                                             if (RXBuffer[0] != 0xAA)
                                             {
-                                                toggleBytes = 0;
+                                                bytesReceived = 0;
                                             }
                                             else
                                             {
-                                                if (toggleBytes >= 2)
+                                                if (bytesReceived >= 2)
                                                 {
-                                                    if (toggleBytes == 2)
-                                                        myChkSum = RXBuffer[1] - 5;
-                                                    if (myChkSum > 45)
+                                                    if (bytesReceived == 2)
+                                                        dataLength = RXBuffer[1] - 5;
+                                                    if (dataLength > 45)
                                                     {
-                                                        toggleBytes = 0;
+                                                        bytesReceived = 0;
                                                         getUIDflag = true;
                                                     }
                                                     else
                                                     {
                                                         if (RXBuffer[1] > 0)
                                                         {
-                                                            if (toggleBytes >= RXBuffer[1])
+                                                            if (bytesReceived >= RXBuffer[1])
                                                             {
-                                                                toggleBytes = 0;
+                                                                bytesReceived = 0;
                                                                 getUIDflag = true;
                                                             }
                                                         }
@@ -338,9 +338,9 @@ namespace SMARTONE
 
                                                 if (RXBuffer[2] != uid64Buffer[2])
                                                 {
-                                                    sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                                    sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                                     sCOMSError.sCRCErrorFlag = true;
-                                                    errorLogWrite("Response Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                    errorLogWrite("Response Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[portIndex]);
                                                 }
                                                 else
                                                 {
@@ -360,25 +360,25 @@ namespace SMARTONE
                                             }
                                             else
                                             {
-                                                sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                                sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                                 sCOMSError.sCRCErrorFlag = true;
-                                                errorLogWrite("CRC Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                errorLogWrite("CRC Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[portIndex]);
                                             }
 
                                         }
                                         else
                                         {
-                                            sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                            sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                             sCOMSError.sCRCErrorFlag = true;
-                                            errorLogWrite("Command Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[calcPercent]);
+                                            errorLogWrite("Command Error -> 0x" + uid64Buffer[2].ToString("X"), thisPortName[portIndex]);
                                         }
 
                                     }
                                     else
                                     {
-                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                         sCOMSError.sCRCErrorFlag = true;
-                                        errorLogWrite("ESN Invalid Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                        errorLogWrite("ESN Invalid Error -> 0x" + txBuffer[2].ToString("X"), thisPortName[portIndex]);
                                     }
 
 
@@ -400,11 +400,11 @@ namespace SMARTONE
                                     totalPercent -= 3;
                                     if (totalPercent <= 0)
                                         totalPercent = 1;
-                                    progressBarIncrement(3, Convert.ToInt32(eightPercent));
+                                    progressBarIncrement(3, Convert.ToInt32(progressScale));
                                 }
                                 else
                                 {
-                                    progressBarIncrement(1, Convert.ToInt32(eightPercent));
+                                    progressBarIncrement(1, Convert.ToInt32(progressScale));
                                 }
 
                             }
@@ -413,10 +413,10 @@ namespace SMARTONE
                         {
                             // Read timeouts and open failures end up here. The port is queued for
                             // retry and the bar advances by the failure step.
-                            sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                            sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                             sCOMSError.sCRCErrorFlag = true;
-                            errorLogWrite("Exception -> " + ee.Message, thisPortName[calcPercent]);
-                            progressBarIncrement(1, Convert.ToInt32(eightPercent));
+                            errorLogWrite("Exception -> " + ee.Message, thisPortName[portIndex]);
+                            progressBarIncrement(1, Convert.ToInt32(progressScale));
                         }
                         finally
                         {
@@ -444,23 +444,23 @@ namespace SMARTONE
                         {
                             if (thisPortName.Length > 0)
                             {
-                                    thisPortName[calcPercent] = "DDDDDDD";
+                                    thisPortName[portIndex] = "DDDDDDD";
                                     Array.Sort(thisPortName, ns.StringLogicalComparer.Default);
 								Array.Resize(ref thisPortName, thisPortName.Length - 1);
-								calcPercent--;
+								portIndex--;
                             }
 
-                            // Because the array shrank, the loop bound i3 shrinks too and cp steps
+                            // Because the array shrank, the loop bound portCount shrinks too and cp steps
                             // back, so every remaining port is still visited once.
                             if (cp > 0)
                             {
                                 cp--;
-                                i3--;
+                                portCount--;
                             }
                         }
 
                         sCOMSError.sCRCErrorFlag = false;
-                        calcPercent++;
+                        portIndex++;
 
                     }
             }
@@ -527,14 +527,14 @@ namespace SMARTONE
                             Thread.Sleep(500);
 
                             cp = 0;
-                            calcPercent = 0; myESN = 0; toggleBytes = 0; myChkSum = 0; getUIDflag = false;
+                            portIndex = 0; myESN = 0; bytesReceived = 0; dataLength = 0; getUIDflag = false;
 
-                            // dsaf is this round's loop bound. It shrinks along with thisPortName
+                            // retryPortCount is this round's loop bound. It shrinks along with thisPortName
                             // whenever a port answers.
-                            int dsaf = thisPortName.Length;
-                            using (SerialPort thisCOMPORT = new SerialPort(thisPortName[calcPercent], comBaudRate, Parity.None, 8, StopBits.One))
+                            int retryPortCount = thisPortName.Length;
+                            using (SerialPort thisCOMPORT = new SerialPort(thisPortName[portIndex], comBaudRate, Parity.None, 8, StopBits.One))
                             {
-                                for (cp = 0; cp < dsaf; cp++)
+                                for (cp = 0; cp < retryPortCount; cp++)
                                 {
 
                                     thisCOMPORT.DtrEnable = false;
@@ -547,9 +547,9 @@ namespace SMARTONE
                                         if (!thisCOMPORT.IsOpen)
                                             thisCOMPORT.Close();
 
-                                        if (thisPortName.Length > 0 && calcPercent < thisPortName.Length)
+                                        if (thisPortName.Length > 0 && portIndex < thisPortName.Length)
                                         {
-                                            thisCOMPORT.PortName = thisPortName[calcPercent];
+                                            thisCOMPORT.PortName = thisPortName[portIndex];
                                             if (_shouldStop)
                                             {
                                                 talkToDeviceEnable(true);
@@ -559,35 +559,35 @@ namespace SMARTONE
                                             thisCOMPORT.DtrEnable = true;
                                             thisCOMPORT.Open();
                                             Thread.Sleep(4000);
-                                            toggleBytes = 0;
+                                            bytesReceived = 0;
                                             thisCOMPORT.Write(txBuffer, 0, txBuffer[1]);
                                             thisCOMPORT.ReadTimeout = 3000;
 
                                             while (getUIDflag == false)
                                             {
-                                                thisCOMPORT.Read(RXBuffer, toggleBytes++, 1);
+                                                thisCOMPORT.Read(RXBuffer, bytesReceived++, 1);
                                                 if (RXBuffer[0] != 0xAA)
                                                 {
-                                                    toggleBytes = 0;
+                                                    bytesReceived = 0;
                                                 }
                                                 else
                                                 {
-                                                    if (toggleBytes >= 2)
+                                                    if (bytesReceived >= 2)
                                                     {
-                                                        if (toggleBytes == 2)
-                                                            myChkSum = RXBuffer[1] - 5;
-                                                        if (myChkSum > 45)
+                                                        if (bytesReceived == 2)
+                                                            dataLength = RXBuffer[1] - 5;
+                                                        if (dataLength > 45)
                                                         {
-                                                            toggleBytes = 0;
+                                                            bytesReceived = 0;
                                                             getUIDflag = true;
                                                         }
                                                         else
                                                         {
                                                             if (RXBuffer[1] > 0)
                                                             {
-                                                                if (toggleBytes >= RXBuffer[1])
+                                                                if (bytesReceived >= RXBuffer[1])
                                                                 {
-                                                                    toggleBytes = 0;
+                                                                    bytesReceived = 0;
                                                                     getUIDflag = true;
                                                                 }
                                                             }
@@ -606,22 +606,22 @@ namespace SMARTONE
                                                 {
                                                     if (RXBuffer[2] != txBuffer[2])
                                                     {
-                                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                                         sCOMSError.sCRCErrorFlag = true;
-                                                        errorLogWrite("Response Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                        errorLogWrite("Response Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[portIndex]);
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                                    sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                                     sCOMSError.sCRCErrorFlag = true;
-                                                    errorLogWrite("CRC Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                    errorLogWrite("CRC Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[portIndex]);
                                                 }
                                             }
                                             else
                                             {
-                                                sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
-                                                errorLogWrite("Command Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
+                                                errorLogWrite("Command Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[portIndex]);
                                                 sCOMSError.sCRCErrorFlag = true;
                                             }
 
@@ -643,34 +643,34 @@ namespace SMARTONE
                                                     getUIDflag = false;
                                                     Thread.Sleep(1000);
                                                     thisCOMPORT.ReadTimeout = 3000;
-                                                    toggleBytes = 0;
+                                                    bytesReceived = 0;
                                                     thisCOMPORT.Write(uid64Buffer, 0, uid64Buffer[1]);
 
                                                     while (getUIDflag == false)
                                                     {
-                                                        thisCOMPORT.Read(RXBuffer, toggleBytes++, 1);
+                                                        thisCOMPORT.Read(RXBuffer, bytesReceived++, 1);
                                                         if (RXBuffer[0] != 0xAA)
                                                         {
-                                                            toggleBytes = 0;
+                                                            bytesReceived = 0;
                                                         }
                                                         else
                                                         {
-                                                            if (toggleBytes >= 2)
+                                                            if (bytesReceived >= 2)
                                                             {
-                                                                if (toggleBytes == 2)
-                                                                    myChkSum = RXBuffer[1] - 5;
-                                                                if (myChkSum > 45)
+                                                                if (bytesReceived == 2)
+                                                                    dataLength = RXBuffer[1] - 5;
+                                                                if (dataLength > 45)
                                                                 {
-                                                                    toggleBytes = 0;
+                                                                    bytesReceived = 0;
                                                                     getUIDflag = true;
                                                                 }
                                                                 else
                                                                 {
                                                                     if (RXBuffer[1] > 0)
                                                                     {
-                                                                        if (toggleBytes >= RXBuffer[1])
+                                                                        if (bytesReceived >= RXBuffer[1])
                                                                         {
-                                                                            toggleBytes = 0;
+                                                                            bytesReceived = 0;
                                                                             getUIDflag = true;
                                                                         }
                                                                     }
@@ -685,9 +685,9 @@ namespace SMARTONE
                                                         {
                                                             if (RXBuffer[2] != uid64Buffer[2])
                                                             {
-                                                                sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                                                sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                                                 sCOMSError.sCRCErrorFlag = true;
-                                                                errorLogWrite("Response Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                                errorLogWrite("Response Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[portIndex]);
                                                             }
                                                             else
                                                             {
@@ -702,27 +702,27 @@ namespace SMARTONE
                                                         }
                                                         else
                                                         {
-                                                            sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                                            sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                                             sCOMSError.sCRCErrorFlag = true;
 
-                                                            errorLogWrite("CRC Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                            errorLogWrite("CRC Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[portIndex]);
 
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                                         sCOMSError.sCRCErrorFlag = true;
-                                                        errorLogWrite("Command Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                        errorLogWrite("Command Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[portIndex]);
 
                                                     }
 
                                                 }
                                                 else
                                                 {
-                                                    sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                                    sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                                     sCOMSError.sCRCErrorFlag = true;
-                                                    errorLogWrite("ESN Invalid Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[calcPercent]);
+                                                    errorLogWrite("ESN Invalid Error -> 0x" + RXBuffer[2].ToString("X"), thisPortName[portIndex]);
                                                 }
 
                                                 Thread.Sleep(100);
@@ -746,7 +746,7 @@ namespace SMARTONE
                                             // In this pass every polled port advances the bar by
                                             // the failure step here. A success adds the larger
                                             // step further down as well.
-                                            progressBarIncrement(1, Convert.ToInt32(eightPercent));
+                                            progressBarIncrement(1, Convert.ToInt32(progressScale));
 
                                         }
                                         else
@@ -756,9 +756,9 @@ namespace SMARTONE
                                     }
                                     catch (Exception ee)
                                     {
-                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[calcPercent];
+                                        sCOMSError.sErrorCOMsArray[errorIndex++] = thisPortName[portIndex];
                                         sCOMSError.sCRCErrorFlag = true;
-                                        errorLogWrite("Exception -> " + ee.Message, thisPortName[calcPercent]);
+                                        errorLogWrite("Exception -> " + ee.Message, thisPortName[portIndex]);
                                     }
                                     finally
                                     {
@@ -779,27 +779,27 @@ namespace SMARTONE
                                     {
                                         if (thisPortName.Length > 0)
                                         {
-                                            thisPortName[calcPercent] = "DDDDDDD";
+                                            thisPortName[portIndex] = "DDDDDDD";
                                             Array.Sort(thisPortName, ns.StringLogicalComparer.Default);
                                         Array.Resize(ref thisPortName, thisPortName.Length - 1);
-											calcPercent--;
+											portIndex--;
                                         }
 										if (cp > 0)
 										{
 											cp--;
-											dsaf--;
+											retryPortCount--;
 										}
 
                                         Array.Sort(thisPortName, ns.StringLogicalComparer.Default);
 
-                                        progressBarIncrement(3, Convert.ToInt32(eightPercent));
+                                        progressBarIncrement(3, Convert.ToInt32(progressScale));
                                     }
                                     else
                                     {
-                                        progressBarIncrement(1, Convert.ToInt32(eightPercent));
+                                        progressBarIncrement(1, Convert.ToInt32(progressScale));
                                     }
                                     sCOMSError.sCRCErrorFlag = false;
-                                    calcPercent++;
+                                    portIndex++;
                                 }
                             }
                         }
