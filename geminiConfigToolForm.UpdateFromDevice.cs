@@ -30,7 +30,7 @@ namespace SMARTONE
 						this.modeOfOperation = Mode_Of_Operation.StandardWO;
 						this.wMotionReportingRadioButton.Checked = true;
 						this.wMotionReportingRadioButton_Click(this, EventArgs.Empty);
-						// A zero InMotionInterval only unchecks this box. The block at 308 is then
+						// A zero InMotionInterval only unchecks this box. The in-motion block further down is then
 						// skipped, so the in-motion NUDs keep the values they had before this
 						// load.
 						if (this.geminiMotionCOLParameters.InMotionInterval == 0)
@@ -50,7 +50,7 @@ namespace SMARTONE
 						this.woMotionReportingRadioButton_Click(this, EventArgs.Empty);
 					}
 					// Bit 7 of Channel_Interval chooses times of day (set) over a single repeating
-					// interval (clear). The same test at 310 decides whether Interval1 is an
+					// interval (clear). The same test further down decides whether Interval1 is an
 					// interval or a time slot.
 					if ((this.geminiOperationalConfigParameters.Channel_Interval & 128) == 0)
 					{
@@ -65,8 +65,8 @@ namespace SMARTONE
 							// division already drops the remainder before Math.Floor. The same
 							// split is repeated for every interval below.
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval1 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval1 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval1 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval1 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval1 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							this.addButton_Click(this, EventArgs.Empty);
 						}
 					}
@@ -101,8 +101,8 @@ namespace SMARTONE
 						this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval1);
 						this.clearButton_Click(this, EventArgs.Empty);
 						this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval1 / 24U / 60U));
-						this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval1 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-						this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval1 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+						this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval1 - this.daysNUD.Value * 24 * 60) / 60);
+						this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval1 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 						// Each MessageTypeToD byte covers two slots: the low nibble (& 15) for the
 						// odd-numbered interval and the high nibble (& 240) for the next one.
 						// MessageTypeToD01 serves Interval1 (low) and Interval2 (high), and
@@ -128,8 +128,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval2);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval2 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval2 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval2 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval2 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval2 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD01 & 240) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -148,8 +148,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval3);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval3 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval3 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval3 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval3 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval3 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD23 & 15) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -168,8 +168,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval4);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval4 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval4 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval4 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval4 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval4 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD23 & 240) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -188,8 +188,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval5);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval5 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval5 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval5 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval5 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval5 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD45 & 15) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -208,8 +208,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval6);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval6 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval6 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval6 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval6 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval6 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD45 & 240) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -228,8 +228,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval7);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval7 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval7 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval7 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval7 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval7 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD67 & 15) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -248,8 +248,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval8);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval8 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval8 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval8 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval8 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval8 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD67 & 240) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -268,8 +268,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval9);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval9 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval9 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval9 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval9 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval9 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD89 & 15) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -288,8 +288,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval10);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval10 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval10 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval10 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval10 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval10 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD89 & 240) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -308,8 +308,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval11);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval11 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval11 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval11 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval11 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval11 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD1011 & 15) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -328,8 +328,8 @@ namespace SMARTONE
 							}
 							this.GMT_Calc2(ref this.geminiOperationalConfigParameters.Interval12);
 							this.daysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval12 / 24U / 60U));
-							this.hoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval12 - this.daysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.minsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval12 - this.daysNUD.Value * new decimal(24) * new decimal(60) - this.hoursNUD.Value * new decimal(60)));
+							this.hoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval12 - this.daysNUD.Value * 24 * 60) / 60);
+							this.minsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval12 - this.daysNUD.Value * 24 * 60 - this.hoursNUD.Value * 60);
 							if ((this.geminiAccumCountParameters.MessageTypeToD1011 & 240) > 0)
 							{
 								this.accumulationRB.Checked = true;
@@ -348,26 +348,26 @@ namespace SMARTONE
 							// In interval mode the in-motion value shown is capped at Interval1
 							// once Interval1 is at least 35. With Interval1 = 60 and
 							// InMotionInterval = 90 the NUDs show 1 h 0 min; with Interval1 = 20
-							// they show 90 as 1 h 30 min. In times-of-day mode (branch at 327)
+							// they show 90 as 1 h 30 min. In times-of-day mode (the else branch below)
 							// Interval1 holds a time slot, so no cap is applied.
 							if ((this.geminiMotionCOLParameters.InMotionInterval <= this.geminiOperationalConfigParameters.Interval1 && this.geminiOperationalConfigParameters.Interval1 >= 35) || this.geminiOperationalConfigParameters.Interval1 < 35)
 							{
 								this.inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiMotionCOLParameters.InMotionInterval / 24U / 60U));
-								this.inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-								this.inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.inMotionIntervalHoursNUD.Value * new decimal(60)));
+								this.inMotionIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * 24 * 60) / 60);
+								this.inMotionIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * 24 * 60 - this.inMotionIntervalHoursNUD.Value * 60);
 							}
 							else
 							{
 								this.inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval1 / 24U / 60U));
-								this.inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.Interval1 - this.inMotionIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-								this.inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.Interval1 - this.inMotionIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.inMotionIntervalHoursNUD.Value * new decimal(60)));
+								this.inMotionIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval1 - this.inMotionIntervalDaysNUD.Value * 24 * 60) / 60);
+								this.inMotionIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval1 - this.inMotionIntervalDaysNUD.Value * 24 * 60 - this.inMotionIntervalHoursNUD.Value * 60);
 							}
 						}
 						else
 						{
 							this.inMotionIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiMotionCOLParameters.InMotionInterval / 24U / 60U));
-							this.inMotionIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-							this.inMotionIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.inMotionIntervalHoursNUD.Value * new decimal(60)));
+							this.inMotionIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * 24 * 60) / 60);
+							this.inMotionIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.inMotionIntervalDaysNUD.Value * 24 * 60 - this.inMotionIntervalHoursNUD.Value * 60);
 						}
 					}
 				}
@@ -405,8 +405,8 @@ namespace SMARTONE
 					{
 						this.insideCOLIntervalEnabledCheckBox.Checked = true;
 						this.intervalInsideCOLDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiMotionCOLParameters.InCOLSOLVInterval / 24U / 60U));
-						this.intervalInsideCOLHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.InCOLSOLVInterval - this.intervalInsideCOLDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60));
-						this.intervalInsideCOLMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.InCOLSOLVInterval - this.intervalInsideCOLDaysNUD.Value * new decimal(24) * new decimal(60) - this.intervalInsideCOLHoursNUD.Value * new decimal(60));
+						this.intervalInsideCOLHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.InCOLSOLVInterval - this.intervalInsideCOLDaysNUD.Value * 24 * 60) / 60);
+						this.intervalInsideCOLMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.InCOLSOLVInterval - this.intervalInsideCOLDaysNUD.Value * 24 * 60 - this.intervalInsideCOLHoursNUD.Value * 60);
 					}
 					else
 					{
@@ -422,8 +422,8 @@ namespace SMARTONE
 					{
 						this.outsideCOLAtRestIntervalCheckBox.Checked = true;
 						this.intervalOutsideCOLAtRestDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.Interval1 / 24U / 60U));
-						this.intervalOutsideCOLAtRestHoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval1 - this.intervalOutsideCOLAtRestDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60));
-						this.intervalOutsideCOLAtRestMinsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval1 - this.intervalOutsideCOLAtRestDaysNUD.Value * new decimal(24) * new decimal(60) - this.intervalOutsideCOLAtRestHoursNUD.Value * new decimal(60));
+						this.intervalOutsideCOLAtRestHoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.Interval1 - this.intervalOutsideCOLAtRestDaysNUD.Value * 24 * 60) / 60);
+						this.intervalOutsideCOLAtRestMinsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.Interval1 - this.intervalOutsideCOLAtRestDaysNUD.Value * 24 * 60 - this.intervalOutsideCOLAtRestHoursNUD.Value * 60);
 					}
 					this.myGemFormVibSensorMotion = Convert.ToString((this.geminiMotionCOLParameters.MotionBitFlags & 124) / 4);
 					this.myGemFormVibMotion = Convert.ToDecimal(this.geminiMotionCOLParameters.Attack);
@@ -431,14 +431,14 @@ namespace SMARTONE
 					this.myGemFormVibMotion = Convert.ToDecimal(this.geminiMotionCOLParameters.Attack);
 					this.myGemFormLackingVibMotion = Convert.ToDecimal(this.geminiMotionCOLParameters.Decay);
 					this.COLDeterminationIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiMotionCOLParameters.InCOLSOVInterval / 24U / 60U));
-					this.COLDeterminationIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.InCOLSOVInterval - this.COLDeterminationIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60));
-					this.COLDeterminationIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.InCOLSOVInterval - this.COLDeterminationIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.COLDeterminationIntervalHoursNUD.Value * new decimal(60));
+					this.COLDeterminationIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.InCOLSOVInterval - this.COLDeterminationIntervalDaysNUD.Value * 24 * 60) / 60);
+					this.COLDeterminationIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.InCOLSOVInterval - this.COLDeterminationIntervalDaysNUD.Value * 24 * 60 - this.COLDeterminationIntervalHoursNUD.Value * 60);
 					this.intervalOutsideCOLInMotionDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiMotionCOLParameters.InMotionInterval / 24U / 60U));
-					this.intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.intervalOutsideCOLInMotionDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60));
-					this.intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.intervalOutsideCOLInMotionDaysNUD.Value * new decimal(24) * new decimal(60) - this.intervalOutsideCOLInMotionHoursNUD.Value * new decimal(60));
+					this.intervalOutsideCOLInMotionHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60) / 60);
+					this.intervalOutsideCOLInMotionMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.InMotionInterval - this.intervalOutsideCOLInMotionDaysNUD.Value * 24 * 60 - this.intervalOutsideCOLInMotionHoursNUD.Value * 60);
 					this.turnONButtonInterrupts();
 					this.intervalOutsideCOLInMotion_NUD(this, EventArgs.Empty);
-					// newMessageMessBox is shown only for the non-tracking modes but hidden at 709
+					// newMessageMessBox is shown only for the non-tracking modes but hidden at the end of this method
 					// on every path, including after an exception. Refresh paints it at once
 					// because this method keeps the UI thread busy, and the 100 ms sleep also
 					// blocks that thread.
@@ -488,8 +488,8 @@ namespace SMARTONE
 						// ContactNotNormalInterval is one value shared by input 1, input 2 and
 						// vibration, and all three write it into the same inputInterval NUDs.
 						this.inputIntervalDaysNUD.Value = Convert.ToDecimal(this.geminiOperationalConfigParameters.ContactNotNormalInterval / 24 / 60);
-						this.inputIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-						this.inputIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.inputIntervalHoursNUD.Value * new decimal(60)));
+						this.inputIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * 24 * 60) / 60);
+						this.inputIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * 24 * 60 - this.inputIntervalHoursNUD.Value * 60);
 						if ((this.geminiOperationalConfigParameters.Input1Setup & 128) > 0)
 						{
 							this.input1IntervalOpenedRadioButton.Checked = true;
@@ -547,7 +547,7 @@ namespace SMARTONE
 					}
 					// When this input has neither count nor accumulate, the shared message
 					// interval box is unchecked. Inputs processed later cannot recheck it; only
-					// the AccumTXRate test at 668 can.
+					// the AccumTXRate test further down can.
 					if ((this.geminiOperationalConfigParameters.Input1Setup & 32) <= 0 && (this.geminiOperationalConfigParameters.Input1Setup & 8) <= 0)
 					{
 						this.accumCountMessageIntervalCheckBox.Checked = false;
@@ -593,8 +593,8 @@ namespace SMARTONE
 					{
 						this.input2Interval_EnabledCheckBox.Checked = true;
 						this.inputIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.ContactNotNormalInterval / 24 / 60));
-						this.inputIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-						this.inputIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.inputIntervalHoursNUD.Value * new decimal(60)));
+						this.inputIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * 24 * 60) / 60);
+						this.inputIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * 24 * 60 - this.inputIntervalHoursNUD.Value * 60);
 						if ((this.geminiOperationalConfigParameters.Input2Setup & 128) > 0)
 						{
 							this.input2IntervalOpenedRadioButton.Checked = true;
@@ -694,8 +694,8 @@ namespace SMARTONE
 					{
 						this.vibInterval_EnabledCheckBox.Checked = true;
 						this.inputIntervalDaysNUD.Value = Math.Floor(Convert.ToDecimal(this.geminiOperationalConfigParameters.ContactNotNormalInterval / 24 / 60));
-						this.inputIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-						this.inputIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.inputIntervalHoursNUD.Value * new decimal(60)));
+						this.inputIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * 24 * 60) / 60);
+						this.inputIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiOperationalConfigParameters.ContactNotNormalInterval - this.inputIntervalDaysNUD.Value * 24 * 60 - this.inputIntervalHoursNUD.Value * 60);
 						if ((this.geminiAccumCountParameters.VibInputSetup & 128) > 0)
 						{
 							this.vibIntervalSOLVRadioButton.Checked = true;
@@ -747,8 +747,8 @@ namespace SMARTONE
 					{
 						this.accumCountMessageIntervalCheckBox.Checked = true;
 						this.accumulateCountDaysNUD.Value = Convert.ToDecimal(this.geminiAccumCountParameters.AccumTXRate / 24 / 60);
-						this.accumulateCountHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiAccumCountParameters.AccumTXRate - this.accumulateCountDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-						this.accumulateCountMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiAccumCountParameters.AccumTXRate - this.accumulateCountDaysNUD.Value * new decimal(24) * new decimal(60) - this.accumulateCountHoursNUD.Value * new decimal(60)));
+						this.accumulateCountHoursNUD.Value = Math.Floor(((decimal)this.geminiAccumCountParameters.AccumTXRate - this.accumulateCountDaysNUD.Value * 24 * 60) / 60);
+						this.accumulateCountMinsNUD.Value = Math.Floor((decimal)this.geminiAccumCountParameters.AccumTXRate - this.accumulateCountDaysNUD.Value * 24 * 60 - this.accumulateCountHoursNUD.Value * 60);
 					}
 				}
 				else
@@ -756,13 +756,13 @@ namespace SMARTONE
 					this.accumCountMessageIntervalCheckBox.Checked = false;
 				}
 				// Zero turns the battery interval off and leaves its NUDs as they were. The same
-				// holds for StatisticsInterval at 693.
+				// holds for StatisticsInterval below.
 				if (this.geminiMotionCOLParameters.ReplaceBatteryInterval > 0)
 				{
 					this.replaceBatteryIntervalCheckBox.Checked = true;
 					this.replaceBatteryIntervalDaysNUD.Value = Convert.ToDecimal(this.geminiMotionCOLParameters.ReplaceBatteryInterval / 24 / 60);
-					this.replaceBatteryIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiMotionCOLParameters.ReplaceBatteryInterval - this.replaceBatteryIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-					this.replaceBatteryIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiMotionCOLParameters.ReplaceBatteryInterval - this.replaceBatteryIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.replaceBatteryIntervalHoursNUD.Value * new decimal(60)));
+					this.replaceBatteryIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.ReplaceBatteryInterval - this.replaceBatteryIntervalDaysNUD.Value * 24 * 60) / 60);
+					this.replaceBatteryIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.ReplaceBatteryInterval - this.replaceBatteryIntervalDaysNUD.Value * 24 * 60 - this.replaceBatteryIntervalHoursNUD.Value * 60);
 				}
 				else
 				{
@@ -772,8 +772,8 @@ namespace SMARTONE
 				{
 					this.statisticsIntervalCheckBox.Checked = true;
 					this.statisticsIntervalDaysNUD.Value = Convert.ToDecimal(this.geminiMotionCOLParameters.StatisticsInterval / 24 / 60);
-					this.statisticsIntervalHoursNUD.Value = Math.Floor(Convert.ToDecimal(((decimal)this.geminiMotionCOLParameters.StatisticsInterval - this.statisticsIntervalDaysNUD.Value * new decimal(24) * new decimal(60)) / new decimal(60)));
-					this.statisticsIntervalMinsNUD.Value = Math.Floor(Convert.ToDecimal((decimal)this.geminiMotionCOLParameters.StatisticsInterval - this.statisticsIntervalDaysNUD.Value * new decimal(24) * new decimal(60) - this.statisticsIntervalHoursNUD.Value * new decimal(60)));
+					this.statisticsIntervalHoursNUD.Value = Math.Floor(((decimal)this.geminiMotionCOLParameters.StatisticsInterval - this.statisticsIntervalDaysNUD.Value * 24 * 60) / 60);
+					this.statisticsIntervalMinsNUD.Value = Math.Floor((decimal)this.geminiMotionCOLParameters.StatisticsInterval - this.statisticsIntervalDaysNUD.Value * 24 * 60 - this.statisticsIntervalHoursNUD.Value * 60);
 				}
 				else
 				{
