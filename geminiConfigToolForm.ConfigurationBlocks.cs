@@ -624,9 +624,9 @@ namespace SMARTONE
         {
             // The new tab is inserted at the old tab's index before the old one is removed, so it
             // takes the same position in the tab strip.
-            int oldTabIndex = MineControl1.TabPages.IndexOf(oldTab);
-            this.MineControl1.TabPages.Insert(oldTabIndex, newTab);
-            this.MineControl1.TabPages.Remove(oldTab);
+            int oldTabIndex = mainTabControl.TabPages.IndexOf(oldTab);
+            this.mainTabControl.TabPages.Insert(oldTabIndex, newTab);
+            this.mainTabControl.TabPages.Remove(oldTab);
         }
 
         // Method to update buffer holding file data

@@ -163,7 +163,7 @@ namespace SMARTONE
         {
             #region "ESN/Page Tracking"
             // Resetting goes back to the first tab before the pages are restored.
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
             #endregion
             #region "Page 2"
             // The handlers are called directly because setting Checked to a value it already holds
@@ -813,9 +813,9 @@ namespace SMARTONE
         /// </summary>
         private void switchTab_old(TabPage newTab, TabPage oldTab)
         {
-            int oldIndex = this.MineControl1.TabPages.IndexOf(oldTab);
-            this.MineControl1.TabPages.Insert(oldIndex, newTab);
-            this.MineControl1.TabPages.Remove(oldTab);
+            int oldIndex = this.mainTabControl.TabPages.IndexOf(oldTab);
+            this.mainTabControl.TabPages.Insert(oldIndex, newTab);
+            this.mainTabControl.TabPages.Remove(oldTab);
         }
         #endregion
 

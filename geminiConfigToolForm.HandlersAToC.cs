@@ -491,14 +491,14 @@ namespace SMARTONE
 
         private void backButton_Click(object sender, System.EventArgs e)
         {
-            int curTabIndex = MineControl1.SelectedIndex;
+            int curTabIndex = mainTabControl.SelectedIndex;
 
             // Any index at or before the first tab, or out of range, moves to tab 0.
-            if (curTabIndex >= MineControl1.TabCount || curTabIndex <= 0)
+            if (curTabIndex >= mainTabControl.TabCount || curTabIndex <= 0)
             {
                 curTabIndex = 1;
             }
-            MineControl1.SelectedIndex = curTabIndex - 1;
+            mainTabControl.SelectedIndex = curTabIndex - 1;
         }
 
         private void Button_MouseEnter(object sender, System.EventArgs e)
@@ -633,30 +633,30 @@ namespace SMARTONE
                 if (modeOfOperation == Mode_Of_Operation.COL || modeOfOperation == Mode_Of_Operation.StandardWO)
                 {
                     //remove motionSettingsTab and locationMessagesTab and re-insert in proper location
-                    if (MineControl1.TabPages.Contains(motionSettingsTabPage))
+                    if (mainTabControl.TabPages.Contains(motionSettingsTabPage))
                     {
-                        MineControl1.TabPages.Remove(motionSettingsTabPage);
+                        mainTabControl.TabPages.Remove(motionSettingsTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(locationMessagesTabPage))
+                    if (mainTabControl.TabPages.Contains(locationMessagesTabPage))
                     {
-                        MineControl1.TabPages.Remove(locationMessagesTabPage);
+                        mainTabControl.TabPages.Remove(locationMessagesTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(optionsTabPage))
+                    if (mainTabControl.TabPages.Contains(optionsTabPage))
                     {
-                        MineControl1.TabPages.Remove(optionsTabPage);
+                        mainTabControl.TabPages.Remove(optionsTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(insideSquareTabPage))
+                    if (mainTabControl.TabPages.Contains(insideSquareTabPage))
                     {
-                        MineControl1.TabPages.Remove(insideSquareTabPage);
+                        mainTabControl.TabPages.Remove(insideSquareTabPage);
                     }
-                    if (MineControl1.TabPages.Contains(inputSettingsTabPage))
+                    if (mainTabControl.TabPages.Contains(inputSettingsTabPage))
                     {
-                        MineControl1.TabPages.Remove(inputSettingsTabPage);
+                        mainTabControl.TabPages.Remove(inputSettingsTabPage);
                     }
 
-                    MineControl1.TabPages.Insert(1, insideSquareTabPage);
-                    MineControl1.TabPages.Insert(2, inputSettingsTabPage);
-                    MineControl1.TabPages.Insert(3, optionsTabPage);
+                    mainTabControl.TabPages.Insert(1, insideSquareTabPage);
+                    mainTabControl.TabPages.Insert(2, inputSettingsTabPage);
+                    mainTabControl.TabPages.Insert(3, optionsTabPage);
 
                     motionModePanel.Visible = false;
 

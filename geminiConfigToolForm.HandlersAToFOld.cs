@@ -486,12 +486,12 @@ namespace SMARTONE
         /// </summary>
         private void backButton_Click_old(object sender, EventArgs e)
         {
-            int index = MineControl1.SelectedIndex;
-            if (index >= MineControl1.TabCount || index <= 0)
+            int index = mainTabControl.SelectedIndex;
+            if (index >= mainTabControl.TabCount || index <= 0)
             {
                 index = 1;
             }
-            MineControl1.SelectedIndex = index - 1;
+            mainTabControl.SelectedIndex = index - 1;
         }
         /// <summary>
         /// Swaps in the highlighted image; Button_MouseLeave restores the normal one for the same
@@ -631,19 +631,19 @@ namespace SMARTONE
                 {
                     // Every page is removed first if present, so each lands at a fixed position
                     // whatever the previous layout was.
-                    if (MineControl1.TabPages.Contains(motionSettingsTabPage))
-                        MineControl1.TabPages.Remove(motionSettingsTabPage);
-                    if (MineControl1.TabPages.Contains(locationMessagesTabPage))
-                        MineControl1.TabPages.Remove(locationMessagesTabPage);
-                    if (MineControl1.TabPages.Contains(optionsTabPage))
-                        MineControl1.TabPages.Remove(optionsTabPage);
-                    if (MineControl1.TabPages.Contains(insideSquareTabPage))
-                        MineControl1.TabPages.Remove(insideSquareTabPage);
-                    if (MineControl1.TabPages.Contains(inputSettingsTabPage))
-                        MineControl1.TabPages.Remove(inputSettingsTabPage);
-                    MineControl1.TabPages.Insert(1, insideSquareTabPage);
-                    MineControl1.TabPages.Insert(2, inputSettingsTabPage);
-                    MineControl1.TabPages.Insert(3, optionsTabPage);
+                    if (mainTabControl.TabPages.Contains(motionSettingsTabPage))
+                        mainTabControl.TabPages.Remove(motionSettingsTabPage);
+                    if (mainTabControl.TabPages.Contains(locationMessagesTabPage))
+                        mainTabControl.TabPages.Remove(locationMessagesTabPage);
+                    if (mainTabControl.TabPages.Contains(optionsTabPage))
+                        mainTabControl.TabPages.Remove(optionsTabPage);
+                    if (mainTabControl.TabPages.Contains(insideSquareTabPage))
+                        mainTabControl.TabPages.Remove(insideSquareTabPage);
+                    if (mainTabControl.TabPages.Contains(inputSettingsTabPage))
+                        mainTabControl.TabPages.Remove(inputSettingsTabPage);
+                    mainTabControl.TabPages.Insert(1, insideSquareTabPage);
+                    mainTabControl.TabPages.Insert(2, inputSettingsTabPage);
+                    mainTabControl.TabPages.Insert(3, optionsTabPage);
                     motionModePanel.Visible = false;
                     if (!changeOfLocationModeRadioButton.Checked)
                     {

@@ -204,8 +204,8 @@ namespace SMARTONE
             geminiAccumCountParameters.initParameters();
             
             //set this to devices that do not have IO order radio buttons selected
-            MineControl1.TabPages.Remove(insideSquareTabPage);
-            MineControl1.TabPages.Remove(motionSettingsTabPage);
+            mainTabControl.TabPages.Remove(insideSquareTabPage);
+            mainTabControl.TabPages.Remove(motionSettingsTabPage);
 
             // The vibration tabs are removed only while all three tabs are still present. This
             // keeps the standard and retro tabs in every control.

@@ -157,9 +157,9 @@ namespace SMARTONE
 			}
 		}
 
-		private void mineControl1_SelectedIndexChanged(object sender, EventArgs e)
+		private void mainTabControl_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			mineControlIndexProcessing();
+			mainTabControlIndexProcessing();
 		}
 
 		private void minimizeButton_Click(object sender, EventArgs e)
@@ -169,12 +169,12 @@ namespace SMARTONE
 
 		private void nextButton_Click(object sender, EventArgs e)
 		{
-			int i = MineControl1.SelectedIndex;
-			if (i >= MineControl1.TabCount || i < 0)
+			int i = mainTabControl.SelectedIndex;
+			if (i >= mainTabControl.TabCount || i < 0)
 			{
 				i = 0;
 			}
-			MineControl1.SelectedIndex = i + 1;
+			mainTabControl.SelectedIndex = i + 1;
 		}
 
 		private void newDefaultConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
@@ -188,7 +188,7 @@ namespace SMARTONE
 					resetFormParameters();
 					trackingModeRadioButton.Checked = true;
 					trackingModeRadioButton_Click(this, EventArgs.Empty);
-					MineControl1.SelectedIndex = 0;
+					mainTabControl.SelectedIndex = 0;
 				}
 			}
 			loadOrReset = savedLoadOrReset;
@@ -339,7 +339,7 @@ namespace SMARTONE
 					resetFormParameters();
 					trackingModeRadioButton.Checked = true;
 					trackingModeRadioButton_Click(this, EventArgs.Empty);
-					MineControl1.SelectedIndex = 0;
+					mainTabControl.SelectedIndex = 0;
 					updateFormParametersFromDevice();
 					if (IsOldParameter && (modeOfOperation == Mode_Of_Operation.Reduced || modeOfOperation == Mode_Of_Operation.Theft))
 					{

@@ -216,17 +216,17 @@ namespace SMARTONE
 		#endregion
 		
 		#region Miscellaneous Function Calls
-		void mineControl1_SelectedIndexChanged_old(object sender, EventArgs e) {
-			mineControlIndexProcessing();
+		void mainTabControl_SelectedIndexChanged_old(object sender, EventArgs e) {
+			mainTabControlIndexProcessing();
 		}
 		void minimizeButton_Click_old(object sender, EventArgs e) {
 			this.WindowState = FormWindowState.Minimized;			
 		}
 		void nextButton_Click_old(object sender, EventArgs e) {
-			int i = MineControl1.SelectedIndex;
-			if (i >= MineControl1.TabCount || i < 0)
+			int i = mainTabControl.SelectedIndex;
+			if (i >= mainTabControl.TabCount || i < 0)
 				i = 0;
-			MineControl1.SelectedIndex = i + 1;
+			mainTabControl.SelectedIndex = i + 1;
 		}
 		void newDefaultConfigurationToolStripMenuItem_Click_old(object sender, EventArgs e) {
 			using (SMARTONE.newDefaultConfigForm geminiNewDefaultConfigForm = new SMARTONE.newDefaultConfigForm()) {
@@ -234,7 +234,7 @@ namespace SMARTONE
 					resetFormParameters();
 					trackingModeRadioButton.Checked = true;
 					trackingModeRadioButton_Click(this, EventArgs.Empty);
-					MineControl1.SelectedIndex = 0;
+					mainTabControl.SelectedIndex = 0;
 				}
 			}
 		}

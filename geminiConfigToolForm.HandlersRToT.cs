@@ -85,7 +85,7 @@ namespace SMARTONE
             this.resetFormParameters();
             this.trackingModeRadioButton.Checked = true;
             this.trackingModeRadioButton_Click(this, System.EventArgs.Empty);
-            this.MineControl1.SelectedIndex = 0;
+            this.mainTabControl.SelectedIndex = 0;
             byte[] configArray = new byte[36];
             using (System.IO.Ports.SerialPort serialPort = new System.IO.Ports.SerialPort(comPort, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
             {
@@ -351,7 +351,7 @@ namespace SMARTONE
                         this.resetFormParameters();
                         this.trackingModeRadioButton.Checked = true;
                         this.trackingModeRadioButton_Click(this, System.EventArgs.Empty);
-                        this.MineControl1.SelectedIndex = 0;
+                        this.mainTabControl.SelectedIndex = 0;
                         this.updateFormParametersFromDevice();
                     }
                     else
@@ -428,29 +428,29 @@ namespace SMARTONE
             {
                 if (this.modeOfOperation == Mode_Of_Operation.Standard || this.modeOfOperation == Mode_Of_Operation.StandardWO)
                 {
-                    if (this.MineControl1.TabPages.Contains(this.motionSettingsTabPage))
+                    if (this.mainTabControl.TabPages.Contains(this.motionSettingsTabPage))
                     {
-                        this.MineControl1.TabPages.Remove(this.motionSettingsTabPage);
+                        this.mainTabControl.TabPages.Remove(this.motionSettingsTabPage);
                     }
-                    if (this.MineControl1.TabPages.Contains(this.locationMessagesTabPage))
+                    if (this.mainTabControl.TabPages.Contains(this.locationMessagesTabPage))
                     {
-                        this.MineControl1.TabPages.Remove(this.locationMessagesTabPage);
+                        this.mainTabControl.TabPages.Remove(this.locationMessagesTabPage);
                     }
-                    if (this.MineControl1.TabPages.Contains(this.optionsTabPage))
+                    if (this.mainTabControl.TabPages.Contains(this.optionsTabPage))
                     {
-                        this.MineControl1.TabPages.Remove(this.optionsTabPage);
+                        this.mainTabControl.TabPages.Remove(this.optionsTabPage);
                     }
-                    if (this.MineControl1.TabPages.Contains(this.insideSquareTabPage))
+                    if (this.mainTabControl.TabPages.Contains(this.insideSquareTabPage))
                     {
-                        this.MineControl1.TabPages.Remove(this.insideSquareTabPage);
+                        this.mainTabControl.TabPages.Remove(this.insideSquareTabPage);
                     }
-                    if (this.MineControl1.TabPages.Contains(this.inputSettingsTabPage))
+                    if (this.mainTabControl.TabPages.Contains(this.inputSettingsTabPage))
                     {
-                        this.MineControl1.TabPages.Remove(this.inputSettingsTabPage);
+                        this.mainTabControl.TabPages.Remove(this.inputSettingsTabPage);
                     }
-                    this.MineControl1.TabPages.Insert(1, this.insideSquareTabPage);
-                    this.MineControl1.TabPages.Insert(2, this.inputSettingsTabPage);
-                    this.MineControl1.TabPages.Insert(3, this.optionsTabPage);
+                    this.mainTabControl.TabPages.Insert(1, this.insideSquareTabPage);
+                    this.mainTabControl.TabPages.Insert(2, this.inputSettingsTabPage);
+                    this.mainTabControl.TabPages.Insert(3, this.optionsTabPage);
                     this.motionModePanel.Visible = false;
                     if (!this.relocationModeRadioButton.Checked)
                     {

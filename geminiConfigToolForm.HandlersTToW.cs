@@ -371,9 +371,9 @@ namespace SMARTONE
                 // Coming from StandardWO, the motion settings tab and the vibration sub-tabs are
                 // added back before the locations tab and at index 2, where the without-motion
                 // handler removed them.
-                if ((modeOfOperation == Mode_Of_Operation.StandardWO) && (!MineControl1.TabPages.Contains(motionSettingsTabPage)))
+                if ((modeOfOperation == Mode_Of_Operation.StandardWO) && (!mainTabControl.TabPages.Contains(motionSettingsTabPage)))
                 {
-                    MineControl1.TabPages.Insert(MineControl1.TabPages.IndexOf(locationMessagesTabPage), motionSettingsTabPage);
+                    mainTabControl.TabPages.Insert(mainTabControl.TabPages.IndexOf(locationMessagesTabPage), motionSettingsTabPage);
                     if (!(accumulateCountMessageTabControl.TabPages.Contains(accumulateCountMessageVibTabPage)))
                     {
                         inputStateMessageTabControl.TabPages.Insert(2, inputStateMessageVibTabPage);
@@ -396,9 +396,9 @@ namespace SMARTONE
                 // Applies the interval message layout right after checking the radio button so the
                 // GUI matches the interval mode.
                 intervalMessageRadioButton_CheckedChanged(woMotionReportingRadioButton, EventArgs.Empty);
-                if (MineControl1.TabPages.Contains(insideSquareTabPage))
+                if (mainTabControl.TabPages.Contains(insideSquareTabPage))
                 {
-                    MineControl1.TabPages.Remove(insideSquareTabPage);
+                    mainTabControl.TabPages.Remove(insideSquareTabPage);
                 }
             }
             loadOrReset = savedLoadOrReset;
@@ -421,9 +421,9 @@ namespace SMARTONE
                 resetInputPage();
                 resetOptionsPage();
                 // Coming from tracking with motion reporting (Unselected), the motion tab is removed.
-                if ((modeOfOperation == Mode_Of_Operation.Unselected) && (MineControl1.TabPages.Contains(motionSettingsTabPage)))
+                if ((modeOfOperation == Mode_Of_Operation.Unselected) && (mainTabControl.TabPages.Contains(motionSettingsTabPage)))
                 {
-                    MineControl1.TabPages.Remove(motionSettingsTabPage);
+                    mainTabControl.TabPages.Remove(motionSettingsTabPage);
                 }
                 // A count of 3 means the vibration sub-tab is still present, so all three
                 // vibration sub-tabs are removed together to keep the tab controls in step.
@@ -441,9 +441,9 @@ namespace SMARTONE
                 accumIntervalLabel.Text = "Message Interval for both Inputs:";
                 this.BackgroundImage = SMARTONE.Properties.Resources.quataZaG_AMWOM;
                 intervalMessageRadioButton_CheckedChanged(woMotionReportingRadioButton, EventArgs.Empty);
-                if (MineControl1.TabPages.Contains(insideSquareTabPage))
+                if (mainTabControl.TabPages.Contains(insideSquareTabPage))
                 {
-                    MineControl1.TabPages.Remove(insideSquareTabPage);
+                    mainTabControl.TabPages.Remove(insideSquareTabPage);
                 }
             }
             loadOrReset = savedLoadOrReset;

@@ -54,7 +54,7 @@ namespace SMARTONE
             this.programButton = new System.Windows.Forms.Button();
             this.viewConfigSummaryButton = new System.Windows.Forms.Button();
             this.dividerLabel = new System.Windows.Forms.Label();
-            this.MineControl1 = new System.Windows.Forms.TabControl();
+            this.mainTabControl = new System.Windows.Forms.TabControl();
             this.backButton = new System.Windows.Forms.Button();
             this.nextButton = new System.Windows.Forms.Button();
             this.modeOfOperationTabPage = new System.Windows.Forms.TabPage();
@@ -279,7 +279,7 @@ namespace SMARTONE
             this.geminiLoadFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.geminiSaveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.TalteviaMenuStrip.SuspendLayout();
-            this.MineControl1.SuspendLayout();
+            this.mainTabControl.SuspendLayout();
             this.modeOfOperationTabPage.SuspendLayout();
             this.modeOfOperationGroupBox.SuspendLayout();
             this.motionModePanel.SuspendLayout();
@@ -628,19 +628,19 @@ namespace SMARTONE
             this.dividerLabel.Name = "dividerLabel";
             this.dividerLabel.Size = new System.Drawing.Size(2, 654);
             // 
-            // MineControl1
+            // mainTabControl
             // 
-            this.MineControl1.Controls.Add(this.modeOfOperationTabPage);
-            this.MineControl1.Controls.Add(this.motionSettingsTabPage);
-            this.MineControl1.Controls.Add(this.locationMessagesTabPage);
-            this.MineControl1.Controls.Add(this.insideSquareTabPage);
-            this.MineControl1.Controls.Add(this.inputSettingsTabPage);
-            this.MineControl1.Controls.Add(this.optionsTabPage);
-            this.MineControl1.Location = new System.Drawing.Point(292, 34);
-            this.MineControl1.Name = "MineControl1";
-            this.MineControl1.Size = new System.Drawing.Size(616, 620);
-            this.MineControl1.TabIndex = 9;
-            this.MineControl1.SelectedIndexChanged += new System.EventHandler(this.mineControl1_SelectedIndexChanged);
+            this.mainTabControl.Controls.Add(this.modeOfOperationTabPage);
+            this.mainTabControl.Controls.Add(this.motionSettingsTabPage);
+            this.mainTabControl.Controls.Add(this.locationMessagesTabPage);
+            this.mainTabControl.Controls.Add(this.insideSquareTabPage);
+            this.mainTabControl.Controls.Add(this.inputSettingsTabPage);
+            this.mainTabControl.Controls.Add(this.optionsTabPage);
+            this.mainTabControl.Location = new System.Drawing.Point(292, 34);
+            this.mainTabControl.Name = "mainTabControl";
+            this.mainTabControl.Size = new System.Drawing.Size(616, 620);
+            this.mainTabControl.TabIndex = 9;
+            this.mainTabControl.SelectedIndexChanged += new System.EventHandler(this.mainTabControl_SelectedIndexChanged);
             // 
             // modeOfOperationTabPage
             // 
@@ -3081,7 +3081,7 @@ namespace SMARTONE
             this.Controls.Add(this.programButton);
             this.Controls.Add(this.viewConfigSummaryButton);
             this.Controls.Add(this.dividerLabel);
-            this.Controls.Add(this.MineControl1);
+            this.Controls.Add(this.mainTabControl);
             this.Controls.Add(this.backButton);
             this.Controls.Add(this.nextButton);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -3098,7 +3098,7 @@ namespace SMARTONE
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Form_MouseUp);
             this.TalteviaMenuStrip.ResumeLayout(false);
             this.TalteviaMenuStrip.PerformLayout();
-            this.MineControl1.ResumeLayout(false);
+            this.mainTabControl.ResumeLayout(false);
             this.modeOfOperationTabPage.ResumeLayout(false);
             this.modeOfOperationTabPage.PerformLayout();
             this.modeOfOperationGroupBox.ResumeLayout(false);

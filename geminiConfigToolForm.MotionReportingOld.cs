@@ -21,10 +21,10 @@ namespace SMARTONE
 				this.resetOptionsPage();
 				if (this.modeOfOperation == Mode_Of_Operation.StandardWO)
 				{
-					if (!this.MineControl1.TabPages.Contains(this.motionSettingsTabPage))
+					if (!this.mainTabControl.TabPages.Contains(this.motionSettingsTabPage))
 					{
 						// Places the motion tab just before the location messages tab.
-						this.MineControl1.TabPages.Insert(this.MineControl1.TabPages.IndexOf(this.locationMessagesTabPage), this.motionSettingsTabPage);
+						this.mainTabControl.TabPages.Insert(this.mainTabControl.TabPages.IndexOf(this.locationMessagesTabPage), this.motionSettingsTabPage);
 						if (!this.accumulateCountMessageTabControl.TabPages.Contains(this.accumulateCountMessageVibTabPage))
 						{
 							// Index 2 puts the vibration page third, which is the count of three
@@ -47,9 +47,9 @@ namespace SMARTONE
 				// handler, so any sender check in the called handler sees the same control in both
 				// modes.
 				this.intervalMessageRadioButton_CheckedChanged(this.woMotionReportingRadioButton, EventArgs.Empty);
-				if (this.MineControl1.TabPages.Contains(this.insideSquareTabPage))
+				if (this.mainTabControl.TabPages.Contains(this.insideSquareTabPage))
 				{
-					this.MineControl1.TabPages.Remove(this.insideSquareTabPage);
+					this.mainTabControl.TabPages.Remove(this.insideSquareTabPage);
 				}
 			}
 			this.modeOfOperationGroupBox.Enabled = true;
@@ -65,9 +65,9 @@ namespace SMARTONE
 				this.resetOptionsPage();
 				if (this.modeOfOperation == Mode_Of_Operation.StandardW)
 				{
-					if (this.MineControl1.TabPages.Contains(this.motionSettingsTabPage))
+					if (this.mainTabControl.TabPages.Contains(this.motionSettingsTabPage))
 					{
-						this.MineControl1.TabPages.Remove(this.motionSettingsTabPage);
+						this.mainTabControl.TabPages.Remove(this.motionSettingsTabPage);
 					}
 					// A count of three means the vibration page is present.
 					if (this.accumulateCountMessageTabControl.TabPages.Count == 3)
@@ -82,9 +82,9 @@ namespace SMARTONE
 				this.accumIntervalLabel.Text = "Message Interval for both Inputs:";
 				this.BackgroundImage = Properties.Resources.quataZaG_AMWOM;
 				this.intervalMessageRadioButton_CheckedChanged(this.woMotionReportingRadioButton, EventArgs.Empty);
-				if (this.MineControl1.TabPages.Contains(this.insideSquareTabPage))
+				if (this.mainTabControl.TabPages.Contains(this.insideSquareTabPage))
 				{
-					this.MineControl1.TabPages.Remove(this.insideSquareTabPage);
+					this.mainTabControl.TabPages.Remove(this.insideSquareTabPage);
 				}
 			}
 			this.modeOfOperationGroupBox.Enabled = true;

@@ -605,7 +605,7 @@ namespace SMARTONE
             resetFormParameters();
             trackingModeRadioButton.Checked = true;
             trackingModeRadioButton_Click(this, EventArgs.Empty);
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
             updateFormParametersFromDevice();
 
             // The IsOldParameter flags are read here and cleared below, so each load reports only

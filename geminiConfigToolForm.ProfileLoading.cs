@@ -291,7 +291,7 @@ namespace SMARTONE
 
                         // Select Inputs page, no matter what page was active when
                         // configuration file was loaded
-                        MineControl1.SelectedIndex = 0;
+                        mainTabControl.SelectedIndex = 0;
 
                         // Update form parameters from device
                         updateFormParametersFromDevice();
@@ -400,21 +400,21 @@ namespace SMARTONE
         }
 
         // Processes index of form and activated/deactivates back and next button
-        private void mineControlIndexProcessing()
+        private void mainTabControlIndexProcessing()
         {
-            int indx = MineControl1.SelectedIndex;
+            int indx = mainTabControl.SelectedIndex;
             // Back is disabled on the first page and Next on the last. Middle pages enable both.
             if (indx <= 0)
             {
                 backButton.Enabled = false;
                 nextButton.Enabled = true; ;
             }
-            else if ((indx > 0) && (indx < MineControl1.TabCount - 1))
+            else if ((indx > 0) && (indx < mainTabControl.TabCount - 1))
             {
                 backButton.Enabled = true;
                 nextButton.Enabled = true;
             }
-            else if (indx == MineControl1.TabCount - 1)
+            else if (indx == mainTabControl.TabCount - 1)
             {
                 backButton.Enabled = true;
                 nextButton.Enabled = false;
@@ -423,7 +423,7 @@ namespace SMARTONE
             // Vibration sub-pages are inserted at index 2 only when a motion-related page is
             // present. The test uses only the accumulate/count tab, so all three pages must be
             // inserted or removed together, or a page is inserted twice.
-            if (MineControl1.TabPages.Contains(motionSettingsTabPage) || MineControl1.TabPages.Contains(insideSquareTabPage))
+            if (mainTabControl.TabPages.Contains(motionSettingsTabPage) || mainTabControl.TabPages.Contains(insideSquareTabPage))
             {
                 if(!accumulateCountMessageTabControl.TabPages.Contains(accumulateCountMessageVibTabPage))
                 {
@@ -685,7 +685,7 @@ namespace SMARTONE
         {
             // The pages are reset in a fixed order: first input, then options, then COL. The
             // tracking-mode radio buttons are set last, after the pages are reset.
-            MineControl1.SelectedIndex = 0;
+            mainTabControl.SelectedIndex = 0;
             resetInputPage();
             resetOptionsPage();
             resetCOLPage();

@@ -339,13 +339,13 @@ namespace SMARTONE
         /// for the three buttons on the tab control.
         /// </summary>
         //-----------------------------------------------------------------------
-        private void mineControlIndexProcessing_old()
+        private void mainTabControlIndexProcessing_old()
         {
             // this will hold the tabPageIndex number
             int tabPageIndex;
 
             // update tabPageIndex with the selected tab from the control
-            tabPageIndex = MineControl1.SelectedIndex;
+            tabPageIndex = mainTabControl.SelectedIndex;
 
             // disable the back button
             if (tabPageIndex <= 0)
@@ -356,7 +356,7 @@ namespace SMARTONE
                 nextButton.Enabled = true;
             }
             //check the selected index to see if it is between the 0 and maximum amount of selected tabs
-            else if (tabPageIndex > 0 && tabPageIndex < MineControl1.TabCount - 1)
+            else if (tabPageIndex > 0 && tabPageIndex < mainTabControl.TabCount - 1)
             {
                 // With only one tab, TabCount - 1 is 0. The first branch handles that case and
                 // leaves next enabled.
@@ -364,7 +364,7 @@ namespace SMARTONE
                 nextButton.Enabled = true;
             }
             //disable the next button
-            else if (tabPageIndex == MineControl1.TabCount - 1)
+            else if (tabPageIndex == mainTabControl.TabCount - 1)
             {
                 // On the last tab only back is offered. The buttons always move one tab at a time.
                 backButton.Enabled = true;
@@ -373,7 +373,7 @@ namespace SMARTONE
 
             // The vibration accumulate tab is shown whenever a motion-related page is part of the
             // flow.
-            if (MineControl1.TabPages.Contains(motionSettingsTabPage) || MineControl1.TabPages.Contains(insideSquareTabPage))
+            if (mainTabControl.TabPages.Contains(motionSettingsTabPage) || mainTabControl.TabPages.Contains(insideSquareTabPage))
             {
                 // The Contains check keeps repeated calls from inserting the page twice.
                 if (!accumulateCountMessageTabControl.TabPages.Contains(accumulateCountMessageVibTabPage))

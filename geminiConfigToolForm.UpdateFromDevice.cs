@@ -16,7 +16,7 @@ namespace SMARTONE
 			this.loadOrReset = true;
 			try
 			{
-				this.MineControl1.SelectedIndex = 0;
+				this.mainTabControl.SelectedIndex = 0;
 				this.clearButton_Click(this, EventArgs.Empty);
 				// The low two bits of MotionBitFlags pick the mode: 0 tracking, 1 change of
 				// location, 2 or 3 relocation, where 3 also turns on the at-rest message. Bit 7 is
@@ -792,7 +792,7 @@ namespace SMARTONE
 			this.newMessageMessBox.Hide();
 			this.Refresh();
 			// The selection is reset to 0 at both ends of the load, including after an exception.
-			this.MineControl1.SelectedIndex = 0;
+			this.mainTabControl.SelectedIndex = 0;
 			this.loadOrReset = savedLoadOrReset;
 		}
 	}

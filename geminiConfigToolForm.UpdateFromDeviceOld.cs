@@ -18,7 +18,7 @@ namespace SMARTONE
 			// inputs, accumulators, start delay, battery and summary reports.
 			try
 			{
-				MineControl1.SelectedIndex = 0;
+				mainTabControl.SelectedIndex = 0;
 				
 				clearButton_Click(this, System.EventArgs.Empty);
 
@@ -615,7 +615,7 @@ namespace SMARTONE
 			}
 
 			// Set again outside the try so it also runs when an exception cut the fill short.
-			MineControl1.SelectedIndex = 0;
+			mainTabControl.SelectedIndex = 0;
 		}
         #endregion //Private Functions -------------------------------------------------------
 	}

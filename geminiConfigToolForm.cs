@@ -12,7 +12,7 @@ namespace SMARTONE
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private System.Windows.Forms.TabControl MineControl1;
+        private System.Windows.Forms.TabControl mainTabControl;
         private System.Windows.Forms.TabPage locationMessagesTabPage;
         private System.Windows.Forms.TabPage motionSettingsTabPage;
         private System.Windows.Forms.TabPage inputSettingsTabPage;

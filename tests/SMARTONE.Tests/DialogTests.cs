@@ -34,7 +34,7 @@ namespace SMARTONE.Tests
                 Assert.True(h.Get<RadioButton>("woMotionReportingRadioButton").Checked);
                 Assert.Equal("StandardWO", h.Get<object>("modeOfOperation").ToString());
                 Assert.Equal(30, h.Value("statisticsIntervalDaysNUD"));
-                TabControl.TabPageCollection pages = h.Get<TabControl>("MineControl1").TabPages;
+                TabControl.TabPageCollection pages = h.Get<TabControl>("mainTabControl").TabPages;
                 Assert.Contains(h.Get<TabPage>("locationMessagesTabPage"), pages.Cast<TabPage>());
                 Assert.DoesNotContain(h.Get<TabPage>("insideSquareTabPage"), pages.Cast<TabPage>());
             });
@@ -46,7 +46,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 h.Click("wMotionReportingRadioButton");
-                h.Get<TabControl>("MineControl1").SelectedTab = h.Get<TabPage>("locationMessagesTabPage");
+                h.Get<TabControl>("mainTabControl").SelectedTab = h.Get<TabPage>("locationMessagesTabPage");
                 h.Click("timesOfDayMessageRadioButton");
                 h.SetValue("hoursNUD", 6);
                 h.Click("addButton");
@@ -87,7 +87,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 h.Click("wMotionReportingRadioButton");
-                h.Get<TabControl>("MineControl1").SelectedTab = h.Get<TabPage>("motionSettingsTabPage");
+                h.Get<TabControl>("mainTabControl").SelectedTab = h.Get<TabPage>("motionSettingsTabPage");
                 foreach (DialogResult answer in new[] { DialogResult.OK, DialogResult.Cancel })
                 {
                     h.Answer = f =>

@@ -149,7 +149,7 @@ namespace SMARTONE.Tests
         /// <summary>Brings a page of the main form's tab control to the front.</summary>
         public void Show(string page)
         {
-            Get<TabControl>("MineControl1").SelectedTab = Get<TabPage>(page);
+            Get<TabControl>("mainTabControl").SelectedTab = Get<TabPage>(page);
             Pump(50);
         }
 

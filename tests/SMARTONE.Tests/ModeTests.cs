@@ -50,13 +50,13 @@ namespace SMARTONE.Tests
                     new { radio = "trackingModeRadioButton", mode = "StandardWO", pages = tracking, vib = 2 },
                     new { radio = "relocationModeRadioButton", mode = "Reduced", pages = col, vib = 3 },
                 };
-                Assert.Equal(tracking, Pages(h, "MineControl1"));
+                Assert.Equal(tracking, Pages(h, "mainTabControl"));
                 foreach (var step in steps)
                 {
                     object background = h.Form.BackgroundImage;
                     h.Click(step.radio);
                     Assert.Equal(Enum.Parse(typeof(Mode_Of_Operation), step.mode), h.Get<Mode_Of_Operation>("modeOfOperation"));
-                    Assert.Equal(step.pages, Pages(h, "MineControl1"));
+                    Assert.Equal(step.pages, Pages(h, "mainTabControl"));
                     foreach (string sub in new[] { "inputStateMessageTabControl", "inputMessageIntervalTabControl", "accumulateCountMessageTabControl" })
                         Assert.Equal(step.vib, h.Get<TabControl>(sub).TabCount);
                     Assert.NotSame(background, h.Form.BackgroundImage);

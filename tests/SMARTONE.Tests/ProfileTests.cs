@@ -92,7 +92,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 h.Click("wMotionReportingRadioButton");
-                h.Get<TabControl>("MineControl1").SelectedTab = h.Get<TabPage>("locationMessagesTabPage");
+                h.Get<TabControl>("mainTabControl").SelectedTab = h.Get<TabPage>("locationMessagesTabPage");
                 h.Click("timesOfDayMessageRadioButton");
                 h.Click("TimeOfDay_CB");
                 h.SetValue("hoursNUD", 6);

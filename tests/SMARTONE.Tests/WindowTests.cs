@@ -27,7 +27,7 @@ namespace SMARTONE.Tests
             Harness.Run(h =>
             {
                 Assert.Equal("File,Tools,Help", string.Join(",", h.Get<MenuStrip>("TalteviaMenuStrip").Items.Cast<ToolStripItem>().Select(i => i.Text.Replace("&", ""))));
-                Assert.Equal("Mode of Operation,Location Messages,Inputs,Options", Pages(h.Get<TabControl>("MineControl1")));
+                Assert.Equal("Mode of Operation,Location Messages,Inputs,Options", Pages(h.Get<TabControl>("mainTabControl")));
                 Assert.True(h.Get<RadioButton>("trackingModeRadioButton").Checked);
                 Assert.True(h.Get<RadioButton>("woMotionReportingRadioButton").Checked);
                 Assert.Equal(new object[] { "00 days, 12 hours, 00 minutes" }, h.Get<ListBox>("timeIntervalListBox").Items.Cast<object>());
@@ -39,7 +39,7 @@ namespace SMARTONE.Tests
         {
             Harness.Run(h =>
             {
-                TabControl tabs = h.Get<TabControl>("MineControl1");
+                TabControl tabs = h.Get<TabControl>("mainTabControl");
                 Button back = h.Get<Button>("backButton"), next = h.Get<Button>("nextButton");
                 Func<string> state = () => tabs.SelectedIndex + ":" + back.Enabled + "," + next.Enabled;
 
