@@ -287,7 +287,7 @@ namespace SMARTONE
 				{
 					using (FileStream Fs = File.OpenRead("C:/Taltevia/Files/History.bhist2"))
 					{
-						Fs.Seek(newProgrammingHistoryForm.count * 74, SeekOrigin.Begin);
+						Fs.Seek(newProgrammingHistoryForm.selectedIndex * 74, SeekOrigin.Begin);
 						using (new BinaryReader(Fs))
 						{
 							Fs.Read(fileReadBuffer, 0, 74);

@@ -321,7 +321,7 @@ namespace SMARTONE
 				if (newProgrammingHistoryForm.ShowDialog() == DialogResult.OK) {
 					using (System.IO.FileStream Fs = System.IO.File.OpenRead("C:/Taltevia/Files/History.bhist"))
 					{
-						Fs.Seek(newProgrammingHistoryForm.count * 67, System.IO.SeekOrigin.Begin);
+						Fs.Seek(newProgrammingHistoryForm.selectedIndex * 67, System.IO.SeekOrigin.Begin);
 						using (System.IO.BinaryReader Reader = new System.IO.BinaryReader(Fs))
 						{
 							Fs.Read(fileReadBuffer, 0, 67);

@@ -7,13 +7,13 @@ namespace SMARTONE
 {
     /// <summary>
     /// Lists the programming history, one line of History.thist2 per unit programmed. Line i
-    /// belongs to record i of History.bhist2, so on OK the public count holds the zero-based
+    /// belongs to record i of History.bhist2, so on OK the public selectedIndex holds the zero-based
     /// index of the chosen line and the caller loads that record. OK stays disabled until a
     /// line is chosen.
     /// </summary>
     public class programmingHistoryForm : System.Windows.Forms.Form
     {
-        public int count;
+        public int selectedIndex;
 
         public programmingHistoryForm()
         {
@@ -39,7 +39,7 @@ namespace SMARTONE
 
         private void okButton_Click(object sender, System.EventArgs e)
         {
-            count = historyListBox.SelectedIndex;
+            selectedIndex = historyListBox.SelectedIndex;
         }
 
         #region Windows Form Designer generated code
