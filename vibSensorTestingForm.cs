@@ -369,7 +369,7 @@ namespace SMARTONE
         private bool testNotDone = true;
         private byte[] QueryVibStatus = new byte[] { 0xAA, 0x05, 0x4B, 0x0E, 0x38 };
         internal uint timeoutMinutes = 268435455;
-        internal string myCOMSTExt = "COM";
+        internal string myCOMSText = "COM";
 
         public vibSensorTestingForm(System.Windows.Forms.ListViewItem[] pLVIA)
         {
@@ -437,7 +437,7 @@ namespace SMARTONE
 
             myLVI = myFirmwareESNListView.Items[myIndex];
             myLVI.Selected = true;
-            myCOMSTExt = myLVI.SubItems[2].Text;
+            myCOMSText = myLVI.SubItems[2].Text;
             SMARTONE_ComboBox.Enabled = false;
 
             timedTestingCheckBox.Enabled = false;
@@ -445,7 +445,7 @@ namespace SMARTONE
             bool myPortFound = false;
             foreach (string s in System.IO.Ports.SerialPort.GetPortNames())
             {
-                if (s == myCOMSTExt)
+                if (s == myCOMSText)
                 {
                     myPortFound = true;
                 }
@@ -483,7 +483,7 @@ namespace SMARTONE
 
                 System.Threading.Thread.Sleep(300);
 
-                using (System.IO.Ports.SerialPort myVibTestSerialPort = new System.IO.Ports.SerialPort(myCOMSTExt, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
+                using (System.IO.Ports.SerialPort myVibTestSerialPort = new System.IO.Ports.SerialPort(myCOMSText, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
                 {
                     myVibTestSerialPort.DtrEnable = false;
                     try
@@ -555,7 +555,7 @@ namespace SMARTONE
 
             myCount = 0;
             Array.Clear(myReadBuffer,0,myReadBuffer.Length);
-            using (System.IO.Ports.SerialPort myVibTestSerialPort = new System.IO.Ports.SerialPort(myCOMSTExt, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
+            using (System.IO.Ports.SerialPort myVibTestSerialPort = new System.IO.Ports.SerialPort(myCOMSText, 9600, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One))
             {
                 try
                 {
@@ -599,7 +599,7 @@ namespace SMARTONE
                         if (myReadBuffer[2] != QueryVibStatus[2])
                         {
                             sCOMSError.sErrorArray[ErrorCOMsArrayIndex] = myErrorString = "Error -> 0x" + QueryVibStatus[2].ToString("X");
-                            sCOMSError.sErrorCOMsArray[ErrorCOMsArrayIndex] = myCOMSTExt;
+                            sCOMSError.sErrorCOMsArray[ErrorCOMsArrayIndex] = myCOMSText;
                             ErrorCOMsArrayIndex++;
                             sCOMSError.sCRCErrorFlag = true;
                             errorCount++;
@@ -645,7 +645,7 @@ namespace SMARTONE
                     {
                         vibOutRichTextBox.AppendText("\n" + (timerCount / 2).ToString() + " - Error");
                         sCOMSError.sErrorArray[ErrorCOMsArrayIndex] = myErrorString = "CRC Error -> 0x" + QueryVibStatus[2].ToString("X");
-                        sCOMSError.sErrorCOMsArray[ErrorCOMsArrayIndex++] = myCOMSTExt;
+                        sCOMSError.sErrorCOMsArray[ErrorCOMsArrayIndex++] = myCOMSText;
                         sCOMSError.sCRCErrorFlag = true;
                         errorCount++;
                     }
