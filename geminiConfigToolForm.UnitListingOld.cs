@@ -899,18 +899,13 @@ namespace SMARTONE
             }
         }
 
-        /// <summary>
-        /// The parameter order here (myDivisor, myInt) is the reverse of progressBarIncrement's own
-        /// signature. The Invoke passes its arguments in that same reversed order, so the values
-        /// still reach the right parameters.
-        /// </summary>
-        delegate void SetIntCallback2(int myDivisor, int myInt);
+        delegate void SetIntCallback2(int myInt, int myDivisor);
         private void progressBarIncrement(int myInt, int myDivisor)
         {
             if (this.progressBar1.InvokeRequired == true)
             {
                 SetIntCallback2 sic = new SetIntCallback2(progressBarIncrement);
-                this.Invoke(sic, new object[] { myDivisor, myInt });
+                this.Invoke(sic, new object[] { myInt, myDivisor });
             }
             else
             {
