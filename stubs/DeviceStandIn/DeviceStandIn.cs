@@ -1,7 +1,7 @@
 // Stand-in for the unit: the small tracking device that the tool programs over the USB serial cable.
 // This machine has no unit, so this console program takes its place at the far end of a
-// pseudo-terminal linked at the cable's port name (e.g. /dev/ttyUSB0). It answers the frames of
-// DESIGN.md section 4 from its own state: the ESN and the four version bytes from its arguments,
+// pseudo-terminal linked at the cable's port name (e.g. /dev/ttyUSB0). It answers the program's
+// serial frames from its own state: the ESN and the four version bytes from its arguments,
 // the three configuration blocks it stores (starting from the program's own defaults), the 21
 // state bytes from what it has counted, and a vibration reading that changes with time.
 //
