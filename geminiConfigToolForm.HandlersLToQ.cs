@@ -393,9 +393,9 @@ namespace SMARTONE
 		{
 			if (timesOfDayMessageRadioButton.Checked && timeIntervalListBox.Items.Count == 0)
 			{
-				using (myMessageBox myMessageBox = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", yesNoCancel: true))
+				using (myMessageBox messageBox = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", yesNoCancel: true))
 				{
-					myMessageBox.ShowDialog();
+					messageBox.ShowDialog();
 				}
 				return;
 			}
@@ -413,9 +413,9 @@ namespace SMARTONE
 				}
 				else
 				{
-					using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", yesNoCancel: true))
+					using (myMessageBox messageBox = new myMessageBox("Please Refresh ESNs\n", "Info", yesNoCancel: true))
 					{
-						myMessageBox.ShowDialog();
+						messageBox.ShowDialog();
 					}
 					modeOfOperationGroupBox.Enabled = true;
 					return;

@@ -392,9 +392,9 @@ namespace SMARTONE
             int portCount = System.IO.Ports.SerialPort.GetPortNames().Length;
             if (portCount == 0)
             {
-                using (myMessageBox myMessageBox = new myMessageBox("Please connect SMARTONEs to PC\n", "Info", true))
+                using (myMessageBox messageBox = new myMessageBox("Please connect SMARTONEs to PC\n", "Info", true))
                 {
-                    myMessageBox.ShowDialog();
+                    messageBox.ShowDialog();
                 }
             }
             else
@@ -565,9 +565,9 @@ namespace SMARTONE
         {
             if (this.timesOfDayMessageRadioButton.Checked && this.timeIntervalListBox.Items.Count == 0)
             {
-                using (myMessageBox myMessageBox = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", true))
+                using (myMessageBox messageBox = new myMessageBox("Please Add a Time of Day or Select Interval Messaging!\n", "Info", true))
                 {
-                    myMessageBox.ShowDialog();
+                    messageBox.ShowDialog();
                 }
             }
             else if (this.geminiSaveFileDialog.ShowDialog() == DialogResult.OK)
@@ -636,9 +636,9 @@ namespace SMARTONE
             int numListViewItems = this.firmwareESNListView.Items.Count;
             if (numListViewItems == 0)
             {
-                using (myMessageBox myMessageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
+                using (myMessageBox messageBox = new myMessageBox("Please Refresh ESNs\n", "Info", true))
                 {
-                    myMessageBox.ShowDialog();
+                    messageBox.ShowDialog();
                     return;
                 }
             }
