@@ -65,7 +65,7 @@ namespace SMARTONE
                     }
                 }
 
-                // When the WMI query matches nothing, useAllPorts stays true and the code falls back to
+                // When the WMI query matches nothing, useAllPorts is set and the code falls back to
                 // every port Windows lists.
                 if (myIndex != 0)
                 {
